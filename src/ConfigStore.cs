@@ -1,0 +1,133 @@
+using System.IO;
+
+/// <summary>
+/// Holds the settings file path, revision and title, read from and written to the XML file named by
+/// the session's FormatCompanyName.
+/// </summary>
+internal sealed class ConfigStore
+{
+    private ImportController session;
+
+    private string filePath;
+
+    private int revision;
+
+    private string title;
+
+    private string errorMessage;
+
+    public ConfigStore(ImportController Program)
+    {
+        Session(Program);
+        Revision(0);
+        FilePath(string.Empty);
+        Title(string.Empty);
+    }
+
+    public ImportController Session()
+    {
+        return session;
+    }
+
+    public void Session(ImportController Program)
+    {
+        session = Program;
+    }
+
+    public string FilePath()
+    {
+        return filePath;
+    }
+
+    public void FilePath(string value)
+    {
+        filePath = value;
+    }
+
+    public int Revision()
+    {
+        return revision;
+    }
+
+    public void Revision(int value)
+    {
+        revision = value;
+    }
+
+    public string Title()
+    {
+        return title;
+    }
+
+    public void Title(string value)
+    {
+        title = value;
+    }
+
+    public string ErrorMessage()
+    {
+        return errorMessage;
+    }
+
+    private void ErrorMessage(string value)
+    {
+        errorMessage = value;
+    }
+
+    /// <summary>
+    /// Returns false only when the file exists but cannot be read; a missing file leaves the text
+    /// empty, so every value falls back to its default and the call returns true.
+    /// </summary>
+    public bool LoadSettings()
+    {
+        bool result = false;
+        string clear = string.Empty;
+        if (File.Exists(Session().FormatCompanyName()))
+        {
+            if (!FileHelper.TryReadText(Session().FormatCompanyName(), out clear))
+            {
+                ErrorMessage(string.Format(StringTable.Get(-389137882), (object)Session().FormatCompanyName()));
+                return result;
+            }
+        }
+
+        // An empty string yields an unloaded document, so the getters below return their defaults
+        // instead of throwing.
+        XmlSettings ini = new XmlSettings(clear, false);
+        FilePath(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), string.Empty));
+        // Convert.ToInt32 throws on non-numeric text, so a hand-edited revision like "abc" escapes
+        // as an exception rather than a false result.
+        Revision(ini.GetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), 0));
+        Title(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), string.Empty));
+        result = true;
+        return result;
+    }
+
+    /// <summary>
+    /// Always writes a fresh document holding only these three entries; other entries in an
+    /// existing file are not kept.
+    /// </summary>
+    public bool SaveSettings()
+    {
+        bool result = false;
+        XmlSettings ini = new XmlSettings(string.Empty, false);
+        ini.SetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), FilePath(), autoSave: false);
+        ini.SetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), Revision(), autoSave: false);
+        ini.SetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), Title(), autoSave: false);
+        // autoSave is off on each set so the XML text is built once here; Output stays empty until
+        // Save runs.
+        ini.Save();
+        if (!FileHelper.WriteText(Session().FormatCompanyName(), ini.Output()))
+        {
+            ErrorMessage(string.Format(StringTable.Get(-389136951), (object)Session().FormatCompanyName()));
+        }
+        else
+        {
+            result = true;
+        }
+
+        ini.Release();
+        ini = null;
+        return result;
+    }
+}

@@ -1,0 +1,138 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// Holds the global settings, the mail settings being edited, the address to check and the last
+/// error text.
+/// </summary>
+sealed class ConnectionTester // Содержит параметры работы почтового клиента для отправки от администратора.
+{
+    #region << ВЫБОРКА >>
+    private ImportController globalSettings;         // глобальные настройки
+    private EmailSettingsStore mailSettings;            // настройки отправки почты
+    private string mailFromAdrr;        // проверяемый адрес почты
+    private string sendBody;            // текст последней ошибки
+    #endregion
+
+    #region << КОНСТРУКТОР >>
+    /// <summary>Конструктор</summary>
+    /// <param name="cfg">Глобальные настройки программы</param>
+    /// <param name="_RunIn">Настройки отправки почты</param>
+    public ConnectionTester(ImportController cfg, EmailSettingsStore _RunIn)
+    {
+        this.SetConfig(cfg);
+        this.SetProfile(_RunIn);
+
+        // Runs after both setters, so the address to check always starts as an empty string.
+        this.Initialize();
+    }
+    #endregion 
+
+    #region <<< First >>>
+    public ImportController GetConfig()         // глобальные настройки
+    {
+        return this.globalSettings;
+    }
+    public void SetConfig(ImportController value)
+    {
+        this.globalSettings = value;
+    }
+    public EmailSettingsStore GetProfile()            // настройки отправки почты
+    {
+        return this.mailSettings;
+    }
+    public void SetProfile(EmailSettingsStore value)
+    {
+        this.mailSettings = value;
+    }
+    public string GetTarget()        // проверяемый адрес почты
+    {
+        return this.mailFromAdrr;
+    }
+    public void SetTarget(string value)
+    {
+        this.mailFromAdrr = value;
+    }
+    public string GetErrorMessage()            // текст последней ошибки
+    {
+        return this.sendBody;
+    }
+    private void SetErrorMessage(string value)
+    {
+        this.sendBody = value;
+    }
+    #endregion 
+
+    #region fff
+
+    /// <summary>Отображает форму с настройками почты и сохраняет в них изменения. Возвращает TRUE если настройка почты успешна.
+    /// </summary>
+    public bool EditConnection()
+    {
+        bool r = false;
+
+        // Returns true only when the user confirms the form with OK; cancelling or closing it
+        // gives false.
+        if (!this.ShowEditForm())
+        {
+            return r;
+        }
+
+        r = true;
+        return r;
+    }
+
+    /// <summary>Проверяет адрес и сохраняет настройки почты. Возвращает TRUE при успехе.
+    /// </summary>
+    public bool TestConnection()
+    {
+        bool r = false;
+
+        // The result of this check is not used; only the outcome of SaveData decides the return
+        // value.
+        this.GetProfile().ValidateEmailList(this.GetTarget());
+
+        // On a failed save, the store's last error is copied here so callers can read it with
+        // GetErrorMessage.
+        if (!this.GetProfile().SaveData())
+        {
+            this.SetErrorMessage(this.GetProfile().GetLastError());
+            return r;
+        }
+
+        r = true;
+        return r;
+    }
+
+    #endregion 
+
+    #region >>> Piple <<<
+
+    /// <summary>Отображает форму ввода параметров почты.
+    /// </summary>
+    private bool ShowEditForm()
+    {
+        bool r = false;
+
+        // The form is disposed when the using block ends, after its result has been read.
+        using (EmailEntryForm form = new EmailEntryForm())
+        {
+            form.SetModel(this);
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                r = true;
+            }
+        }
+        return r;
+    }
+    #endregion
+
+    #region (( initialize )) 
+
+    /// <summary>Инициализация значений по умолчанию
+    /// </summary>
+    private void Initialize()
+    {
+        this.SetTarget(string.Empty);
+    }
+    #endregion
+}

@@ -1,0 +1,18 @@
+namespace galrano.Properties
+{
+    [
+    global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
+    internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+
+        /// <summary>
+        /// One shared instance wrapped by Synchronized so it can be used from several threads.
+        /// </summary>
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+        public static Settings GetInstance()
+        {
+            return defaultInstance;
+        }
+    }
+}
