@@ -48,7 +48,7 @@ internal sealed class ConfigForm : Form
 
         bool result = false;
         string value = string.Empty;
-        if (!Helpers.GridHelpers.ValidateName(titleTextBox.Text, out value)) { Settings.GetCustomer().ShowInfoMessage(value, false); return result; }
+        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out value)) { Settings.GetCustomer().ShowInfoMessage(value, false); return result; }
         Settings.SetTitle(titleTextBox.Text);
         Settings.SetDaysOverdue((int)daysSpinner.GetValue());
         result = true;
@@ -111,8 +111,8 @@ internal sealed class ConfigForm : Form
         tabControl.ItemSize = new Size(65, 1);
         tabControl.Location = new Point(0, 25);
         tabControl.Name = StringTable.Get(-389122218);
-        tabControl.CurrentIndex = 0;
-        tabControl.SelectionEnabled = false;
+        tabControl.CurrentIndex(0);
+        tabControl.SelectionEnabled(false);
         tabControl.Size = new Size(396, 344);
         tabControl.TabIndex = 7;
         tabPage.BackColor = SystemColors.Control;

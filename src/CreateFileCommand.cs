@@ -89,7 +89,7 @@ internal sealed class CreateFileCommand
         {
             using (RecordListForm recordListForm = new RecordListForm())
             {
-                recordListForm.RecordModel(this);
+                recordListForm.RecordModel = this;
                 if (recordListForm.ShowDialog() == DialogResult.OK)
                 {
                     result = true;

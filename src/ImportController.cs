@@ -77,12 +77,12 @@ internal sealed partial class ImportController
 	public string GetAppDirectory()
 	{
 		string boh = AppDomain.CurrentDomain.BaseDirectory;
-		return Helpers.GridHelpers.ji(boh);
+		return Helpers.GridHelpers.AppendDirectorySeparator(boh);
 	}
 
 	public string GetTempFilePath()
 	{
-		string polzakladKonfigurace = Helpers.GridHelpers.ji(Path.GetTempPath()) + StringTable.bih(-389111764);
+		string polzakladKonfigurace = Helpers.GridHelpers.AppendDirectorySeparator(Path.GetTempPath()) + StringTable.bih(-389111764);
 		return polzakladKonfigurace;
 	}
 
@@ -94,31 +94,31 @@ internal sealed partial class ImportController
 
 	public string BuildStatusMessage()
 	{
-		string strCestaProLogy = string.Format(StringTable.bih(-389111699), runData.bhi(), runData.bhq());
+		string strCestaProLogy = string.Format(StringTable.bih(-389111699), runData.GetAgendaPath(), runData.GetSafeUserName());
 		return strCestaProLogy;
 	}
 
 	public string FormatCompanyName()
 	{
-		string cestaDataMain = string.Format(StringTable.bih(-389110906), runData.bhi());
+		string cestaDataMain = string.Format(StringTable.bih(-389110906), runData.GetAgendaPath());
 		return cestaDataMain;
 	}
 
 	public string FormatDataName()
 	{
-		string strCestaDataMain = string.Format(StringTable.bih(-389110884), runData.bhi());
+		string strCestaDataMain = string.Format(StringTable.bih(-389110884), runData.GetAgendaPath());
 		return strCestaDataMain;
 	}
 
 	public string FormatDataPath()
 	{
-		string strCestaData = string.Format(StringTable.bih(-389110870), runData.bho());
+		string strCestaData = string.Format(StringTable.bih(-389110870), runData.GetDataPath());
 		return strCestaData;
 	}
 
 	public string GetCommonDataDirectory()
 	{
-		string strCest = Helpers.GridHelpers.ji(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)) + StringTable.bih(-389110848);
+		string strCest = Helpers.GridHelpers.AppendDirectorySeparator(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)) + StringTable.bih(-389110848);
 		return strCest;
 	}
 
@@ -136,7 +136,7 @@ internal sealed partial class ImportController
 
 	public string GetDataFolder()
 	{
-		string strCesta = Helpers.GridHelpers.ji(runData.bho()) + StringTable.bih(-389111022);
+		string strCesta = Helpers.GridHelpers.AppendDirectorySeparator(runData.GetDataPath()) + StringTable.bih(-389111022);
 		return strCesta;
 	}
 
@@ -414,7 +414,7 @@ internal sealed partial class ImportController
 	{
 		bool vysledek = false;
 		string text = string.Empty;
-		ProductLicense cInstaluj = new ProductLicense(11912, 20, GetAppName(), FormatVersionNumber(), StringTable.bih(-389111109), StringTable.bih(-389111083), Helpers.GridHelpers.ji(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)) + StringTable.bih(-389111048), false, text);
+		ProductLicense cInstaluj = new ProductLicense(11912, 20, GetAppName(), FormatVersionNumber(), StringTable.bih(-389111109), StringTable.bih(-389111083), Helpers.GridHelpers.AppendDirectorySeparator(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)) + StringTable.bih(-389111048), false, text);
 
 		if (aktualizacniSablona)
 		{
@@ -476,8 +476,8 @@ internal sealed partial class ImportController
 
 		if (IsInteractive())
 		{
-			runData.bhn(GetParentDirectory());
-			string xLHasPath = runData.bhn() + StringTable.bih(-389111203);
+			runData.SetProgramPath(GetParentDirectory());
+			string xLHasPath = runData.GetProgramPath() + StringTable.bih(-389111203);
 			if (!File.Exists(xLHasPath))
 			{
 				ShowErrorMessage(string.Format(StringTable.bih(-389111187), xLHasPath), false);
@@ -485,9 +485,9 @@ internal sealed partial class ImportController
 			}
 
 			IniFile obj = new IniFile(xLHasPath);
-			runData.bho(Helpers.GridHelpers.ji(obj.__nefdcf2e29b45c1ee49e75f3a(StringTable.bih(-389110387), StringTable.bih(-389110371), string.Empty)));
-			IniFile obj2 = new IniFile(runData.bho() + StringTable.bih(-389110356));
-			runData.bhm(obj2.__nefdcf2e29b45c1ee49e75f3a(StringTable.bih(-389137904), StringTable.bih(-389110349), StringTable.bih(-389129735)));
+			runData.SetDataPath(Helpers.GridHelpers.AppendDirectorySeparator(obj.ReadValue(StringTable.bih(-389110387), StringTable.bih(-389110371), string.Empty)));
+			IniFile obj2 = new IniFile(runData.GetDataPath() + StringTable.bih(-389110356));
+			runData.SetVersionText(obj2.ReadValue(StringTable.bih(-389137904), StringTable.bih(-389110349), StringTable.bih(-389129735)));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
 				return vysledek;
@@ -498,8 +498,8 @@ internal sealed partial class ImportController
 			SetLogger(new ActivityLogger(GetBackupFolder()));
 			if (TryGetArgument(StringTable.bih(-389110323), out strIcoPomDat))
 			{
-				runData.bhr(strIcoPomDat);
-				runData.bhi(string.Format(StringTable.bih(-389110314), runData.bho(), runData.bhr()));
+				runData.SetAgendaKey(strIcoPomDat);
+				runData.SetAgendaPath(string.Format(StringTable.bih(-389110314), runData.GetDataPath(), runData.GetAgendaKey()));
 			}
 			else
 			{
@@ -534,10 +534,10 @@ internal sealed partial class ImportController
 			ShowProgress(StringTable.bih(-389097398), false);
 			if (TryGetCommandLineValue(StringTable.bih(-389110768), Environment.CommandLine, out strIcoPomDat))
 			{
-				runData.bhj(Helpers.GridHelpers.ji(strIcoPomDat));
+				runData.SetYearPath(Helpers.GridHelpers.AppendDirectorySeparator(strIcoPomDat));
 			}
 
-			if (string.IsNullOrEmpty(runData.bhj()))
+			if (string.IsNullOrEmpty(runData.GetYearPath()))
 			{
 				ShowErrorMessage(StringTable.bih(-389110747), false);
 				return vysledek;
@@ -545,33 +545,33 @@ internal sealed partial class ImportController
 
 			// Both paths come from the same argument: true gives its parent folder, false goes one
 			// level higher. An empty result means the folder names did not match.
-			runData.bhi(ResolveDataPath(runData.bhj(), true));
-			runData.bho(ResolveDataPath(runData.bhj(), false));
+			runData.SetAgendaPath(ResolveDataPath(runData.GetYearPath(), true));
+			runData.SetDataPath(ResolveDataPath(runData.GetYearPath(), false));
 			if (TryGetCommandLineValue(StringTable.bih(-389110664), Environment.CommandLine, out strIcoPomDat))
 			{
-				runData.bhk(strIcoPomDat);
+				runData.SetLoginName(strIcoPomDat);
 			}
 
 			if (TryGetCommandLineValue(StringTable.bih(-389109873), Environment.CommandLine, out strIcoPomDat))
 			{
-				runData.bhl(strIcoPomDat);
+				runData.SetConfigName(strIcoPomDat);
 			}
 
 			if (TryGetCommandLineValue(StringTable.bih(-389095790), Environment.CommandLine, out strIcoPomDat))
 			{
-				runData.bhn(Helpers.GridHelpers.ji(strIcoPomDat));
+				runData.SetProgramPath(Helpers.GridHelpers.AppendDirectorySeparator(strIcoPomDat));
 			}
 
 			if (TryGetCommandLineValue(StringTable.bih(-389109864), Environment.CommandLine, out strIcoPomDat))
 			{
-				runData.bhm(strIcoPomDat);
+				runData.SetVersionText(strIcoPomDat);
 			}
 
 			// Derived from the last folder names of the two paths with a fixed substring removed.
 			// These become the agenda key and the year extension used later for SetAgenda and
 			// FindYearByExt.
-			runData.bhr(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.bhi())).Replace(StringTable.bih(-389147981), string.Empty));
-			runData.bhs(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.bhj())).Replace(StringTable.bih(-389147981), string.Empty));
+			runData.SetAgendaKey(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.GetAgendaPath())).Replace(StringTable.bih(-389147981), string.Empty));
+			runData.SetYearExt(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.GetYearPath())).Replace(StringTable.bih(-389147981), string.Empty));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
 				return vysledek;
@@ -591,9 +591,9 @@ internal sealed partial class ImportController
 		// The text is read with the current culture by swapping the fixed separator for the
 		// culture's currency decimal separator. Otherwise a value like "20.5" could fail or parse
 		// wrongly under a comma culture.
-		if (decimal.TryParse(runData.bhm().Replace(StringTable.bih(-389147981), System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator), out p))
+		if (decimal.TryParse(runData.GetVersionText().Replace(StringTable.bih(-389147981), System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator), out p))
 		{
-			runData.bhi(p);
+			runData.SetVersion(p);
 		}
 		else
 		{
@@ -602,9 +602,9 @@ internal sealed partial class ImportController
 		}
 
 		// Data versions below 20 are refused before any connection is made.
-		if (runData.cfa() < 20m)
+		if (runData.GetVersion() < 20m)
 		{
-			ShowErrorMessage(string.Format(StringTable.bih(-389109953), runData.cfa().ToString()), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389109953), runData.GetVersion().ToString()), false);
 			return vysledek;
 		}
 
@@ -617,14 +617,14 @@ internal sealed partial class ImportController
 
 		if (IsInteractive())
 		{
-			runData.bhk(GetLicenseChecker().FilePath());
+			runData.SetLoginName(GetLicenseChecker().FilePath());
 		}
 
 		try
 		{
-			runData.bhi(new MonS3APIDataMain());
-			runData.cfb().LoadDLL(string.Format(StringTable.bih(-389110193), GetAppDirectory()), StringTable.bih(-389110176));
-			runData.cfb().SetDataPath(runData.bho());
+			runData.SetLibrary(new MonS3APIDataMain());
+			runData.GetLibrary().LoadDLL(string.Format(StringTable.bih(-389110193), GetAppDirectory()), StringTable.bih(-389110176));
+			runData.GetLibrary().SetDataPath(runData.GetDataPath());
 		}
 		catch (Exception ex)
 		{
@@ -634,21 +634,21 @@ internal sealed partial class ImportController
 
 		try
 		{
-			runData.bhi(runData.cfb().GetProgramInstance());
+			runData.SetProgram(runData.GetLibrary().GetProgramInstance());
 			// Set before ConnectData so a missing column raises an error instead of being passed
 			// over silently.
-			runData.cfc().SettingErrorIfColNotFound = true;
-			runData.cfc().ConnectData();
+			runData.GetProgram().SettingErrorIfColNotFound = true;
+			runData.GetProgram().ConnectData();
 		}
 		catch (Exception ex)
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389064448), runData.bho(), ex.Message), new object[0]), false);
+			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389064448), runData.GetDataPath(), ex.Message), new object[0]), false);
 			return vysledek;
 		}
 
 		// Login uses the value from the command line, or in interactive mode the licence checker's
 		// file path set just above. The interactive message gets extra text appended.
-		if (!runData.cfc().Login(runData.bhk()))
+		if (!runData.GetProgram().Login(runData.GetLoginName()))
 		{
 			string polAutorizace = StringTable.bih(-389064343);
 			if (IsInteractive())
@@ -662,77 +662,77 @@ internal sealed partial class ImportController
 
 		try
 		{
-			runData.bhi(runData.cfb().GetAgendaInstance());
-			runData.cfd().SetAgenda(runData.bhr());
-			runData.cfd().SettingErrorIfColNotFound = true;
-			runData.cfd().ConnectData();
+			runData.SetAgenda(runData.GetLibrary().GetAgendaInstance());
+			runData.GetAgenda().SetAgenda(runData.GetAgendaKey());
+			runData.GetAgenda().SettingErrorIfColNotFound = true;
+			runData.GetAgenda().ConnectData();
 		}
 		catch (Exception ex)
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389063931), runData.bhr(), ex.Message), new object[0]), false);
+			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389063931), runData.GetAgendaKey(), ex.Message), new object[0]), false);
 			return vysledek;
 		}
 
-		runData.bhl(runData.cfc().GetUserInfo().ConfigName);
+		runData.SetConfigName(runData.GetProgram().GetUserInfo().ConfigName);
 		// An empty or blank config name is replaced by a fixed default. The encoded and masked
 		// forms below are then never built from an empty name.
-		if (string.IsNullOrEmpty(runData.bhl().Trim()))
+		if (string.IsNullOrEmpty(runData.GetConfigName().Trim()))
 		{
-			runData.bhl(StringTable.bih(-389063842));
+			runData.SetConfigName(StringTable.bih(-389063842));
 		}
 
-		runData.bhp(XmlConvert.EncodeName(runData.bhl()));
-		runData.bhq(MaskDigits(runData.bhl(), '_'));
+		runData.SetEncodedUserName(XmlConvert.EncodeName(runData.GetConfigName()));
+		runData.SetSafeUserName(MaskDigits(runData.GetConfigName(), '_'));
 		if (IsInteractive())
 		{
-			runData.bhi((MonS3APIYear)null);
+			runData.SetYear((MonS3APIYear)null);
 			// Picks the first year whose DateFrom..DateTo range contains today's date, bounds
 			// included. If none matches, the session stops.
-			foreach (MonS3APIYear binRok in MonS3DataHelper.FilterYearsFrom(runData.cfd(), false, DateTime.MinValue))
+			foreach (MonS3APIYear binRok in MonS3DataHelper.FilterYearsFrom(runData.GetAgenda(), false, DateTime.MinValue))
 			{
 				if (DateTime.Now.Date >= binRok.DateFrom)
 				{
 					if (DateTime.Now.Date <= binRok.DateTo)
 					{
-						runData.bhi(binRok);
+						runData.SetYear(binRok);
 						break;
 					}
 				}
 			}
 
-			if (runData.cfe() == null)
+			if (runData.GetYear() == null)
 			{
 				ShowErrorMessage(StringTable.bih(-389063828), true);
 				return vysledek;
 			}
 
-			runData.bhs(runData.cfe().Ext);
-			runData.bhj(string.Format(StringTable.bih(-389064177), runData.bhi(), runData.bhs()));
+			runData.SetYearExt(runData.GetYear().Ext);
+			runData.SetYearPath(string.Format(StringTable.bih(-389064177), runData.GetAgendaPath(), runData.GetYearExt()));
 		}
 		else
 		{
-			runData.bhi(MonS3DataHelper.FindYearByExt(runData.cfd(), runData.bhs()));
+			runData.SetYear(MonS3DataHelper.FindYearByExt(runData.GetAgenda(), runData.GetYearExt()));
 		}
 
-		agendaQuery = new AgendaQuery(runData.cfd(), StringTable.bih(-389064167), runData.cfe().Year);
-		runData.bhx(agendaQuery.aax(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
-		runData.bhi(IsYearOpen(runData.cfe().Year));
-		runData.bhu(runData.cfd().GetAgendaInfo().Name);
-		runData.bht(runData.cfd().GetAgendaInfo().IC);
-		agendaQuery = new AgendaQuery(runData.cfd(), StringTable.bih(-389064107), 0);
-		runData.bhv(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389102908), string.Empty));
+		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), runData.GetYear().Year);
+		runData.SetCurrencyName(agendaQuery.aax(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
+		runData.SetYearOpen(IsYearOpen(runData.GetYear().Year));
+		runData.SetCompanyName(runData.GetAgenda().GetAgendaInfo().Name);
+		runData.SetCompanyId(runData.GetAgenda().GetAgendaInfo().IC);
+		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064107), 0);
+		runData.SetUserName(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389102908), string.Empty));
 		polKeStazeni = agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389064069), string.Empty);
-		runData.bhw(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389063256), string.Empty));
+		runData.SetWorkstation(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389063256), string.Empty));
 		// When the extra value is present, the stored value is rebuilt as a combination of both.
 		// Otherwise it stays as read.
 		if (!string.IsNullOrEmpty(polKeStazeni))
 		{
-			runData.bhw(string.Format(StringTable.bih(-389123066), polKeStazeni, runData.bhw()));
+			runData.SetWorkstation(string.Format(StringTable.bih(-389123066), polKeStazeni, runData.GetWorkstation()));
 		}
 
 		if (IsInteractive())
 		{
-			GetLogger().WriteLog(string.Format(StringTable.bih(-389063211), runData.bhu(), runData.bhr()));
+			GetLogger().WriteLog(string.Format(StringTable.bih(-389063211), runData.GetCompanyName(), runData.GetAgendaKey()));
 		}
 
 		SetImporter(new SettingsStore(this, StringTable.bih(-389149846)));
@@ -781,10 +781,10 @@ internal sealed partial class ImportController
 		IniFile cLbl = new IniFile(GetVersionFilePath());
 		string cestaRootAcc = StringTable.bih(-389063061);
 		{
-			verzeLbl = cLbl.__nefdcf2e29b45c1ee49e75f3a(cestaRootAcc, StringTable.bih(-389063047), string.Empty);
+			verzeLbl = cLbl.ReadValue(cestaRootAcc, StringTable.bih(-389063047), string.Empty);
 			string polVerze = string.Empty;
 			cLbl = new IniFile(GetCommonDataDirectory());
-			polVerze = cLbl.__nefdcf2e29b45c1ee49e75f3a(cestaRootAcc, StringTable.bih(-389063047), string.Empty);
+			polVerze = cLbl.ReadValue(cestaRootAcc, StringTable.bih(-389063047), string.Empty);
 			if (verzeLbl == polVerze)
 			{
 				vysledek = true;
@@ -824,7 +824,7 @@ internal sealed partial class ImportController
 		cLbl = new IniFile(GetCommonDataDirectory());
 		{
 			cestaRootAcc = StringTable.bih(-389063061);
-			cLbl.__naa87d70d5e59ed1465fc67c0(cestaRootAcc, StringTable.bih(-389063047), verzeLbl);
+			cLbl.WriteValue(cestaRootAcc, StringTable.bih(-389063047), verzeLbl);
 		}
 		vysledek = true;
 		return vysledek;
@@ -833,7 +833,7 @@ internal sealed partial class ImportController
 	public bool ValidateSession()
 	{
 		bool vysledek = false;
-		SetValidator(new DataValidator(runData.cfc()));
+		SetValidator(new DataValidator(runData.GetProgram()));
 		vysledek = GetValidator().cal();
 		if (!vysledek)
 		{
@@ -846,7 +846,7 @@ internal sealed partial class ImportController
 	public bool IsYearOpen(int rok)
 	{
 		bool vysledek = false;
-		AgendaQuery roRok = new AgendaQuery(runData.cfd(), StringTable.bih(-389064167), rok);
+		AgendaQuery roRok = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), rok);
 		if (roRok.aax(StringTable.bih(-389064157), StringTable.bih(-389066405), string.Empty) == StringTable.bih(-389066616))
 		{
 			vysledek = true;
@@ -960,7 +960,7 @@ internal sealed partial class ImportController
 			return accDB;
 		}
 
-		accDB = Helpers.GridHelpers.ji(cestaExecutable.Substring(0, cestaExecutable.Length - poZpet));
+		accDB = Helpers.GridHelpers.AppendDirectorySeparator(cestaExecutable.Substring(0, cestaExecutable.Length - poZpet));
 		return accDB;
 	}
 
@@ -1051,7 +1051,7 @@ internal sealed partial class ImportController
 			return zpracovana;
 		}
 
-		string polZk = Helpers.GridHelpers.ji(polZach.Substring(0, polZach.Length - a));
+		string polZk = Helpers.GridHelpers.AppendDirectorySeparator(polZach.Substring(0, polZach.Length - a));
 		if (vcNv)
 		{
 			zpracovana = polZk;
@@ -1070,7 +1070,7 @@ internal sealed partial class ImportController
 			return zpracovana;
 		}
 
-		string polNazev = Helpers.GridHelpers.ji(polZk.Substring(0, polZk.Length - a));
+		string polNazev = Helpers.GridHelpers.AppendDirectorySeparator(polZk.Substring(0, polZk.Length - a));
 		zpracovana = polNazev;
 		return zpracovana;
 	}
@@ -1147,6 +1147,247 @@ internal sealed partial class ImportController
 		private MonS3APIYear year;
 
 		private bool yearOpen;
+
+		// Methods
+		public string GetAgendaPath()
+		{
+			return agendaPath;
+		}
+
+		public void SetAgendaPath(string value)
+		{
+			agendaPath = value;
+		}
+
+		public string GetYearPath()
+		{
+			return yearPath;
+		}
+
+		public void SetYearPath(string value)
+		{
+			yearPath = value;
+		}
+
+		public string GetLoginName()
+		{
+			return loginName;
+		}
+
+		public void SetLoginName(string value)
+		{
+			loginName = value;
+		}
+
+		public string GetConfigName()
+		{
+			return userName;
+		}
+
+		public void SetConfigName(string value)
+		{
+			userName = value;
+		}
+
+		public string GetVersionText()
+		{
+			return versionText;
+		}
+
+		public void SetVersionText(string value)
+		{
+			versionText = value;
+		}
+
+		public decimal GetVersion()
+		{
+			return version;
+		}
+
+		public void SetVersion(decimal value)
+		{
+			version = value;
+		}
+
+		public string GetProgramPath()
+		{
+			return programPath;
+		}
+
+		public void SetProgramPath(string value)
+		{
+			programPath = value;
+		}
+
+		public string GetDataPath()
+		{
+			return dataPath;
+		}
+
+		public void SetDataPath(string value)
+		{
+			dataPath = value;
+		}
+
+		public void SetEncodedUserName(string value)
+		{
+			encodedUserName = value;
+		}
+
+		public string GetSafeUserName()
+		{
+			return safeUserName;
+		}
+
+		public void SetSafeUserName(string value)
+		{
+			safeUserName = value;
+		}
+
+		public string GetAgendaKey()
+		{
+			return agendaKey;
+		}
+
+		public void SetAgendaKey(string value)
+		{
+			agendaKey = value;
+		}
+
+		public string GetYearExt()
+		{
+			return yearExt;
+		}
+
+		public void SetYearExt(string value)
+		{
+			yearExt = value;
+		}
+
+		public string GetCompanyId()
+		{
+			return companyId;
+		}
+
+		public void SetCompanyId(string value)
+		{
+			companyId = value;
+		}
+
+		public string GetCompanyName()
+		{
+			return agendaName;
+		}
+
+		public void SetCompanyName(string value)
+		{
+			agendaName = value;
+		}
+
+		public string GetUserName()
+		{
+			return settingValue;
+		}
+
+		public void SetUserName(string value)
+		{
+			settingValue = value;
+		}
+
+		public string GetWorkstation()
+		{
+			return combinedValue;
+		}
+
+		public void SetWorkstation(string value)
+		{
+			combinedValue = value;
+		}
+
+		public string GetCurrencyName()
+		{
+			return optionValue;
+		}
+
+		public void SetCurrencyName(string value)
+		{
+			optionValue = value;
+		}
+
+		public MonS3APIDataMain GetLibrary()
+		{
+			return dataMain;
+		}
+
+		public void SetLibrary(MonS3APIDataMain value)
+		{
+			dataMain = value;
+		}
+
+		public MonS3APIDataProgram GetProgram()
+		{
+			return dataProgram;
+		}
+
+		public void SetProgram(MonS3APIDataProgram value)
+		{
+			dataProgram = value;
+		}
+
+		public MonS3APIDataAgenda GetAgenda()
+		{
+			return dataAgenda;
+		}
+
+		public void SetAgenda(MonS3APIDataAgenda value)
+		{
+			dataAgenda = value;
+		}
+
+		public MonS3APIYear GetYear()
+		{
+			return year;
+		}
+
+		public void SetYear(MonS3APIYear value)
+		{
+			year = value;
+		}
+
+		public void SetYearOpen(bool value)
+		{
+			yearOpen = value;
+		}
+
+		/// <summary>
+		/// The session is opened connected; once start-up is done the data is let go, so the host
+		/// can work with it while the window waits. Each unit of work takes it again between
+		/// BeginAccess and EndAccess.
+		/// </summary>
+		public void Prepare()
+		{
+			EndAccess();
+		}
+
+		public void BeginAccess()
+		{
+			dataProgram.ConnectData();
+			dataAgenda.ConnectData();
+		}
+
+		public void EndAccess()
+		{
+			dataAgenda.DisconnectData();
+			dataProgram.DisconnectData();
+		}
+
+		/// <summary>
+		/// A data path on a network share (a UNC path) is not local.
+		/// </summary>
+		public bool IsLocal()
+		{
+			return !dataPath.StartsWith(@"\\");
+		}
 	}
 	// End of Nested Type
 }

@@ -56,9 +56,9 @@ internal sealed class InputDialog : System.Windows.Forms.Form
     /// </summary>
     private void LoadValues()
     {
-        captionLabel.Text = Settings.bny();
-        valueTextBox.Text = Settings.chs();
-        hintLabel.Text = Settings.bnz();
+        captionLabel.Text = Settings.GetCaption();
+        valueTextBox.Text = Settings.GetValue();
+        hintLabel.Text = Settings.GetHeader();
     }
 
     /// <summary>
@@ -72,14 +72,14 @@ internal sealed class InputDialog : System.Windows.Forms.Form
         if (!string.IsNullOrEmpty(valueTextBox.Text.Trim()))
         {
             string error = string.Empty;
-            if (!Helpers.GridHelpers.jh(valueTextBox.Text, out error))
+            if (!Helpers.GridHelpers.ValidateEmail(valueTextBox.Text, out error))
             {
-                Settings.bnx().ShowInfoMessage(error, false);
+                Settings.GetController().ShowInfoMessage(error, false);
                 return result;
             }
         }
 
-        Settings.bnx(valueTextBox.Text);
+        Settings.SetValue(valueTextBox.Text);
         result = true;
         return result;
     }
@@ -201,8 +201,8 @@ internal sealed class InputDialog : System.Windows.Forms.Form
         tabControl.ItemSize = new System.Drawing.Size(65, 1);
         tabControl.Location = new System.Drawing.Point(0, 25);
         tabControl.Name = StringTable.bih(-389122218);
-        tabControl.CurrentIndex = 0;
-        tabControl.SelectionEnabled = false;
+        tabControl.CurrentIndex(0);
+        tabControl.SelectionEnabled(false);
         tabControl.Size = new System.Drawing.Size(396, 129);
         tabControl.TabIndex = 5;
         valuePage.BackColor = System.Drawing.SystemColors.Control;

@@ -108,7 +108,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     public void LoadInvoice(ReceivablesLedger receivablesLedger) {
         ledger = receivablesLedger;
 
-        userLabel.Text = String.Format(StringTable.bih(-389065508), ledger.GetContext().cef().bhx());
+        userLabel.Text = String.Format(StringTable.bih(-389065508), ledger.GetContext().GetRunData().GetCurrencyName());
 
         // Each check box, count, days and amount label turns grey when its group count is zero
         // (see GetValueColor). Only the count decides the colour, not the days or the amount.

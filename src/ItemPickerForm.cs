@@ -45,7 +45,7 @@ internal sealed partial class ItemPickerForm : Form
         string mnSubName = String.Empty;
         // Sets the caption and the group word used in the footer; an ItemKind outside these four
         // cases leaves the form caption unchanged and the group word empty.
-        switch (Context().Mode())
+        switch (Context().Mode)
         {
             case ItemKind.GRP:
                 this.Text = StringTable.bih(-389100223);
@@ -86,7 +86,7 @@ internal sealed partial class ItemPickerForm : Form
         mbsMain = new BindingSource();
         // Binds directly to the editor's table, so deletes, clears and additions made here act on
         // the caller's data, and a later Cancel does not undo them.
-        mbsMain.DataSource = Context().ItemTable();
+        mbsMain.DataSource = Context().ItemTable;
         mgdMain.dgwMain.DataSource = mbsMain;
         mbsMain.MoveFirst();
         UpdateButtons();
@@ -188,10 +188,10 @@ internal sealed partial class ItemPickerForm : Form
         // Assumes a current row exists; the button is disabled when the table is empty, which is
         // what makes this cast reachable only with a row.
         DataRow dr = ((DataRowView)mbsMain.Current).Row;
-        Context().ItemTable().Rows.Remove(dr);
+        Context().ItemTable.Rows.Remove(dr);
         // AcceptChanges removes the row from the table for good, so nothing is left marked as
         // deleted.
-        Context().ItemTable().AcceptChanges();
+        Context().ItemTable.AcceptChanges();
         UpdateButtons();
     }
 
@@ -200,8 +200,8 @@ internal sealed partial class ItemPickerForm : Form
     /// </summary>
     private void OnClearClick(object sender, EventArgs e)
     {
-        Context().ItemTable().Rows.Clear();
-        Context().ItemTable().AcceptChanges();
+        Context().ItemTable.Rows.Clear();
+        Context().ItemTable.AcceptChanges();
         UpdateButtons();
     }
 
@@ -221,8 +221,8 @@ internal sealed partial class ItemPickerForm : Form
         this.Cursor = Cursors.WaitCursor;
         // The cfh call here is paired with the cfg call at the end, around the dialog; an
         // exception thrown in between skips both the cfg call and the cursor reset.
-        Context().Host().GetRunData().cfh();
-        ReportRequest form = new ReportRequest(Context().Host(), Context().Mode(), true);
+        Context().Host.GetRunData().BeginAccess();
+        ReportRequest form = new ReportRequest(Context().Host, Context().Mode, true);
         if (form.RunDialog())
         {
             String mnName = String.Empty;
@@ -235,18 +235,18 @@ internal sealed partial class ItemPickerForm : Form
                 // Skips names already in the table, so repeated picks add no duplicates;
                 // duplicates within one selection are also dropped, because each added row is seen
                 // by the next check.
-                if (Context().ItemTable().Select(String.Format(StringTable.bih(-389099594), mnName)).Length == 0)
+                if (Context().ItemTable.Select(String.Format(StringTable.bih(-389099594), mnName)).Length == 0)
                 {
-                    dr = Context().ItemTable().NewRow();
+                    dr = Context().ItemTable.NewRow();
                     // Each new row gets a fresh Guid key, matching the grid's PrimaryGUIDKeyName
                     // key column.
                     dr[StringTable.bih(-389129542)] = Guid.NewGuid();
                     dr[StringTable.bih(-389100237)] = mnName;
-                    Context().ItemTable().Rows.Add(dr);
+                    Context().ItemTable.Rows.Add(dr);
                 }
             }
         }
-        Context().Host().GetRunData().cfg();
+        Context().Host.GetRunData().EndAccess();
         this.Cursor = Cursors.Default;
     }
 

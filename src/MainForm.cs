@@ -189,7 +189,7 @@ internal sealed class MainForm : Form
         // When cfo() is 0 no configuration is set, so the template buttons stay hidden and the
         // settings link is shown in their place.
         SetTemplatesVisible(
-            moMNP.Session().cei().cfo() != 0);
+            moMNP.Session().GetLicenseChecker().Revision() != 0);
 
         // moMNPI must exist before ShowTemplateState and the combo handler run, because both call
         // GetDevice on it.
@@ -198,7 +198,7 @@ internal sealed class MainForm : Form
         // includes the cached pages.
         if (!moMNPI.LoadSettings())
         {
-            moMNP.Session().bfw(
+            moMNP.Session().ShowErrorMessage(
                 string.Format(StringTable.bih(-389124719)
                     , moMNPI.GetCachedPages()),
                 false);
@@ -219,7 +219,7 @@ internal sealed class MainForm : Form
     private void ShowTemplateState()
     {
         // When cfo() is 0 there is no stored name to show, so a fixed text is shown instead.
-        lblAktualniNastaveni.Text = moMNP.Session().cei().cfo() != 0 ? moMNP.Session().cei().bir() : StringTable.bih(-389124628);
+        lblAktualniNastaveni.Text = moMNP.Session().GetLicenseChecker().Revision() != 0 ? moMNP.Session().GetLicenseChecker().Title() : StringTable.bih(-389124628);
 
         // Mode 1 shows the device name label, and mode 2 shows the print button in the same spot.
         // Exactly one of the two is visible at a time.
@@ -293,9 +293,9 @@ internal sealed class MainForm : Form
         // unchanged.
         if (
             moMNP.Session()
-                .bfv(
+                .ShowMessage(
                     string.Format(StringTable.bih(-389127929)
-                        , moMNP.Session().ceg().aka()), StringTable.bih(-389131461)
+                        , moMNP.Session().GetValidator().aka()), StringTable.bih(-389131461)
                     , MessageBoxButtons.YesNo, MessageBoxIcon.Question, false)
             != DialogResult.Yes)
             return;
@@ -310,22 +310,22 @@ internal sealed class MainForm : Form
     {
         // The order matters. cfh runs before the values are read from cef, and cfg runs last,
         // after cei has been filled.
-        moMNP.Session().cef().cfh();
+        moMNP.Session().GetRunData().BeginAccess();
         // biq is called twice, first with the user ID and then with bhk(), so the second value is
         // the one that ends up set.
-        moMNP.Session().cei().biq(moMNP.Session().cef().cfc().GetUserInfo().ID);
-        moMNP.Session().cei().biq(moMNP.Session().cef().bhk());
-        moMNP.Session().cei().bir(moMNP.Session().cef().cfc().GetUserInfo().Jmeno);
+        moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID);
+        moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetLoginName());
+        moMNP.Session().GetLicenseChecker().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
 
         // A failed cfq only produces a warning. cfg and the refresh still run afterwards.
-        if (!moMNP.Session().cei().cfq())
+        if (!moMNP.Session().GetLicenseChecker().SaveSettings())
         {
             moMNP.Session()
-                .bfw(
-                    moMNP.Session().cei().bis(), false);
+                .ShowErrorMessage(
+                    moMNP.Session().GetLicenseChecker().ErrorMessage(), false);
         }
 
-        moMNP.Session().cef().cfg();
+        moMNP.Session().GetRunData().EndAccess();
 
         ShowTemplateState();
     }
@@ -379,9 +379,9 @@ internal sealed class MainForm : Form
 
         // Each early return below resets the cursor itself, because the reset at the end is not
         // reached.
-        if (!Helpers.GridHelpers.jh(moMNP.Session()))
+        if (!Helpers.GridHelpers.HasMailSettings(moMNP.Session()))
         {
-            moMNP.Session().bfw(
+            moMNP.Session().ShowErrorMessage(
                 StringTable.bih(-389127960),
                 false);
 
@@ -393,7 +393,7 @@ internal sealed class MainForm : Form
         if (cmbSablonyDDKnihaIJD.SelectedIndex + 1 == 1 && string.IsNullOrEmpty(moMNPI.GetDevice()))
         {
             moMNP.Session()
-                .cex(
+                .ShowInfoMessage(
                     StringTable.bih(-389128101),
                     false);
 
@@ -402,7 +402,7 @@ internal sealed class MainForm : Form
         }
 
         if (
-            moMNP.Session().bfv(
+            moMNP.Session().ShowMessage(
                 string.Format(StringTable.bih(-389127530)
                     , cmbSablonyDDKnihaIJD.SelectedItem.ToString()), StringTable.bih(-389131461)
                 , MessageBoxButtons.YesNo, MessageBoxIcon.Question, false)
@@ -414,7 +414,7 @@ internal sealed class MainForm : Form
 
         // With no configuration set, defaults are applied first, so installing never runs against
         // an empty configuration.
-        if (moMNP.Session().cei().cfo() == 0)
+        if (moMNP.Session().GetLicenseChecker().Revision() == 0)
         {
             ApplyDefaultSettings();
         }
@@ -434,13 +434,13 @@ internal sealed class MainForm : Form
                 // reloading the form.
                 SetTemplatesVisible(true);
                 moMNP.Session()
-                    .cex(
+                    .ShowInfoMessage(
                         StringTable.bih(-389127425),
                         false);
             }
             else
             {
-                moMNP.Session().bfw(oSB.GetErrorMessage(), false);
+                moMNP.Session().ShowErrorMessage(oSB.GetErrorMessage(), false);
             }
 
             // The form is brought back to the front whether the install succeeded or failed.
@@ -491,7 +491,7 @@ internal sealed class MainForm : Form
         Cursor = Cursors.WaitCursor;
 
         var oSM = new AppSettings(moMNP.Session());
-        oSM.bzt();
+        oSM.Edit();
 
         Cursor = Cursors.Default;
     }
@@ -511,7 +511,7 @@ internal sealed class MainForm : Form
     {
         // Cancelling asks with an exclamation icon and proceeds only on Yes.
         if (
-            moMNP.Session().bfv(
+            moMNP.Session().ShowMessage(
                 string.Format(StringTable.bih(-389127590)
                     , cmbSablonyDDKnihaIJD.SelectedItem.ToString()), StringTable.bih(-389131461)
                 , MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, false)
@@ -522,14 +522,14 @@ internal sealed class MainForm : Form
         if (oSB.SendByEmail())
         {
             moMNP.Session()
-                .cex(
+                .ShowInfoMessage(
                     StringTable.bih(-389126689),
                     false);
         }
         else
         {
             moMNP.Session()
-                .bfw(
+                .ShowErrorMessage(
                     string.Format(StringTable.bih(-389126878)
                         , oSB.GetErrorMessage()), false);
         }
@@ -555,14 +555,14 @@ internal sealed class MainForm : Form
         if (oSB.SendByEmail())
         {
             moMNP.Session()
-                .cex(
+                .ShowInfoMessage(
                     string.Format(StringTable.bih(-389127037)
                         , cmbSablonyDDKnihaIJD.SelectedItem.ToString()), false);
         }
         else
         {
             moMNP.Session()
-                .bfw(
+                .ShowErrorMessage(
                     string.Format(StringTable.bih(-389127138)
                         , cmbSablonyDDKnihaIJD.SelectedItem.ToString(), oSB.GetErrorMessage()), false);
         }
@@ -584,7 +584,7 @@ internal sealed class MainForm : Form
     private void RestoreTemplates()
     {
         if (
-            moMNP.Session().bfv(
+            moMNP.Session().ShowMessage(
                 string.Format(StringTable.bih(-389126191)
                     , cmbSablonyDDKnihaIJD.SelectedItem.ToString()), StringTable.bih(-389131461)
                 , MessageBoxButtons.YesNo, MessageBoxIcon.Question, false)
@@ -598,13 +598,13 @@ internal sealed class MainForm : Form
             var sZprava = string.Format(StringTable.bih(-389126316)
                 , cmbSablonyDDKnihaIJD.SelectedIndex + 1 == 2 ? StringTable.bih(-389126570) : StringTable.bih(-389126407));
             moMNP.Session()
-                .cex(
+                .ShowInfoMessage(
                     sZprava, false);
         }
         else
         {
             moMNP.Session()
-                .bfw(
+                .ShowErrorMessage(
                     string.Format(StringTable.bih(-389146285)
                         , oSB.GetErrorMessage()), false);
         }
@@ -648,7 +648,7 @@ internal sealed class MainForm : Form
     /// </summary>
     private void ShowHelpFile()
     {
-        Help.ShowHelp(this, moMNP.Session().bfx(),
+        Help.ShowHelp(this, moMNP.Session().GetSettingsFilePath(),
             StringTable.bih(-389146448));
     }
 

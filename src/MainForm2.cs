@@ -6,6 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using galrano;
 
 internal sealed class MainForm2 : Form
 {
@@ -136,7 +137,7 @@ internal sealed class MainForm2 : Form
         // branch is kept as written because later steps rely on the same split.
         if (GetContext().IsInteractive())
         {
-            GetContext().GetLogger().Log(progressText);
+            GetContext().GetLogger().WriteLog(progressText);
         }
         else
         {
@@ -145,12 +146,12 @@ internal sealed class MainForm2 : Form
 
         // The licence check gets false for its flag only when the pending count is 2. That same
         // count switches on the expiry label and the limited-mode checks elsewhere in this form.
-        LicenseChecker upd = new LicenseChecker(StringTable.Get(-389096518), GetContext().GetProductVersion(), GetContext().GetStartedAt(), GetContext().GetCommonDataDirectory(), GetContext().GetRunData().GetDatabaseName(), !(GetContext().GetPendingCount() == 2), this, GetContext().IsInteractive());
+        LicenseChecker upd = new LicenseChecker(StringTable.Get(-389096518), GetContext().GetProductVersion(), GetContext().GetStartedAt(), GetContext().GetCommonDataDirectory(), GetContext().GetRunData().GetAgendaKey(), !(GetContext().GetPendingCount() == 2), this, GetContext().IsInteractive());
         if (!upd.Check())
         {
             if (GetContext().IsInteractive())
             {
-                GetContext().GetLogger().Log(upd.GetErrorMessage());
+                GetContext().GetLogger().WriteLog(upd.GetErrorMessage());
             }
 
             return ret;
@@ -195,7 +196,7 @@ internal sealed class MainForm2 : Form
     /// </summary>
     private void UpdateMainForm()
     {
-        companyToolStripStatusLabel.Text = string.Format(StringTable.Get(-389096471), GetContext().GetRunData().GetCompanyName(), GetContext().GetRunData().GetPeriodDate().Year);
+        companyToolStripStatusLabel.Text = string.Format(StringTable.Get(-389096471), GetContext().GetRunData().GetCompanyName(), GetContext().GetRunData().GetYear().Year);
         versionToolStripStatusLabel.Text = string.Format(StringTable.Get(-389096455), GetContext().FormatVersionNumber());
         Text = string.Format(StringTable.Get(-389096679), GetContext().GetAppName(), GetContext().GetEnvironmentTag());
         environmentLabel.Text = GetContext().GetEnvironmentTag();
@@ -272,7 +273,7 @@ internal sealed class MainForm2 : Form
             return ret;
         }
 
-        if ((bool)GetContext().GetImporter().GetSetting(StringTable.Get(-389095562), SettingKind.Boolean, false))
+        if ((bool)GetContext().GetImporter().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false))
         {
             ret = true;
             return ret;
@@ -340,19 +341,19 @@ internal sealed class MainForm2 : Form
             AppSettings settings = new AppSettings(this.GetContext());
             if (!settings.Load())
             {
-                errorMessage = settings.GetError();
+                errorMessage = settings.GetMailError();
                 return ret;
             }
 
-            settings.SetServerName(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389149827), string.Empty));
-            settings.SetPort(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389150068), 0));
-            settings.SetUserName(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099080), string.Empty));
-            settings.SetPassword(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099050), string.Empty));
+            settings.SetMailServer(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389149827), string.Empty));
+            settings.SetMailPort(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389150068), 0));
+            settings.SetServerLogin(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099080), string.Empty));
+            settings.SetMailPassword(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099050), string.Empty));
             // A value equal to the default string means false, and any other value means true. A
             // missing key falls back to the default and so reads as false. The same rule applies
             // to the print flags below.
             settings.SetUseSsl(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099037), StringTable.Get(-389129735)) != StringTable.Get(-389129735));
-            settings.SetSenderAddress(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099022), string.Empty));
+            settings.SetMailLogin(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099022), string.Empty));
             settings.SetSenderName(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099251), string.Empty));
 
             // 0 maps to None and 1 to Single. Every other value, negative ones included, maps to
@@ -361,21 +362,21 @@ internal sealed class MainForm2 : Form
 
             if (downloadCount == 0)
             {
-                settings.SetDownloadMode(DownloadMode.None);
+                settings.SetServerKind(DownloadMode.None);
             }
             else if (downloadCount == 1)
             {
-                settings.SetDownloadMode(DownloadMode.Single);
+                settings.SetServerKind(DownloadMode.Single);
             }
             else
             {
-                settings.SetDownloadMode(DownloadMode.Multiple);
+                settings.SetServerKind(DownloadMode.Multiple);
             }
             settings.SetEnabled(true);
 
-            if (!settings.Save())
+            if (!settings.SaveMailSettings())
             {
-                errorMessage = settings.GetError();
+                errorMessage = settings.GetMailError();
                 return ret;
             }
 
@@ -519,7 +520,7 @@ internal sealed class MainForm2 : Form
 
         // This runs only after every step above has succeeded, which is what keeps the import to a
         // single successful run.
-        GetContext().GetImporter().SetSetting(StringTable.Get(-389095562), SettingKind.Boolean, true);
+        GetContext().GetImporter().SetValue(StringTable.Get(-389095562), SettingKind.Boolean, true);
 
         ret = true;
         return ret;
@@ -693,8 +694,8 @@ internal sealed class MainForm2 : Form
     {
         StopActivation();
         Cursor = Cursors.WaitCursor;
-        SettingsDialog dialog = new SettingsDialog(this.GetContext());
-        dialog.Open();
+        AppSettings dialog = new AppSettings(this.GetContext());
+        dialog.Edit();
         Cursor = Cursors.Default;
     }
 
@@ -900,7 +901,7 @@ internal sealed class MainForm2 : Form
             return isGood;
         }
 
-        if (GetContext().GetPendingCount() == 2 && !GetContext().IsCompleted() && !LicenseChecker2.CheckBuildTag(StringTable.Get(-389137070) + GetContext().GetEnvironmentTag(), GetContext().GetRunData().GetBuildTag(), out message))
+        if (GetContext().GetPendingCount() == 2 && !GetContext().IsCompleted() && !LicenseChecker2.CheckBuildTag(StringTable.Get(-389137070) + GetContext().GetEnvironmentTag(), GetContext().GetRunData().GetCompanyId(), out message))
         {
             GetContext().ShowInfoMessage(string.Format(StringTable.Get(-389099002), Environment.NewLine, message), false);
             return isGood;

@@ -127,25 +127,25 @@ internal sealed class MainForm3 : Form
 		isLoading = true;
 
 		// Инициировать кнопки ленты инструментов
-		reportButton = (ToolStripButton)GetContext().Context().cdz().Items.Find(StringTable.bih(-389101011), false)[0];
+		reportButton = (ToolStripButton)GetContext().Context().GetToolStrip().Items.Find(StringTable.bih(-389101011), false)[0];
 		reportButton.Text = StringTable.bih(-389118496);
 		reportButton.Visible = true;
 		// These handlers are attached to controls that outlive this form, so SaveState must detach
 		// them on close or the closed form would still react to host toolbar clicks.
 		reportButton.Click += ReportButton_Click;
 
-		sendButton = (ToolStripButton)GetContext().Context().cdz().Items.Find(StringTable.bih(-389100988), false)[0];
+		sendButton = (ToolStripButton)GetContext().Context().GetToolStrip().Items.Find(StringTable.bih(-389100988), false)[0];
 		sendButton.Text = StringTable.bih(-389118479);
 		sendButton.Visible = true;
 		sendButton.Click += SendButton_Click;
 
-		printButton = (ToolStripButton)GetContext().Context().cdz().Items.Find(StringTable.bih(-389100973), false)[0];
+		printButton = (ToolStripButton)GetContext().Context().GetToolStrip().Items.Find(StringTable.bih(-389100973), false)[0];
 		printButton.Text = StringTable.bih(-389118658);
 		printButton.Visible = true;
 		printButton.Click += PrintButton_Click;
 
 		// Показать нужную вкладку
-		if (GetContext().Job().byf().GetMode() == DelayMode.cel_overdue)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
 			// Переключить режим
 			return ShowOverdue();
 		else
@@ -197,16 +197,16 @@ internal sealed class MainForm3 : Form
 
 		// Источнки данных для таблицы
 		overdueSource = new BindingSource();
-		overdueSource.DataSource = GetContext().Job().byh();
+		overdueSource.DataSource = GetContext().Job().GetDataSet();
 		overdueSource.DataMember = StringTable.bih(-389095289);
 		overdueGrid.dgwMain.DataSource = overdueSource;
 
 		// Настроить сортировку ячеек
-		Helpers.GridHelpers.jh(overdueGrid.dgwMain, GetContext().Context().ceh().bzh(StringTable.bih(-389118933), SettingKind.dat_string, string.Empty).ToString());
+		Helpers.GridHelpers.jh(overdueGrid.dgwMain, GetContext().Context().GetImporter().GetValue(StringTable.bih(-389118933), SettingKind.String, string.Empty).ToString());
 		// Sort direction is stored as an integer and cast back to ListSortDirection. The default 0
 		// is Ascending here, while the debtor and details grids default to 1, which is Descending.
 		// SaveState writes the same keys back.
-		overdueGrid.SortColumn(GetContext().Context().ceh().bzh(StringTable.bih(-389118875), SettingKind.dat_string, StringTable.bih(-389095386)).ToString(), (ListSortDirection)GetContext().Context().ceh().bzh(StringTable.bih(-389118052), SettingKind.dat_integer, 0));
+		overdueGrid.SortColumn(GetContext().Context().GetImporter().GetValue(StringTable.bih(-389118875), SettingKind.String, StringTable.bih(-389095386)).ToString(), (ListSortDirection)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389118052), SettingKind.Integer, 0));
 		// Moving to the first row after sorting makes Current point at the top of the sorted view,
 		// which double-click and send rely on.
 		overdueSource.MoveFirst();
@@ -227,24 +227,24 @@ internal sealed class MainForm3 : Form
 		tabControl.CurrentTab(mainTab);
 
 		// Собрать текст для даты информатора
-		printButton.Visible = GetContext().Job().byf().GetMode() == DelayMode.cel_deposits;
+		printButton.Visible = GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits;
 		// The print button is shown only for deposits.
 		string txt = string.Empty;
-		if (GetContext().Job().byf().GetUseDefaults())
+		if (GetContext().Job().GetSettings().GetUseDefaults())
 		{
 			// Проверить первую дату - начально
-			if (GetContext().Job().byf().GetStartDate() != DateTime.MinValue)
-				txt = txt + string.Format(StringTable.bih(-389123465), GetContext().Job().byf().GetStartDate().ToShortDateString());
+			if (GetContext().Job().GetSettings().GetStartDate() != DateTime.MinValue)
+				txt = txt + string.Format(StringTable.bih(-389123465), GetContext().Job().GetSettings().GetStartDate().ToShortDateString());
 
 			// Проверить вторую дату - конечную
-			if (GetContext().Job().byf().GetEndDate() != DateTime.MinValue)
-				txt = txt + string.Format(StringTable.bih(-389122683), GetContext().Job().byf().GetEndDate().ToShortDateString());
+			if (GetContext().Job().GetSettings().GetEndDate() != DateTime.MinValue)
+				txt = txt + string.Format(StringTable.bih(-389122683), GetContext().Job().GetSettings().GetEndDate().ToShortDateString());
 		}
-		else if (GetContext().Job().byf().GetMode() != DelayMode.cel_deposits)
+		else if (GetContext().Job().GetSettings().GetMode() != DelayMode.cel_deposits)
 			txt = StringTable.bih(-389122677);
 
 		// Изменить параметра вывода таблицы
-		if (GetContext().Job().byf().GetMode() == DelayMode.cel_deposits)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
 		{
 			mainTitleLabel.Text = string.Format(StringTable.bih(-389118004), txt);
 			detailsTitleLabel.Text = StringTable.bih(-389117961);
@@ -260,14 +260,14 @@ internal sealed class MainForm3 : Form
 		legendIcon1.Image = iconImageList.Images[1];
 		legendIcon2.Image = iconImageList.Images[2];
 		legendIcon3.Image = iconImageList.Images[3];
-		legendNoteLabel.Text = GetContext().Job().byf().GetMode() == DelayMode.cel_deposits ? StringTable.bih(-389105528) : StringTable.bih(-389118413);
+		legendNoteLabel.Text = GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits ? StringTable.bih(-389105528) : StringTable.bih(-389118413);
 
 		// Установить информатор
 		summaryChart.LoadReport(GetContext().Job());
 
 		// Соединить две таблицы
-		var rel = new DataRelation(StringTable.bih(-389104659), GetContext().Job().byh().Tables[StringTable.bih(-389122948)].Columns[StringTable.bih(-389129542)], GetContext().Job().byh().Tables[StringTable.bih(-389122176)].Columns[StringTable.bih(-389122141)]);
-		GetContext().Job().byh().Relations.Add(rel);
+		var rel = new DataRelation(StringTable.bih(-389104659), GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122948)].Columns[StringTable.bih(-389129542)], GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122176)].Columns[StringTable.bih(-389122141)]);
+		GetContext().Job().GetDataSet().Relations.Add(rel);
 
 		// Настроить таблицу
 		mainGrid.InterlockingSignal = StringTable.bih(-389122598);
@@ -288,7 +288,7 @@ internal sealed class MainForm3 : Form
 		mainGrid.dgwMain.BorderStyle = BorderStyle.None;
 		mainGrid.dgwMain.Font = Font;
 		mainGrid.dgwMain.RowTemplate.Height = 22;
-		mainGrid.AddColumn(StringTable.bih(-389087579), string.Format(StringTable.bih(-389104896), GetContext().Context().cef().bhx()), new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389147240), true, 170);
+		mainGrid.AddColumn(StringTable.bih(-389087579), string.Format(StringTable.bih(-389104896), GetContext().Context().GetRunData().GetCurrencyName()), new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389147240), true, 170);
 		mainGrid.AddColumn(StringTable.bih(-389124092), StringTable.bih(-389122578), true, 300);
 		mainGrid.AddColumn(StringTable.bih(-389087408), StringTable.bih(-389104863), new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389122787), true, 120);
 		mainGrid.AddColumn(StringTable.bih(-389087363), StringTable.bih(-389104810), new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389147240), true, 130);
@@ -315,13 +315,13 @@ internal sealed class MainForm3 : Form
 
 		// Источнки данных для таблиц
 		debtorsSource = new BindingSource();
-		debtorsSource.DataSource = GetContext().Job().byh();
+		debtorsSource.DataSource = GetContext().Job().GetDataSet();
 		debtorsSource.DataMember = StringTable.bih(-389122948);
 		mainGrid.dgwMain.DataSource = debtorsSource;
-		Helpers.GridHelpers.jh(mainGrid.dgwMain, GetContext().Context().ceh().bzh(StringTable.bih(-389104900), SettingKind.dat_string, string.Empty).ToString());
+		Helpers.GridHelpers.jh(mainGrid.dgwMain, GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104900), SettingKind.String, string.Empty).ToString());
 		// With no saved column, the grid sorts by the first added column, descending by default,
 		// which is 1.
-		mainGrid.SortColumn(GetContext().Context().ceh().bzh(StringTable.bih(-389105108), SettingKind.dat_string, StringTable.bih(-389087579)).ToString(), (ListSortDirection)GetContext().Context().ceh().bzh(StringTable.bih(-389105063), SettingKind.dat_integer, 1));
+		mainGrid.SortColumn(GetContext().Context().GetImporter().GetValue(StringTable.bih(-389105108), SettingKind.String, StringTable.bih(-389087579)).ToString(), (ListSortDirection)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389105063), SettingKind.Integer, 1));
 		debtorsSource.MoveFirst();
 		detailsGrid.InterlockingSignal = StringTable.bih(-389122598);
 		detailsGrid.SetGridSimpleColors();
@@ -376,8 +376,8 @@ internal sealed class MainForm3 : Form
 		detailsSource.DataSource = debtorsSource;
 		detailsSource.DataMember = StringTable.bih(-389104659);
 		detailsGrid.dgwMain.DataSource = detailsSource;
-		Helpers.GridHelpers.jh(detailsGrid.dgwMain, GetContext().Context().ceh().bzh(StringTable.bih(-389104632), SettingKind.dat_string, string.Empty).ToString());
-		detailsGrid.SortColumn(GetContext().Context().ceh().bzh(StringTable.bih(-389104582), SettingKind.dat_string, StringTable.bih(-389087567)).ToString(), (ListSortDirection)GetContext().Context().ceh().bzh(StringTable.bih(-389104527), SettingKind.dat_integer, 1));
+		Helpers.GridHelpers.jh(detailsGrid.dgwMain, GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104632), SettingKind.String, string.Empty).ToString());
+		detailsGrid.SortColumn(GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104582), SettingKind.String, StringTable.bih(-389087567)).ToString(), (ListSortDirection)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104527), SettingKind.Integer, 1));
 		detailsSource.MoveFirst();
 
 		// Заполнить адрес
@@ -387,9 +387,9 @@ internal sealed class MainForm3 : Form
 		addressLabel.DataBindings.Add(StringTable.bih(-389128591), debtorsSource, StringTable.bih(-389124092));
 
 		// Изменить параметры
-		if (GetContext().Job().byf().GetMode() == DelayMode.cel_deposits)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
 		{
-			SetSummaryVisible((bool)GetContext().Context().ceh().bzh(StringTable.bih(-389103711), SettingKind.dat_boolean, true));
+			SetSummaryVisible((bool)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389103711), SettingKind.Boolean, true));
 		}
 		else
 		{
@@ -401,7 +401,7 @@ internal sealed class MainForm3 : Form
 		}
 		// SetDetailsVisible also switches the docking of mainPanel, so the stored value decides
 		// the layout.
-		SetDetailsVisible((bool)GetContext().Context().ceh().bzh(StringTable.bih(-389103666), SettingKind.dat_boolean, true));
+		SetDetailsVisible((bool)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389103666), SettingKind.Boolean, true));
 
 		// Обновить таблицу контрагентов
 		UpdateButtons();
@@ -430,7 +430,7 @@ internal sealed class MainForm3 : Form
 		// Report, send and print are enabled only while the active list has at least one row. With
 		// an empty result all three are disabled.
 		bool rtn = true;
-		if (GetContext().Job().byf().GetMode() == DelayMode.cel_overdue)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
 			rtn = overdueSource.Count > 0;
 		else
 			rtn = debtorsSource.Count > 0;
@@ -481,7 +481,7 @@ internal sealed class MainForm3 : Form
 	private void MainGrid_CellFormatting(object v0, DataGridViewCellFormattingEventArgs v1)
 	{
 		// Окрасить суммы
-		if (GetContext().Job().byf().GetMode() == DelayMode.cel_deposits && v1.RowIndex >= 0 && v1.ColumnIndex >= 0)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits && v1.RowIndex >= 0 && v1.ColumnIndex >= 0)
 		{
 			var drowItem = mainGrid.MainGrid.Rows[v1.RowIndex].DataBoundItem as DataRowView;
 			if (drowItem is not null)
@@ -607,7 +607,7 @@ internal sealed class MainForm3 : Form
 				// In deposits mode a row is green when the count in that column is above zero. The
 				// cast to int needs a non-null integer value. In other modes a row is green while
 				// its date column is DBNull.
-				if (GetContext().Job().byf().GetMode() == DelayMode.cel_deposits)
+				if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
 				{
 					// Проверить кол-во остатков
 					if ((int)drowItem[StringTable.bih(-389087567)] > 0)
@@ -633,32 +633,32 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Создать новый документ
-		ReportKind gg = GetContext().Job().byf().GetMode() == DelayMode.cel_deposits ? ReportKind.rep_deposits : ReportKind.rep_debts;
+		ReportKind gg = GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits ? ReportKind.rep_deposits : ReportKind.rep_debts;
 		// The report gets its own DataSet made from copies. Rows are taken from debtorsSource, so
 		// the current sort and filter apply, and the child rows for those copies are added with a
 		// new relation named separately from the live one.
 		var cvd = new TableExporter(GetContext().Context(), mainTitleLabel.Text);
 		DataSet ds = cvd.BuildSummaryDataSet();
-		DataTable dt = cvd.CopyRows(debtorsSource, StringTable.bih(-389122948), false, GetContext().Job().byh(), null);
+		DataTable dt = cvd.CopyRows(debtorsSource, StringTable.bih(-389122948), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt);
-		DataTable dt2 = cvd.CopyChildRows(dt, StringTable.bih(-389129542), GetContext().Job().byh(), StringTable.bih(-389122176), StringTable.bih(-389122141));
+		DataTable dt2 = cvd.CopyChildRows(dt, StringTable.bih(-389129542), GetContext().Job().GetDataSet(), StringTable.bih(-389122176), StringTable.bih(-389122141));
 		ds.Tables.Add(dt2);
 		var rel = new DataRelation(StringTable.bih(-389103980), ds.Tables[StringTable.bih(-389122948)].Columns[StringTable.bih(-389129542)], ds.Tables[StringTable.bih(-389122176)].Columns[StringTable.bih(-389122141)]);
 		ds.Relations.Add(rel);
 		var bs3 = new BindingSource();
-		bs3.DataSource = GetContext().Job().byh().Tables[StringTable.bih(-389095299)];
-		DataTable dt3 = cvd.CopyRows(bs3, StringTable.bih(-389095299), false, GetContext().Job().byh(), null);
+		bs3.DataSource = GetContext().Job().GetDataSet().Tables[StringTable.bih(-389095299)];
+		DataTable dt3 = cvd.CopyRows(bs3, StringTable.bih(-389095299), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt3);
 		// The integer value of ReportKind is passed on. The cec flag sets amq and inverts amr, ams
 		// and amt, so those options always hold opposite values.
-		DatabaseSync saVatLsOrderForm = new DatabaseSync((int)gg, ds, GetContext().Context().cea(), GetContext().Context().bgb(), true);
-		saVatLsOrderForm.amr(!GetContext().Context().cec());
-		saVatLsOrderForm.ams(!GetContext().Context().cec());
-		saVatLsOrderForm.amt(!GetContext().Context().cec());
+		DatabaseSync saVatLsOrderForm = new DatabaseSync((int)gg, ds, GetContext().Context().GetAppDirectory(), GetContext().Context().FormatDataPath(), true);
+		saVatLsOrderForm.amr(!GetContext().Context().IsVerbose());
+		saVatLsOrderForm.ams(!GetContext().Context().IsVerbose());
+		saVatLsOrderForm.amt(!GetContext().Context().IsVerbose());
 		saVatLsOrderForm.amz(true);
 		saVatLsOrderForm.ana(true);
 		saVatLsOrderForm.anb(true);
-		saVatLsOrderForm.amq(GetContext().Context().cec());
+		saVatLsOrderForm.amq(GetContext().Context().IsVerbose());
 		saVatLsOrderForm.anh();
 
 		// Вернуть обычный курсор
@@ -719,7 +719,7 @@ internal sealed class MainForm3 : Form
 			if (!saClaimNote.LoadSettings())
 			{
 				// Вывести сообщение об ошибке
-				GetContext().Context().bfw(saClaimNote.GetCachedPages(), false);
+				GetContext().Context().ShowErrorMessage(saClaimNote.GetCachedPages(), false);
 
 				// Вернуть обычный курсор
 				Cursor = Cursors.Default;
@@ -735,7 +735,7 @@ internal sealed class MainForm3 : Form
 			var fld = (int)saClaimNote.GetRangeFormat() == 0 ? StringTable.bih(-389095403) : StringTable.bih(-389139165);
 
 			// Отправить сообщение
-			if (GetContext().Job().byf().GetMode() == DelayMode.cel_overdue)
+			if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
 			{
 				if (overdueGrid.SelectedCount > 0)
 				{
@@ -791,7 +791,7 @@ internal sealed class MainForm3 : Form
 		{
 			// Focus moves to the grid of the active tab. Any failure to focus is ignored so that
 			// it cannot block showing the form.
-			if (GetContext().Job().byf().GetMode() == DelayMode.cel_overdue)
+			if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
 				overdueGrid.Select();
 			else
 				mainGrid.Select();
@@ -817,26 +817,26 @@ internal sealed class MainForm3 : Form
 			printButton.Click -= PrintButton_Click;
 
 		// Сохранить настройки таблиц
-		if (GetContext().Job().byf().GetMode() == DelayMode.cel_overdue)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
 		{
 			// The keys match the ones read in ShowOverdue and ShowDebtors, so the layout, sort
 			// column and direction come back in the next session. Only the grids of the active
 			// mode are stored.
-			GetContext().Context().ceh().aha(StringTable.bih(-389118933), SettingKind.dat_string, Helpers.GridHelpers.jh(overdueGrid.dgwMain));
-			GetContext().Context().ceh().aha(StringTable.bih(-389118875), SettingKind.dat_string, overdueGrid.SortedColumnName);
-			GetContext().Context().ceh().aha(StringTable.bih(-389118052), SettingKind.dat_integer, (int)overdueGrid.SortStyle);
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389118933), SettingKind.String, Helpers.GridHelpers.jh(overdueGrid.dgwMain));
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389118875), SettingKind.String, overdueGrid.SortedColumnName);
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389118052), SettingKind.Integer, (int)overdueGrid.SortStyle);
 		}
 		else
 		{
-			GetContext().Context().ceh().aha(StringTable.bih(-389104900), SettingKind.dat_string, Helpers.GridHelpers.jh(mainGrid.dgwMain));
-			GetContext().Context().ceh().aha(StringTable.bih(-389105108), SettingKind.dat_string, mainGrid.SortedColumnName);
-			GetContext().Context().ceh().aha(StringTable.bih(-389105063), SettingKind.dat_integer, (int)mainGrid.SortStyle);
-			GetContext().Context().ceh().aha(StringTable.bih(-389104632), SettingKind.dat_string, Helpers.GridHelpers.jh(detailsGrid.dgwMain));
-			GetContext().Context().ceh().aha(StringTable.bih(-389104582), SettingKind.dat_string, detailsGrid.SortedColumnName);
-			GetContext().Context().ceh().aha(StringTable.bih(-389104527), SettingKind.dat_integer, (int)detailsGrid.SortStyle);
-			if (GetContext().Job().byf().GetMode() == DelayMode.cel_deposits)
-				GetContext().Context().ceh().aha(StringTable.bih(-389103711), SettingKind.dat_boolean, IsSummaryVisible());
-			GetContext().Context().ceh().aha(StringTable.bih(-389103666), SettingKind.dat_boolean, IsDetailsVisible());
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104900), SettingKind.String, Helpers.GridHelpers.jh(mainGrid.dgwMain));
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389105108), SettingKind.String, mainGrid.SortedColumnName);
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389105063), SettingKind.Integer, (int)mainGrid.SortStyle);
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104632), SettingKind.String, Helpers.GridHelpers.jh(detailsGrid.dgwMain));
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104582), SettingKind.String, detailsGrid.SortedColumnName);
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104527), SettingKind.Integer, (int)detailsGrid.SortStyle);
+			if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
+				GetContext().Context().GetImporter().SetValue(StringTable.bih(-389103711), SettingKind.Boolean, IsSummaryVisible());
+			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389103666), SettingKind.Boolean, IsDetailsVisible());
 		}
 	}
 	private void HideSummaryButton_Click(object v0, EventArgs v1)
@@ -902,7 +902,7 @@ internal sealed class MainForm3 : Form
 		if (!saClaim.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().bfw(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -928,7 +928,7 @@ internal sealed class MainForm3 : Form
 			if (saClaimExtend.bwh())
 			{
 				// Сохранить введенное значение
-				saClaim.SetAlias(txt, saClaimExtend.bwg());
+				saClaim.SetAlias(txt, saClaimExtend.GetText());
 			}
 			else
 			{
@@ -952,7 +952,7 @@ internal sealed class MainForm3 : Form
 		if (!saClaim.SaveData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().bfw(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1010,7 +1010,7 @@ internal sealed class MainForm3 : Form
 		if (!saClaim.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().bfw(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1024,7 +1024,7 @@ internal sealed class MainForm3 : Form
 		if (!saClaim.SaveData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().bfw(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1072,14 +1072,14 @@ internal sealed class MainForm3 : Form
 		if (!saClaim.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().bfw(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
 
 			// Выйти из метода
 			return;
 		}
 
 		// Добавить в таблицу отметку о сообщениях
-		foreach (DataRow drow_ in GetContext().Job().byh().Tables[StringTable.bih(-389122948)].Rows)
+		foreach (DataRow drow_ in GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122948)].Rows)
 		{
 			drow = drow_;
 			drow.BeginEdit();
@@ -1102,13 +1102,13 @@ internal sealed class MainForm3 : Form
 
 		// Создать форму и вывести ее пользователю
 		var saClaimNote = new RenameDialog(GetContext().Context(), drow[StringTable.bih(-389102908)].ToString(), string.Format(StringTable.bih(-389103953), drow[StringTable.bih(-389124092)].ToString()));
-		saClaimNote.bnz(StringTable.bih(-389103922));
+		saClaimNote.SetHeader(StringTable.bih(-389103922));
 		// The row is changed only if the dialog confirms. Flags are refreshed in both cases.
-		if (saClaimNote.cht())
+		if (saClaimNote.Execute())
 		{
 			// Изменить запись в таблице
 			drow.BeginEdit();
-			drow[StringTable.bih(-389102908)] = saClaimNote.chs();
+			drow[StringTable.bih(-389102908)] = saClaimNote.GetValue();
 			drow.AcceptChanges();
 		}
 
@@ -1135,7 +1135,7 @@ internal sealed class MainForm3 : Form
 		if (string.IsNullOrEmpty(drow[StringTable.bih(-389113637)].ToString()))
 		{
 			// Нет указанного файла
-			GetContext().Context().cex(StringTable.bih(-389107251), false);
+			GetContext().Context().ShowInfoMessage(StringTable.bih(-389107251), false);
 		}
 		else
 		{

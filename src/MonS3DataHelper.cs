@@ -224,4 +224,11 @@ internal static class MonS3DataHelper
 		}
 		return list;
 	}
+
+	internal static class QueryBuilder
+	{
+		public static MonS3APIDataWhereList ayl(params string[] conditions) { throw new NotImplementedException("SKEL"); }
+		public static void ayl(ref MonS3APIDataWhereList where, params string[] conditions) { throw new NotImplementedException("SKEL"); }
+		public static string aym(DateTime date) { throw new NotImplementedException("SKEL"); }
+	}
 }

@@ -125,7 +125,7 @@ internal sealed class ObjectViewerLauncher
         }
         else
         {
-            startup viewer = new startup(Session().GetRunData().ConnectionString(), ObjectKey(), Session().GetRunData().DatabaseName(), ViewerId(), Owner());
+            startup viewer = new startup(Session().GetRunData().GetDataPath(), ObjectKey(), Session().GetRunData().GetAgendaKey(), ViewerId(), Owner());
             viewer.InterlockingSignal = StringTable.Get(-389102818);
             if (!viewer.ShowObject(objectType))
             {

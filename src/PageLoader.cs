@@ -180,7 +180,7 @@ internal sealed class PageLoader
                 return result;
             }
 
-            MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().cfd();
+            MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().GetAgenda();
             string tableName = StringTable.bih(-389120811);
             string[] conditions = new string[1];
             conditions[0] = string.Format(StringTable.bih(-389120796), number);
@@ -204,7 +204,7 @@ internal sealed class PageLoader
                 return result;
             }
 
-            MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().cfd();
+            MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().GetAgenda();
             string tableName = StringTable.bih(-389120811);
             string[] conditions = new string[1];
             // Single quotes are doubled so a name containing an apostrophe stays inside the quoted
@@ -381,7 +381,7 @@ internal sealed class PageLoader
     private string LookupRelatedValue(MonS3API.MonS3APIDataSelectResult row)
     {
         string value = string.Empty;
-        MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().cfd();
+        MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().GetAgenda();
         string tableName = StringTable.bih(-389120067);
         string[] conditions = new string[2];
         conditions[0] = string.Format(StringTable.bih(-389120052), row.GetColByName(StringTable.bih(-389120037)).AsInt);
@@ -419,7 +419,7 @@ internal sealed class PageLoader
     private string CollectRelatedValues(MonS3API.MonS3APIDataSelectResult row)
     {
         string value = string.Empty;
-        MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().cfd();
+        MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().GetAgenda();
         string tableName = StringTable.bih(-389120067);
         string[] conditions = new string[1];
         conditions[0] = string.Format(StringTable.bih(-389120052));

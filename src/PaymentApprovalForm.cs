@@ -70,14 +70,14 @@ internal sealed class PaymentApprovalForm : Form
     // While isLoading is true, Grid_ScrollDataChanged ignores position changes, because
     // ShowCurrentInvoice needs a ledger for every row.
     this.isLoading = true;
-    this.tabControl.CurrentTab = this.progressPage;
+    this.tabControl.CurrentTab(this.progressPage);
     string str = string.Empty;
-    if (this.GetContext().GetSource().cgi())
+    if (this.GetContext().GetSource().GetUseDefaults())
     {
-      if (this.GetContext().GetSource().cgj() != DateTime.MinValue)
-        str = str + string.Format("c {0} ", (object) this.GetContext().GetSource().cgj().ToShortDateString());
-      if (this.GetContext().GetSource().bly() != DateTime.MinValue)
-        str = str + string.Format("по {0}", (object) this.GetContext().GetSource().bly().ToShortDateString());
+      if (this.GetContext().GetSource().GetStartDate() != DateTime.MinValue)
+        str = str + string.Format("c {0} ", (object) this.GetContext().GetSource().GetStartDate().ToShortDateString());
+      if (this.GetContext().GetSource().GetEndDate() != DateTime.MinValue)
+        str = str + string.Format("по {0}", (object) this.GetContext().GetSource().GetEndDate().ToShortDateString());
     }
     else
       str = "за все время в журнале СМС-уведомлений";
@@ -104,7 +104,7 @@ internal sealed class PaymentApprovalForm : Form
     this.grid.dgwMain.Font = this.Font;
     this.grid.dgwMain.RowTemplate.Height = 22;
     this.grid.AddColumn("DESCRIPTION", "Описание платежной квитанции", true, 300);
-    if (this.GetContext().GetSource().cgh() == ApprovalMode.Server)
+    if (this.GetContext().GetSource().GetRangeFormat() == ApprovalMode.Server)
       this.grid.AddColumn("KN", "Квитанция", (DataGridViewCell) new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389122787), true, 80);
     else
       this.grid.AddColumn("KN", "Квитанция", true, 80);
@@ -118,11 +118,11 @@ internal sealed class PaymentApprovalForm : Form
     this.grid.dgwMain.DataSource = (object) this.bindingSource;
     // Each filter defaults to true when no saved setting exists; Form_FormClosing writes these
     // same keys back.
-    this.invoiceList.SetUnpaidFilter((bool) this.GetContext().GetContext().ceh().bzh("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
-    this.invoiceList.SetOverdueFilter((bool) this.GetContext().GetContext().ceh().bzh(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPartialFilter((bool) this.GetContext().GetContext().ceh().bzh(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPaidFilter((bool) this.GetContext().GetContext().ceh().bzh(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetSortColumn((InvoiceColumn) (int) this.GetContext().GetContext().ceh().bzh("ResendMessages_AutoStepMode", SettingKind.Integer, (object) InvoiceColumn.DnyPoSplatnosti));
+    this.invoiceList.SetUnpaidFilter((bool) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
+    this.invoiceList.SetOverdueFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPartialFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPaidFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetSortColumn((InvoiceColumn) (int) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) InvoiceColumn.DnyPoSplatnosti));
     this.ledgers = new List<ReceivablesLedger>();
     this.StartCalculation();
     this.UpdateMissingNumberPanel();
@@ -154,13 +154,13 @@ internal sealed class PaymentApprovalForm : Form
     // The row stays current while its ledger is calculated, so the completion handler writes
     // results back to this same row.
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
-    this.GetContext().GetContext().cef().cfh();
+    this.GetContext().GetContext().GetRunData().BeginAccess();
     object representativeKey;
-    if (this.GetContext().GetSource().cgh() == ApprovalMode.Server)
+    if (this.GetContext().GetSource().GetRangeFormat() == ApprovalMode.Server)
       representativeKey = (object) Convert.ToInt32(row["KN"].ToString());
     else
       representativeKey = (object) row["KN"].ToString();
-    this.GetContext().GetContext().bfx(false);
+    this.GetContext().GetContext().SetRunning(false);
     ReceivablesLedger platezhka = new ReceivablesLedger(this.GetContext().GetContext(), this.GetContext().GetSource(), representativeKey, this.worker);
     this.ledgers.Add(platezhka);
     row.BeginEdit();
@@ -203,19 +203,19 @@ internal sealed class PaymentApprovalForm : Form
 
   private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
   {
-    this.GetContext().GetContext().cef().cfg();
+    this.GetContext().GetContext().GetRunData().EndAccess();
     // Any exception or ledger error ends the whole run and closes the dialog; the remaining rows
     // are not calculated.
     if (e.Error != null)
     {
-      this.GetContext().GetContext().bfw(e.Error.ToString(), false);
+      this.GetContext().GetContext().ShowErrorMessage(e.Error.ToString(), false);
       this.CloseForm();
     }
     else if (((ReceivablesLedger) e.Result).GetHasErrors())
     {
       // The ledger's message is shown only when ceo() returns false.
-      if (!this.GetContext().GetContext().ceo())
-        this.GetContext().GetContext().bfw(((ReceivablesLedger) e.Result).GetErrorMessage(), false);
+      if (!this.GetContext().GetContext().IsRunning())
+        this.GetContext().GetContext().ShowErrorMessage(((ReceivablesLedger) e.Result).GetErrorMessage(), false);
       this.CloseForm();
     }
     else
@@ -246,7 +246,7 @@ internal sealed class PaymentApprovalForm : Form
       if (this.bindingSource.Position == this.bindingSource.Count - 1)
       {
         this.bindingSource.MoveFirst();
-        this.tabControl.CurrentTab = this.listPage;
+        this.tabControl.CurrentTab(this.listPage);
         this.isLoading = false;
         this.ShowCurrentInvoice();
         try
@@ -275,7 +275,7 @@ internal sealed class PaymentApprovalForm : Form
     object sender,
     LinkLabelLinkClickedEventArgs e)
   {
-    this.GetContext().GetContext().bfx(true);
+    this.GetContext().GetContext().SetRunning(true);
   }
 
   private void Grid_ScrollDataChanged(object sender, EventArgs e)
@@ -291,7 +291,7 @@ internal sealed class PaymentApprovalForm : Form
     this.missingNumberPanel.Visible = false;
     // The missing-number hint applies only in Client mode and only when the current row's KN is
     // empty.
-    if (this.bindingSource.Current == null || this.GetContext().GetSource().cgh() != ApprovalMode.Client)
+    if (this.bindingSource.Current == null || this.GetContext().GetSource().GetRangeFormat() != ApprovalMode.Client)
       return;
     this.missingNumberPanel.Visible = string.IsNullOrEmpty(((DataRowView) this.bindingSource.Current).Row["KN"].ToString());
   }
@@ -338,14 +338,14 @@ internal sealed class PaymentApprovalForm : Form
     // saved on every attempt, including a refused one.
     if (this.worker.IsBusy)
     {
-      this.GetContext().GetContext().bfx(true);
+      this.GetContext().GetContext().SetRunning(true);
       e.Cancel = true;
     }
-    this.GetContext().GetContext().ceh().aha("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetUnpaidFilter());
-    this.GetContext().GetContext().ceh().aha(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetOverdueFilter());
-    this.GetContext().GetContext().ceh().aha(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetPartialFilter());
-    this.GetContext().GetContext().ceh().aha(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetPaidFilter());
-    this.GetContext().GetContext().ceh().aha("ResendMessages_AutoStepMode", SettingKind.Integer, (object) (int) this.invoiceList.GetSortColumn());
+    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetUnpaidFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetOverdueFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetPartialFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetPaidFilter());
+    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) (int) this.invoiceList.GetSortColumn());
   }
 
   private void ApproveButton_Click(object sender, EventArgs e)
@@ -360,7 +360,7 @@ internal sealed class PaymentApprovalForm : Form
   private void Approve()
   {
     this.Cursor = Cursors.WaitCursor;
-    if (this.GetContext().GetSource().bmi())
+    if (this.GetContext().GetSource().ShowEditor())
     {
       this.GetContext().SetIsModified(true);
       this.CloseForm();
@@ -381,12 +381,12 @@ internal sealed class PaymentApprovalForm : Form
   {
     this.Cursor = Cursors.WaitCursor;
     string title = StringTable.bih(-389122977);
-    if (this.GetContext().GetSource().cgi())
+    if (this.GetContext().GetSource().GetUseDefaults())
     {
-      if (this.GetContext().GetSource().cgj() != DateTime.MinValue)
-        title = title + string.Format("c {0} ", (object) this.GetContext().GetSource().cgj().ToShortDateString());
-      if (this.GetContext().GetSource().bly() != DateTime.MinValue)
-        title = title + string.Format("по {0}", (object) this.GetContext().GetSource().bly().ToShortDateString());
+      if (this.GetContext().GetSource().GetStartDate() != DateTime.MinValue)
+        title = title + string.Format("c {0} ", (object) this.GetContext().GetSource().GetStartDate().ToShortDateString());
+      if (this.GetContext().GetSource().GetEndDate() != DateTime.MinValue)
+        title = title + string.Format("по {0}", (object) this.GetContext().GetSource().GetEndDate().ToShortDateString());
     }
     else
       title += "за все время в журнале СМС-уведомлений";
@@ -443,14 +443,14 @@ internal sealed class PaymentApprovalForm : Form
       table.Columns["GUIDCHILD"]
     });
     dataSet.Relations.Add(relation);
-    DatabaseSync reportShowDataItem = new DatabaseSync(3, dataSet, this.GetContext().GetContext().cea(), this.GetContext().GetContext().bgb(), true);
-    reportShowDataItem.amr(!this.GetContext().GetContext().cec());
-    reportShowDataItem.ams(!this.GetContext().GetContext().cec());
-    reportShowDataItem.amt(!this.GetContext().GetContext().cec());
+    DatabaseSync reportShowDataItem = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);
+    reportShowDataItem.amr(!this.GetContext().GetContext().IsVerbose());
+    reportShowDataItem.ams(!this.GetContext().GetContext().IsVerbose());
+    reportShowDataItem.amt(!this.GetContext().GetContext().IsVerbose());
     reportShowDataItem.amz(true);
     reportShowDataItem.ana(true);
     reportShowDataItem.anb(true);
-    reportShowDataItem.amq(this.GetContext().GetContext().cec());
+    reportShowDataItem.amq(this.GetContext().GetContext().IsVerbose());
     reportShowDataItem.anh();
     this.Cursor = Cursors.Default;
   }
@@ -532,8 +532,8 @@ internal sealed class PaymentApprovalForm : Form
     this.tabControl.ItemSize = new Size(65, 1);
     this.tabControl.Location = new Point(0, 0);
     this.tabControl.Name = "tabControl1";
-    this.tabControl.CurrentIndex = 0;
-    this.tabControl.SelectionEnabled = false;
+    this.tabControl.CurrentIndex(0);
+    this.tabControl.SelectionEnabled(false);
     this.tabControl.Size = new Size(984, 725);
     this.tabControl.TabIndex = 6;
     this.listPage.BackColor = SystemColors.Control;

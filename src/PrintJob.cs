@@ -304,7 +304,7 @@ internal sealed class PrintJob
 		{
 			if (this.GetHasWarnings())
 			{
-				this.GetContext().GetLogger().bei(this.GetWarnings().ToString());
+				this.GetContext().GetLogger().WriteLog(this.GetWarnings().ToString());
 			}
 			if (!this.ExportRows())
 			{
@@ -347,13 +347,13 @@ internal sealed class PrintJob
 		args[0] = date.ToShortDateString();
 		time = System.DateTime.Now;
 		args[1] = time.ToShortTimeString();
-		args[2] = this.GetContext().GetRunData().bhu();
-		args[3] = this.GetContext().GetRunData().bhr();
+		args[2] = this.GetContext().GetRunData().GetCompanyName();
+		args[3] = this.GetContext().GetRunData().GetAgendaKey();
 		message = string.Format(format, args);
 		this.GetLog().AppendLine(message);
 		if (this.GetContext().GetLogger() != null)
 		{
-			this.GetContext().GetLogger().bei(message);
+			this.GetContext().GetLogger().WriteLog(message);
 		}
 		RecordBatch batch = new RecordBatch(this.GetContext());
 		if (this.GetWorker() != null)
@@ -369,21 +369,21 @@ internal sealed class PrintJob
 			this.GetLog().AppendLine(message);
 			if (this.GetContext().GetLogger() != null)
 			{
-				this.GetContext().GetLogger().bei(message);
+				this.GetContext().GetLogger().WriteLog(message);
 			}
 		}
 		appSettings = new AppSettings(this.GetContext());
 		// The mail settings are checked once before the loop, so a bad configuration fails before
 		// any customer is processed.
-		if (!appSettings.bzr())
+		if (!appSettings.Load())
 		{
 			this.SetHasFailed(true);
-			message = appSettings.ahw();
+			message = appSettings.GetMailError();
 			this.SetErrorMessage(message);
 			this.GetLog().AppendLine(message);
 			if (this.GetContext().GetLogger() != null)
 			{
-				this.GetContext().GetLogger().bei(message);
+				this.GetContext().GetLogger().WriteLog(message);
 			}
 			return false;
 		}
@@ -407,47 +407,47 @@ internal sealed class PrintJob
 				this.GetLog().AppendLine(message);
 				if (this.GetContext().GetLogger() != null)
 				{
-					this.GetContext().GetLogger().bei(message);
+					this.GetContext().GetLogger().WriteLog(message);
 				}
 				return false;
 			}
 			writer = new ExportWriter();
-			writer.abp(appSettings.bzm());
-			writer.abp(appSettings.bzn());
-			writer.abq(appSettings.ahs());
-			writer.abr(appSettings.ahv());
-			writer.abp(appSettings.bzq());
-			writer.abv(appSettings.aht());
-			writer.abw(appSettings.ahu());
-			writer.abp(appSettings.bzo());
-			writer.abq(appSettings.bzp());
+			writer.SetHost(appSettings.GetMailServer());
+			writer.SetPort(appSettings.GetMailPort());
+			writer.SetUserName(appSettings.GetServerLogin());
+			writer.SetServerKind(appSettings.GetServerKind());
+			writer.SetTimeout(appSettings.Timeout());
+			writer.SetSender(appSettings.GetMailLogin());
+			writer.SetSenderName(appSettings.SenderName());
+			writer.SetUseSsl(appSettings.GetUseSsl());
+			writer.SetPassword(appSettings.GetMailPassword());
 			recipient = string.Empty;
 			// A row filter replaces every customer's recipient with the filter value, so all
 			// messages in a limited run go to that one address and the extra label is not
 			// appended.
 			if (!string.IsNullOrEmpty(this.GetRowFilter()))
 			{
-				writer.abs(this.GetRowFilter());
+				writer.SetToAddress(this.GetRowFilter());
 				recipient = this.GetRowFilter();
 			}
 			else
 			{
-				writer.abs(row[StringTable.bih(-389102908)].ToString());
+				writer.SetToAddress(row[StringTable.bih(-389102908)].ToString());
 				recipient = row[StringTable.bih(-389102908)].ToString();
 				if (!string.IsNullOrEmpty(this.GetExtraLabel()))
 				{
-					writer.abs(writer.abs() + string.Format(StringTable.bih(-389102904), this.GetExtraLabel()));
+					writer.SetToAddress(writer.GetToAddress() + string.Format(StringTable.bih(-389102904), this.GetExtraLabel()));
 				}
 			}
 			// The source text never gets the transformed body; only the target text does, through
 			// the includeBody argument.
-			writer.abt(this.ReplacePlaceholders(this.GetSourceText(), body, document, false));
-			writer.abu(this.ReplacePlaceholders(this.GetTargetText(), body, document, true));
+			writer.SetSubject(this.ReplacePlaceholders(this.GetSourceText(), body, document, false));
+			writer.SetBody(this.ReplacePlaceholders(this.GetTargetText(), body, document, true));
 			if (this.GetIncludeSecondary())
 			{
 				// The attachment path is set only when the secondary template ran, which
 				// TransformDocument also gates on GetIncludeSecondary().
-				writer.aby(attachmentPath);
+				writer.SetAttachment(attachmentPath);
 			}
 			message = string.Format(StringTable.bih(-389102893), recipient, row[StringTable.bih(-389124092)].ToString());
 			if (this.GetWorker() != null)
@@ -457,9 +457,9 @@ internal sealed class PrintJob
 			this.GetLog().AppendLine(message);
 			if (this.GetContext().GetLogger() != null)
 			{
-				this.GetContext().GetLogger().bei(message);
+				this.GetContext().GetLogger().WriteLog(message);
 			}
-			if (writer.bxr())
+			if (writer.Send())
 			{
 				this.SetSuccessCount(this.GetSuccessCount() + 1);
 				// Detail rows are recorded only after a successful send, so skipped customers
@@ -483,11 +483,11 @@ internal sealed class PrintJob
 			else
 			{
 				this.SetSkipCount(this.GetSkipCount() + 1);
-				message = string.Format(StringTable.bih(-389103038), writer.abx());
+				message = string.Format(StringTable.bih(-389103038), writer.GetLastError());
 				this.GetLog().AppendLine(message);
 				if (this.GetContext().GetLogger() != null)
 				{
-					this.GetContext().GetLogger().bei(message);
+					this.GetContext().GetLogger().WriteLog(message);
 				}
 			}
 			// With a row filter set, the loop stops after GetMaxRows() customers have been
@@ -512,7 +512,7 @@ internal sealed class PrintJob
 				this.GetLog().AppendLine(message);
 				if (this.GetContext().GetLogger() != null)
 				{
-					this.GetContext().GetLogger().bei(message);
+					this.GetContext().GetLogger().WriteLog(message);
 				}
 				if (!batch.SaveRecords(this.GetIncludeSummary(), this.GetHasPendingRows()))
 				{
@@ -520,16 +520,16 @@ internal sealed class PrintJob
 					this.GetLog().AppendLine(message);
 					if (this.GetContext().GetLogger() != null)
 					{
-						this.GetContext().GetLogger().bei(message);
+						this.GetContext().GetLogger().WriteLog(message);
 					}
 				}
 			}
 		}
 		// This call does not check the logger for null, unlike the earlier calls in this method.
-		this.GetContext().GetLogger().bei(string.Format(StringTable.bih(-389102233), this.GetSuccessCount()));
+		this.GetContext().GetLogger().WriteLog(string.Format(StringTable.bih(-389102233), this.GetSuccessCount()));
 		if (this.GetSkipCount() > 0)
 		{
-			this.GetContext().GetLogger().bei(string.Format(StringTable.bih(-389102430), this.GetSkipCount()));
+			this.GetContext().GetLogger().WriteLog(string.Format(StringTable.bih(-389102430), this.GetSkipCount()));
 		}
 		if (this.GetContext().IsRunning())
 		{
@@ -537,7 +537,7 @@ internal sealed class PrintJob
 			this.GetLog().AppendLine(message);
 			if (this.GetContext().GetLogger() != null)
 			{
-				this.GetContext().GetLogger().bei(message);
+				this.GetContext().GetLogger().WriteLog(message);
 			}
 		}
 		else
@@ -546,7 +546,7 @@ internal sealed class PrintJob
 			this.GetLog().AppendLine(message);
 			if (this.GetContext().GetLogger() != null)
 			{
-				this.GetContext().GetLogger().bei(message);
+				this.GetContext().GetLogger().WriteLog(message);
 			}
 		}
 		return true;
@@ -558,23 +558,23 @@ internal sealed class PrintJob
 	/// </summary>
 	public bool LoadSettings()
 	{
-		this.SetSourceText(this.GetContext().GetImporter().bzh(StringTable.bih(-389102479), SettingKind.Text, StringTable.bih(-389101667)).ToString());
-		this.SetExtraLabel(this.GetContext().GetImporter().bzh(StringTable.bih(-389101586), SettingKind.Text, string.Empty).ToString());
-		this.SetTargetText(this.GetContext().GetImporter().bzh(StringTable.bih(-389101803), SettingKind.Text, this.BuildDefaultBody()).ToString());
-		this.SetIncludeSecondary((bool)this.GetContext().GetImporter().bzh(StringTable.bih(-389101770), SettingKind.Boolean, true));
-		this.SetIncludeSummary((bool)this.GetContext().GetImporter().bzh(StringTable.bih(-389101736), SettingKind.Boolean, true));
-		this.SetHasPendingRows((bool)this.GetContext().GetImporter().bzh(StringTable.bih(-389101940), SettingKind.Boolean, false));
+		this.SetSourceText(this.GetContext().GetImporter().GetValue(StringTable.bih(-389102479), SettingKind.Text, StringTable.bih(-389101667)).ToString());
+		this.SetExtraLabel(this.GetContext().GetImporter().GetValue(StringTable.bih(-389101586), SettingKind.Text, string.Empty).ToString());
+		this.SetTargetText(this.GetContext().GetImporter().GetValue(StringTable.bih(-389101803), SettingKind.Text, this.BuildDefaultBody()).ToString());
+		this.SetIncludeSecondary((bool)this.GetContext().GetImporter().GetValue(StringTable.bih(-389101770), SettingKind.Boolean, true));
+		this.SetIncludeSummary((bool)this.GetContext().GetImporter().GetValue(StringTable.bih(-389101736), SettingKind.Boolean, true));
+		this.SetHasPendingRows((bool)this.GetContext().GetImporter().GetValue(StringTable.bih(-389101940), SettingKind.Boolean, false));
 		return true;
 	}
 
 	public bool SaveSettings()
 	{
-		this.GetContext().GetImporter().aha(StringTable.bih(-389102479), SettingKind.Text, this.GetSourceText());
-		this.GetContext().GetImporter().aha(StringTable.bih(-389101586), SettingKind.Text, this.GetExtraLabel());
-		this.GetContext().GetImporter().aha(StringTable.bih(-389101803), SettingKind.Text, this.GetTargetText());
-		this.GetContext().GetImporter().aha(StringTable.bih(-389101770), SettingKind.Boolean, this.GetIncludeSecondary());
-		this.GetContext().GetImporter().aha(StringTable.bih(-389101736), SettingKind.Boolean, this.GetIncludeSummary());
-		this.GetContext().GetImporter().aha(StringTable.bih(-389101940), SettingKind.Boolean, this.GetHasPendingRows());
+		this.GetContext().GetImporter().SetValue(StringTable.bih(-389102479), SettingKind.Text, this.GetSourceText());
+		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101586), SettingKind.Text, this.GetExtraLabel());
+		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101803), SettingKind.Text, this.GetTargetText());
+		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101770), SettingKind.Boolean, this.GetIncludeSecondary());
+		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101736), SettingKind.Boolean, this.GetIncludeSummary());
+		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101940), SettingKind.Boolean, this.GetHasPendingRows());
 		return true;
 	}
 
@@ -599,7 +599,7 @@ internal sealed class PrintJob
 		bool result = false;
 		using (var form = new SettingsForm3())
 		{
-			form.Profile(this);
+			form.Profile = this;
 			if (form.ShowDialog() == DialogResult.OK)
 			{
 				result = true;
@@ -626,33 +626,33 @@ internal sealed class PrintJob
 		header = document.CreateElement(StringTable.bih(-389101868));
 		root.AppendChild(header);
 		node = document.CreateElement(StringTable.bih(-389101863));
-		node.InnerText = this.GetContext().GetRunData().bhu();
+		node.InnerText = this.GetContext().GetRunData().GetCompanyName();
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389101845));
-		node.InnerText = this.GetContext().GetRunData().bhv();
+		node.InnerText = this.GetContext().GetRunData().GetUserName();
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102075));
-		node.InnerText = this.GetContext().GetRunData().bhw();
+		node.InnerText = this.GetContext().GetRunData().GetWorkstation();
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102063));
 		// A minimum date stands for no date set, so today's date is written instead.
-		node.InnerText = System.Xml.XmlConvert.ToString(this.GetSettings().GetSettings().bly() == System.DateTime.MinValue ? System.DateTime.Now.Date : this.GetSettings().GetSettings().bly(), System.Xml.XmlDateTimeSerializationMode.Unspecified);
+		node.InnerText = System.Xml.XmlConvert.ToString(this.GetSettings().GetSettings().GetEndDate() == System.DateTime.MinValue ? System.DateTime.Now.Date : this.GetSettings().GetSettings().GetEndDate(), System.Xml.XmlDateTimeSerializationMode.Unspecified);
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102034));
-		node.InnerText = this.GetContext().GetRunData().bhx();
+		node.InnerText = this.GetContext().GetRunData().GetCurrencyName();
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102011));
-		node.InnerXml = Helpers.GridHelpers.jh(@value);
+		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
 		root.AppendChild(node);
 		foreach (System.Data.DataRow detail in this.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389103068), @value[StringTable.bih(-389129542)].ToString())))
 		{
 			node = document.CreateElement(StringTable.bih(-389102006));
-			node.InnerXml = Helpers.GridHelpers.jh(detail);
+			node.InnerXml = Helpers.GridHelpers.RowToXml(detail);
 			root.AppendChild(node);
 			Helpers.GridHelpers.jh(node, detail);
 		}
 		node = document.CreateElement(StringTable.bih(-389101987));
-		node.InnerXml = Helpers.GridHelpers.jh(@value);
+		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
 		root.AppendChild(node);
 		return document;
 	}
@@ -809,7 +809,7 @@ internal sealed class PrintJob
 						{
 							if (!string.IsNullOrEmpty(address.Trim()))
 							{
-								if (!Helpers.GridHelpers.jh(address, out error))
+								if (!Helpers.GridHelpers.ValidateEmail(address, out error))
 								{
 									// Invalid email.
 									this.GetWarnings().AppendLine(string.Format(StringTable.bih(-389087341), address, source[StringTable.bih(-389124092)].ToString(), error));

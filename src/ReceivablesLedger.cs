@@ -401,9 +401,9 @@ internal sealed class ReceivablesLedger
     Dictionary<int, int> dictionary = new Dictionary<int, int>();
     // Excluded ids are only read when the run data value is at least the shown constant and the
     // validator returns zero; otherwise no records are excluded.
-    if (this.GetContext().GetRunData().cfa() >= new Decimal(20700, 0, 0, false, (byte) 3) && (int) this.GetContext().GetValidator().akt() == 0)
+    if (this.GetContext().GetRunData().GetVersion() >= new Decimal(20700, 0, 0, false, (byte) 3) && (int) this.GetContext().GetValidator().akt() == 0)
     {
-      MonS3APIDataSelectResult excluded = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().cfd(), StringTable.bih(-389095278), (MonS3APIDataWhereList) null, (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
+      MonS3APIDataSelectResult excluded = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389095278), (MonS3APIDataWhereList) null, (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
       if (excluded != null)
       {
         do
@@ -424,7 +424,7 @@ internal sealed class ReceivablesLedger
     while (true)
     {
       ++pageNo;
-      records = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().cfd(), StringTable.bih(-389120811), MonS3DataHelper.QueryBuilder.ayl(StringTable.bih(-389095248)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, offset, pageSize);
+      records = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389120811), MonS3DataHelper.QueryBuilder.ayl(StringTable.bih(-389095248)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, offset, pageSize);
       if (records == null)
         break;
       int count = records.Count;
@@ -725,7 +725,7 @@ internal sealed class ReceivablesLedger
     while (true)
     {
       ++pageNo;
-      records = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().cfd(), agendaName, where, (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, offset, pageSize);
+      records = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, where, (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, offset, pageSize);
       if (records == null)
         break;
       int count = records.Count;
@@ -903,7 +903,7 @@ internal sealed class ReceivablesLedger
     }
     else
     {
-      row[StringTable.bih(-389094440)] = (object) this.GetContext().GetRunData().bhx();
+      row[StringTable.bih(-389094440)] = (object) this.GetContext().GetRunData().GetCurrencyName();
       row[StringTable.bih(-389093431)] = (object) total;
     }
     row[StringTable.bih(-389093414)] = (object) unpaid;
@@ -996,7 +996,7 @@ internal sealed class ReceivablesLedger
     MonS3APIDataWhereList where = MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389093564), (object) agenda), string.Format(StringTable.bih(-389093540), (object) documentId), string.Format(StringTable.bih(-389093525), (object) yearNumber), StringTable.bih(-389093756));
     MonS3APIDataSortList sort = new MonS3APIDataSortList();
     sort.AddSort(StringTable.bih(-389093742), MonS3APIDataSortType.DESC);
-    MonS3APIDataSelectResult payment = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().cfd(), StringTable.bih(-389093726), where, (MonS3APIDataWhatList) null, sort, 0, -1);
+    MonS3APIDataSelectResult payment = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389093726), where, (MonS3APIDataWhatList) null, sort, 0, -1);
     if (payment == null)
       return dateTime;
     string agendaName = string.Empty;
@@ -1019,7 +1019,7 @@ internal sealed class ReceivablesLedger
     }
     else
       return dateTime;
-    MonS3APIDataSelectResult document = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().cfd(), agendaName, MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120796), (object) payment.GetColByName(StringTable.bih(-389093849)).AsInt)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
+    MonS3APIDataSelectResult document = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120796), (object) payment.GetColByName(StringTable.bih(-389093849)).AsInt)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
     if (document != null)
       dateTime = document.GetColByName(dateColumn).AsDate;
     return dateTime;
@@ -1143,7 +1143,7 @@ internal sealed class ReceivablesLedger
         {
           // Names are looked up in the current year only, so a key missing there keeps the empty
           // name.
-          lookup = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().cfd(), agendaName, MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120455), (object) this.GetContext().GetRunData().cfe().Year), string.Format(StringTable.bih(-389113535), (object) key)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
+          lookup = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120455), (object) this.GetContext().GetRunData().GetYear().Year), string.Format(StringTable.bih(-389113535), (object) key)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
           if (lookup != null)
             row[StringTable.bih(-389099686)] = (object) string.Format(StringTable.bih(-389096679), (object) key, (object) lookup.GetColByName(StringTable.bih(-389099686)).AsString);
         }
@@ -1204,16 +1204,16 @@ internal sealed class ReceivablesLedger
       row[StringTable.bih(-389135134)] = (object) string.Empty;
       row[StringTable.bih(-389135360)] = (object) string.Empty;
       this.pageLoader.LoadPages((int) this.GetSettings().GetRangeFormat() != 0 ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
-      row[StringTable.bih(-389102908)] = (object) this.pageLoader.ResultText();
-      row[StringTable.bih(-389113663)] = (object) this.pageLoader.DescriptionText();
-      row[StringTable.bih(-389113641)] = (object) this.pageLoader.ContactText();
-      row[StringTable.bih(-389113637)] = (object) this.pageLoader.AddressText();
-      row[StringTable.bih(-389113622)] = (object) this.pageLoader.PhoneText();
-      row[StringTable.bih(-389150241)] = (object) this.emailSettings.ContainsIgnoredEmail(this.pageLoader.ResultText());
+      row[StringTable.bih(-389102908)] = (object) this.pageLoader.ResultText;
+      row[StringTable.bih(-389113663)] = (object) this.pageLoader.DescriptionText;
+      row[StringTable.bih(-389113641)] = (object) this.pageLoader.ContactText;
+      row[StringTable.bih(-389113637)] = (object) this.pageLoader.AddressText;
+      row[StringTable.bih(-389113622)] = (object) this.pageLoader.PhoneText;
+      row[StringTable.bih(-389150241)] = (object) this.emailSettings.ContainsIgnoredEmail(this.pageLoader.ResultText);
       row[StringTable.bih(-389088068)] = (object) false;
       // The flag is set only when the confirmed option is on and the loaded partner data has no
       // read flag.
-      if (this.GetSettings().GetConfirmed() && !this.pageLoader.HasReadFlag())
+      if (this.GetSettings().GetConfirmed() && !this.pageLoader.HasReadFlag)
         row[StringTable.bih(-389088068)] = (object) true;
       table.Rows.Add(row);
       debtorRow = row;
@@ -1261,7 +1261,7 @@ internal sealed class ReceivablesLedger
     if (this.GetSettings().GetDuplex() && this.GetState() == null)
     {
       this.pageLoader.LoadPages((int) this.GetSettings().GetRangeFormat() != 0 ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
-      if (!this.GetSettings().IsLayoutMatch(this.pageLoader.FaxText()))
+      if (!this.GetSettings().IsLayoutMatch(this.pageLoader.FaxText))
         return flag;
     }
     return true;
@@ -1274,7 +1274,7 @@ internal sealed class ReceivablesLedger
   private List<MonS3APIYear> GetYears()
   {
     List<MonS3APIYear> list = new List<MonS3APIYear>();
-    foreach (MonS3APIYear year in this.GetContext().GetRunData().cfd().GetYearList())
+    foreach (MonS3APIYear year in this.GetContext().GetRunData().GetAgenda().GetYearList())
     {
       bool flag = true;
       if (year.DateFrom > this.GetSettings().GetMaxDate() || year.DateTo < this.GetSettings().GetMinDate())
@@ -1283,7 +1283,7 @@ internal sealed class ReceivablesLedger
         list.Add(year);
     }
     if (list.Count == 0)
-      list.Add(this.GetContext().GetRunData().cfe());
+      list.Add(this.GetContext().GetRunData().GetYear());
     return list;
   }
 

@@ -107,7 +107,7 @@ internal sealed class RecordBatch
         {
             // Opens the data connection once for the whole loop; it is closed only on the normal
             // path at the end, so an exception thrown outside the guarded update leaves it open.
-            Session().GetRunData().cfd().ConnectData();
+            Session().GetRunData().GetAgenda().ConnectData();
         }
         foreach (DataRow drow in ResultTable().Rows)
         {
@@ -163,7 +163,7 @@ internal sealed class RecordBatch
                 MonS3APIDataWhereList mnWhere = MonS3DataHelper.QueryBuilder.ayl(filter);
                 // The row is matched by both rank and person; when no row is found, this record
                 // writes no date.
-                MonS3APIDataSelectResult mnRaceCount = MonS3DataHelper.GetFirstRow(Session().GetRunData().cfd(), mnTableName, mnWhere, null, null, 0, -1);
+                MonS3APIDataSelectResult mnRaceCount = MonS3DataHelper.GetFirstRow(Session().GetRunData().GetAgenda(), mnTableName, mnWhere, null, null, 0, -1);
                 if (mnRaceCount != null)
                 {
                     string mnColNumName = String.Empty;
@@ -183,7 +183,7 @@ internal sealed class RecordBatch
                             {
                                 // An update failure is logged and marks the batch as failed, but
                                 // the loop goes on with the remaining rows.
-                                Session().GetRunData().cfd().UpdateRows(mnTableName, mnList, mnWhere);
+                                Session().GetRunData().GetAgenda().UpdateRows(mnTableName, mnList, mnWhere);
                             }
                             catch (Exception ex)
                             {
@@ -210,7 +210,7 @@ internal sealed class RecordBatch
         }
         if (isMonS3)
         {
-            Session().GetRunData().cfd().DisconnectData();
+            Session().GetRunData().GetAgenda().DisconnectData();
         }
         // Returns true only if every step succeeded; the messages hold the error text of each
         // failure.

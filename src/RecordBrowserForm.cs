@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using galrano;
 using lcdgv;
 
     internal sealed partial class RecordBrowserForm : Form
@@ -103,7 +104,7 @@ using lcdgv;
             
             // The column caption takes the currency name from the source settings, so the host
             // must already be set when the form loads.
-            LGrid.AddColumn("AMOUNT", String.Format("Сумма, {0}", Repository().GetSource().GetSettings().GetCurrencyName()),
+            LGrid.AddColumn("AMOUNT", String.Format("Сумма, {0}", Repository().GetSource().GetRunData().GetCurrencyName()),
                new DataGridViewTextBoxCell(),
                DataGridViewContentAlignment.TopRight,
                "",
@@ -366,7 +367,7 @@ using lcdgv;
                 // The new number is committed at once with AcceptChanges, so the edit is not kept
                 // as a pending change. The row is left unchanged if the dialog is cancelled.
                 r.BeginEdit();
-                r["NOM"] = dlg.GetText();
+                r["NOM"] = dlg.GetValue();
                 r.AcceptChanges();
             }
 

@@ -46,7 +46,7 @@ internal sealed class RecordListForm : Form
         grid.dgwMain.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         grid.ScrollDataChanged += new EventHandler(grid_ScrollDataChanged);
         bindingSource = new BindingSource();
-        recordTable = RecordModel.Validator.GetDataSet().Tables[StringTable.Get(-389150241)];
+        recordTable = RecordModel.Validator().GetDataSet().Tables[StringTable.Get(-389150241)];
         bindingSource.DataSource = recordTable;
         grid.dgwMain.DataSource = bindingSource;
         bindingSource.MoveFirst();
@@ -88,12 +88,12 @@ internal sealed class RecordListForm : Form
     {
 
         Cursor = Cursors.WaitCursor;
-        ConnectionTester tester = new ConnectionTester(RecordModel.Session, RecordModel.Validator);
+        ConnectionTester tester = new ConnectionTester(RecordModel.Session(), RecordModel.Validator());
         if (tester.EditConnection())
         {
 
             bindingSource.MoveLast();
-            RecordModel.IsCreated = true;
+            RecordModel.IsCreated(true);
         }
         Cursor = Cursors.Default;
         UpdateButtons();
@@ -109,9 +109,9 @@ internal sealed class RecordListForm : Form
     {
 
         Cursor = Cursors.WaitCursor;
-        RecordModel.Validator.SelectRecord(((DataRowView)bindingSource.Current).Row[StringTable.Get(-389121033)].ToString());
-        if (!RecordModel.Validator.DeleteSelected()) { RecordModel.Session.ShowErrorMessage(RecordModel.Validator.GetLastError(), false); }
-        RecordModel.IsCreated = true;
+        RecordModel.Validator().SelectRecord(((DataRowView)bindingSource.Current).Row[StringTable.Get(-389121033)].ToString());
+        if (!RecordModel.Validator().DeleteSelected()) { RecordModel.Session().ShowErrorMessage(RecordModel.Validator().GetLastError(), false); }
+        RecordModel.IsCreated(true);
         Cursor = Cursors.Default;
         UpdateButtons();
     }

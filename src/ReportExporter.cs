@@ -142,7 +142,7 @@ internal sealed class ReportExporter
     public void FinishRun()
     {
         Context().SetRunning(false);
-        Context().GetRunData().StartTimer();
+        Context().GetRunData().BeginAccess();
         // The busy flag holds the inverse of ApplyRules, so true means the data could not be
         // prepared, not that work is in progress.
         IsBusy(!ApplyRules());
@@ -152,7 +152,7 @@ internal sealed class ReportExporter
         {
             OutputFile(StringTable.Get(-389095092));
         }
-        Context().GetRunData().StopTimer();
+        Context().GetRunData().EndAccess();
     }
     /// <summary>
     ///     Creates the report and sends it.
@@ -164,7 +164,7 @@ internal sealed class ReportExporter
         // Logging is optional; the logger is checked for null before each use.
         if (Context().GetLogger() != null)
         {
-            Context().GetLogger().Write(string.Format(StringTable.Get(-389119101), Job().GetSettings().GetDevice()));
+            Context().GetLogger().WriteLog(string.Format(StringTable.Get(-389119101), Job().GetSettings().GetDevice()));
         }
         // The report file name is built from the temp path and added to the message list together
         // with the XML source file name, so both paths can be found later.
@@ -178,31 +178,29 @@ internal sealed class ReportExporter
         AppSettings settings = new AppSettings(Context());
         if (!settings.Load())
         {
-            OutputFile(settings.Error());
+            OutputFile(settings.GetMailError());
             return result;
         }
         ExportWriter writer = new ExportWriter();
-        writer.Connection(settings.Host());
-        // Connection and Credentials are overloaded by argument type, so host, port, timeout and
-        // SSL flag each go to a separate setting of the same name.
-        writer.Connection(settings.Port());
-        writer.Credentials(settings.UserName());
-        writer.Options(settings.Security());
-        writer.Connection(settings.Timeout());
-        writer.SenderAddress(settings.SenderAddress());
-        writer.SenderName(settings.SenderName());
-        writer.Connection(settings.UseSsl());
-        writer.Credentials(settings.Password());
-        writer.Recipient(Job().GetSettings().GetDevice());
-        writer.Subject(string.Format(StringTable.Get(-389119170), Context().GetRunData().GetUserId()));
+        writer.SetHost(settings.GetMailServer());
+        writer.SetPort(settings.GetMailPort());
+        writer.SetUserName(settings.GetServerLogin());
+        writer.SetServerKind(settings.GetServerKind());
+        writer.SetTimeout(settings.Timeout());
+        writer.SetSender(settings.GetMailLogin());
+        writer.SetSenderName(settings.SenderName());
+        writer.SetUseSsl(settings.GetUseSsl());
+        writer.SetPassword(settings.GetMailPassword());
+        writer.SetToAddress(Job().GetSettings().GetDevice());
+        writer.SetSubject(string.Format(StringTable.Get(-389119170), Context().GetRunData().GetCompanyName()));
         // Layout 0 sends the report as the HTML body; any other value sends a fixed text body with
         // the report attached.
         if (Job().GetSettings().GetLayout() == 0)
         {
-            writer.Options(true);
+            writer.SetHtmlBody(true);
             try
             {
-                writer.Body(
+                writer.SetBody(
                 System.IO.File.ReadAllText(reportFile, System.Text.Encoding.UTF8));
             }
             catch (System.Exception ex)
@@ -214,13 +212,13 @@ internal sealed class ReportExporter
         }
         else
         {
-            writer.Options(false);
-            writer.Body(StringTable.Get(-389119121));
-            writer.Attachment(reportFile);
+            writer.SetHtmlBody(false);
+            writer.SetBody(StringTable.Get(-389119121));
+            writer.SetAttachment(reportFile);
         }
         if (!writer.Send())
         {
-            OutputFile(writer.Error());
+            OutputFile(writer.GetLastError());
             return result;
         }
         result = true;
@@ -302,7 +300,7 @@ internal sealed class ReportExporter
         node = document.CreateElement(StringTable.Get(-389119279));
         root.AppendChild(node);
         child = document.CreateElement(StringTable.Get(-389101863));
-        child.InnerText = Context().GetRunData().GetUserId();
+        child.InnerText = Context().GetRunData().GetCompanyName();
         node.AppendChild(child);
         child = document.CreateElement(StringTable.Get(-389101845));
         child.InnerText = Context().GetRunData().GetUserName();
@@ -318,7 +316,7 @@ internal sealed class ReportExporter
         System.Xml.XmlDateTimeSerializationMode.Unspecified);
         node.AppendChild(child);
         child = document.CreateElement(StringTable.Get(-389102034));
-        child.InnerText = Context().GetRunData().GetCompany();
+        child.InnerText = Context().GetRunData().GetCurrencyName();
         node.AppendChild(child);
         node = document.CreateElement(StringTable.Get(-389119252));
         root.AppendChild(node);
@@ -326,7 +324,7 @@ internal sealed class ReportExporter
         child.InnerText = System.Xml.XmlConvert.ToString(Job().GetTotalAmount());
         node.AppendChild(child);
         child = document.CreateElement(StringTable.Get(-389102034));
-        child.InnerText = Context().GetRunData().GetCompany();
+        child.InnerText = Context().GetRunData().GetCurrencyName();
         node.AppendChild(child);
         // The summary and detail tables are looked up by name; a missing table causes a null
         // reference exception, because Tables returns null for an unknown name.

@@ -85,7 +85,7 @@ internal sealed class ReportMailer
         string parameterFile = string.Format(fileFormat, tempPath, fileId.ToString());
         // The path is recorded in the context messages, so the file can be found after the run.
         GetContext().GetMessages().Add(parameterFile);
-        string reportName = string.Format(StringTable.Get(-389065881), GetReportKind().ToString(), GetContext().GetRunData().GetName().ToLower());
+        string reportName = string.Format(StringTable.Get(-389065881), GetReportKind().ToString(), GetContext().GetRunData().GetAgendaKey().ToLower());
         XmlSettings settings = new XmlSettings(parameterFile, true);
         settings.SetValue(StringTable.Get(-389149846), StringTable.Get(-389065859), reportName, false);
         string mode = string.Empty;
@@ -129,7 +129,7 @@ internal sealed class ReportMailer
             // contains a later placeholder would be replaced again.
             text = text.Replace(StringTable.Get(-389066010), GetOptions().GetAmount().ToString(StringTable.Get(-389066005)));
             text = text.Replace(StringTable.Get(-389065990), string.Format(StringTable.Get(-389066218), GetContext().GetAppDirectory()));
-            string link = string.Format(StringTable.Get(-389066196), GetContext().GetRunData().GetName(), (GetReportKind() == ReportType.AktualniDluzniciEmailovyReport ? StringTable.Get(-389134758) : StringTable.Get(-389093689)));
+            string link = string.Format(StringTable.Get(-389066196), GetContext().GetRunData().GetAgendaKey(), (GetReportKind() == ReportType.AktualniDluzniciEmailovyReport ? StringTable.Get(-389134758) : StringTable.Get(-389093689)));
             text = text.Replace(StringTable.Get(-389066178), link);
             settings.SetValue(StringTable.Get(-389149846), StringTable.Get(-389066168), text, false);
         }

@@ -370,7 +370,7 @@ internal sealed class ReportRequest
             case ItemKind.in_manager_branch: { denied = this.GetContext().GetValidator().akf() == FileStatus.None; break; }
             // in_office is checked by a named entry rather than a dedicated validator method like
             // the other kinds.
-            case ItemKind.in_office: { denied = this.GetContext().GetValidator().bzz(StringTable.bih(-389100047)) == FileStatus.None; break; }
+            case ItemKind.in_office: { denied = this.GetContext().GetValidator().GetFileStatus(StringTable.bih(-389100047)) == FileStatus.None; break; }
         }
 
         //
@@ -452,19 +452,19 @@ internal sealed class ReportRequest
                     listName = StringTable.bih(-389099975);
                     // The filter embeds the run year, so private, department and manager-branch
                     // records are limited to the selected year.
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().cfe().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_department:
                 {
                     listName = StringTable.bih(-389099944);
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().cfe().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_manager_branch:
                 {
                     listName = StringTable.bih(-389099922);
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().cfe().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_office:
@@ -479,7 +479,7 @@ internal sealed class ReportRequest
         //
         // Формируем общий список.
         //
-        this.SetTable(MonS3DataHelper.ToDataTable(this.GetContext().GetRunData().cfd(), listName, filter, null, null, 0, -1, true));
+        this.SetTable(MonS3DataHelper.ToDataTable(this.GetContext().GetRunData().GetAgenda(), listName, filter, null, null, 0, -1, true));
 
         //
         // Готово

@@ -68,7 +68,7 @@ sealed class ReportRequest2
 
         using (ConfigForm f_okf = new ConfigForm())
         {
-            f_okf.Settings(this);
+            f_okf.Settings = this;
             if (f_okf.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 ue_vysl = true;

@@ -38,7 +38,7 @@ internal sealed class ResultDialogRunner
     public bool ShowEditor()
     {
         bool result = false;
-        if (Session().GetValidator().CheckFile(StringTable.Get(-389125563)) != FileStatus.Ready)
+        if (Session().GetValidator().GetFileStatus(StringTable.Get(-389125563)) != FileStatus.Ready)
         {
             Session().FormatAndLog(StringTable.Get(-389125548), true);
             return result;

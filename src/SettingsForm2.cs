@@ -98,7 +98,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         string msg = string.Empty;
         // The login must pass this check as well as being non-empty; on failure the helper's own
         // message is shown.
-        if (!Helpers.GridHelpers.IsValidLogin(tb_Login.Text, out msg))
+        if (!Helpers.GridHelpers.ValidateEmail(tb_Login.Text, out msg))
         {
             this.GetSettings().GetController().ShowInfoMessage(msg, false);
             return r;
@@ -253,7 +253,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
 
         #region new
         RenameDialog mailDlg = new RenameDialog(this.GetSettings().GetController(), this.Sink, StringTable.Get(-389151799));
-        mailDlg.SetCaption(StringTable.Get(-389151776));
+        mailDlg.SetHeader(StringTable.Get(-389151776));
 
         // Nothing is sent if the address dialog is cancelled; the wait cursor is still reset
         // below.

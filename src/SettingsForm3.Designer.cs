@@ -95,8 +95,8 @@ partial class SettingsForm3
 		this.actionTabControl.Margin = new Padding(0);
 		this.actionTabControl.Name = "actionTabControl";
 		this.actionTabControl.Padding = new Point(0, 0);
-		this.actionTabControl.CurrentIndex = 0;
-		this.actionTabControl.SelectionEnabled = false;
+		this.actionTabControl.CurrentIndex(0);
+		this.actionTabControl.SelectionEnabled(false);
 		this.actionTabControl.Size = new Size(712, 663);
 		this.actionTabControl.TabIndex = 4;
 		//

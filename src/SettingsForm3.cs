@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using galrano;
 
 internal sealed partial class SettingsForm3 : Form
 {
@@ -69,7 +70,7 @@ internal sealed partial class SettingsForm3 : Form
 		internetModeCheckBox.Checked = Profile.GetHasPendingRows();
 		// The advanced-mode setting defaults to false when it is absent. StoreInputs writes it
 		// back under the same key.
-		AdvancedMode = (bool)Profile.GetContext().GetSettings().GetValue(StringTable.Get(-389087696), SettingKind.Boolean, false);
+		AdvancedMode = (bool)Profile.GetContext().GetImporter().GetValue(StringTable.Get(-389087696), SettingKind.Boolean, false);
 		if (!Profile.GetIsInteractive())
 		{
 			this.receiversButton.Text = Profile.GetDataSet().Tables[StringTable.Get(-389122948)].Rows.Count.ToString();
@@ -83,17 +84,17 @@ internal sealed partial class SettingsForm3 : Form
 				this.resultsMessageLabel.Text = StringTable.Get(-389091167);
 				this.resultsMessageLabel.ForeColor = Color.Red;
 				this.returnToSendTabToolStripButton.Visible = true;
-				this.actionTabControl.CurrentTab = this.resultsTab;
+				this.actionTabControl.CurrentTab(this.resultsTab);
 			}
 			else
 			{
-				this.actionTabControl.CurrentTab = this.emailTab;
+				this.actionTabControl.CurrentTab(this.emailTab);
 			}
 		}
 		else
 		{
 			this.groupParamsLabel.Text = StringTable.Get(-389091264);
-			this.actionTabControl.CurrentTab = this.emailTab;
+			this.actionTabControl.CurrentTab(this.emailTab);
 		}
 		RefreshState();
 		loading = false;
@@ -109,7 +110,7 @@ internal sealed partial class SettingsForm3 : Form
 		bool result = false;
 		if (string.IsNullOrEmpty(subjectTextBox.Text.Trim()))
 		{
-			Profile.GetContext().ShowInfo(StringTable.Get(-389090684), false);
+			Profile.GetContext().ShowInfoMessage(StringTable.Get(-389090684), false);
 		}
 		else
 		{
@@ -119,7 +120,7 @@ internal sealed partial class SettingsForm3 : Form
 			Profile.SetIncludeSecondary(ccMeCheckBox.Checked);
 			Profile.SetIncludeSummary(offlineModeCheckBox.Checked);
 			Profile.SetHasPendingRows(internetModeCheckBox.Checked);
-			Profile.GetContext().GetSettings().SetValue(StringTable.Get(-389087696), SettingKind.Boolean, AdvancedMode);
+			Profile.GetContext().GetImporter().SetValue(StringTable.Get(-389087696), SettingKind.Boolean, AdvancedMode);
 			result = true;
 		}
 		return result;
@@ -169,10 +170,10 @@ internal sealed partial class SettingsForm3 : Form
 				{
 					if (Profile.GetDataSet().Tables[StringTable.Get(-389122948)].Rows.Count == 0)
 					{
-						Profile.GetContext().ShowInfo(StringTable.Get(-389090748), false);
+						Profile.GetContext().ShowInfoMessage(StringTable.Get(-389090748), false);
 					}
 					else if (string.IsNullOrEmpty(Profile.GetRowFilter())
-						&& Profile.GetContext().ShowQuestion(StringTable.Get(-389089947), StringTable.Get(-389131461), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, false) != DialogResult.Yes)
+						&& Profile.GetContext().ShowMessage(StringTable.Get(-389089947), StringTable.Get(-389131461), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, false) != DialogResult.Yes)
 					{
 
 					}
@@ -180,20 +181,20 @@ internal sealed partial class SettingsForm3 : Form
 					{
 						// The detached flag is reset before each run, so a link click from an
 						// earlier run cannot mute this run's error.
-						Profile.GetContext().SetDetached(false);
-						actionTabControl.CurrentTab = waitingTab;
+						Profile.GetContext().SetRunning(false);
+						actionTabControl.CurrentTab(waitingTab);
 						Profile.SetWorker(backgroundWorker);
 						backgroundWorker.RunWorkerAsync(Profile);
 					}
 				}
 				else
 				{
-					Profile.GetContext().ShowError(StringTable.Get(-389090637), false);
+					Profile.GetContext().ShowErrorMessage(StringTable.Get(-389090637), false);
 				}
 			}
 			else
 			{
-				Profile.GetContext().ShowError(Profile.GetErrorMessage(), false);
+				Profile.GetContext().ShowErrorMessage(Profile.GetErrorMessage(), false);
 			}
 		}
 	}
@@ -215,7 +216,7 @@ internal sealed partial class SettingsForm3 : Form
 
 	private void ReturnToEmailTab()
 	{
-		actionTabControl.CurrentTab = emailTab;
+		actionTabControl.CurrentTab(emailTab);
 	}
 
 	private void goToTestToolStripButton_Click(object sender, EventArgs e)
@@ -239,12 +240,12 @@ internal sealed partial class SettingsForm3 : Form
 				}
 				else
 				{
-					Profile.GetContext().ShowInfo(StringTable.Get(-389090074), false);
+					Profile.GetContext().ShowInfoMessage(StringTable.Get(-389090074), false);
 				}
 			}
 			else
 			{
-				Profile.GetContext().ShowError(Profile.GetErrorMessage(), false);
+				Profile.GetContext().ShowErrorMessage(Profile.GetErrorMessage(), false);
 			}
 		}
 	}
@@ -259,7 +260,7 @@ internal sealed partial class SettingsForm3 : Form
 		this.optionsTabToolstrip.Select();
 		if (!Helpers.GridHelpers.HasMailSettings(Profile.GetContext()))
 		{
-			Profile.GetContext().ShowError(StringTable.Get(-389090285), false);
+			Profile.GetContext().ShowErrorMessage(StringTable.Get(-389090285), false);
 			return;
 		}
 		// Seeds the dialog with the last values used in this form instance, starting at 5 days.
@@ -302,7 +303,7 @@ internal sealed partial class SettingsForm3 : Form
 
 	private void ShowHelp()
 	{
-		Help.ShowHelp(this, Profile.GetContext().GetHelpFile(), StringTable.Get(-389089380));
+		Help.ShowHelp(this, Profile.GetContext().GetSettingsFilePath(), StringTable.Get(-389089380));
 	}
 
 	private void receiversButton_Click(object sender, EventArgs e)
@@ -339,7 +340,7 @@ internal sealed partial class SettingsForm3 : Form
 		bool failed = false;
 		if (e.Error != null)
 		{
-			Profile.GetContext().ShowError(e.Error.ToString(), false);
+			Profile.GetContext().ShowErrorMessage(e.Error.ToString(), false);
 			failed = true;
 		}
 		else
@@ -350,9 +351,9 @@ internal sealed partial class SettingsForm3 : Form
 				// Once the user has asked to learn the result later through the link, a failure
 				// reported by the job raises no dialog here. It also leaves failed false, so the
 				// label is decided only by the job's error and skip counts.
-				if (!Profile.GetContext().IsDetached())
+				if (!Profile.GetContext().IsRunning())
 				{
-					Profile.GetContext().ShowError(((PrintJob)e.Result).GetErrorMessage(), false);
+					Profile.GetContext().ShowErrorMessage(((PrintJob)e.Result).GetErrorMessage(), false);
 					failed = true;
 				}
 			}
@@ -372,7 +373,7 @@ internal sealed partial class SettingsForm3 : Form
 		cancelToolStripButton1.Text = StringTable.Get(-389130597);
 		this.resultsTextBox.Text = Profile.GetLog().ToString();
 		this.resultsTextBox.SelectionStart = 0;
-		this.actionTabControl.CurrentTab = resultsTab;
+		this.actionTabControl.CurrentTab(resultsTab);
 		// Green only when the job has no errors, the run did not fail and nothing was skipped.
 		// Skips with at least one success give orange-red, and every other case gives red. For
 		// example, 3 sent and 2 skipped gives orange-red, while 0 sent and 2 skipped gives red.
@@ -424,6 +425,6 @@ internal sealed partial class SettingsForm3 : Form
 
 	private void autoSupportLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
-		Profile.GetContext().SetDetached(true);
+		Profile.GetContext().SetRunning(true);
 	}
 }

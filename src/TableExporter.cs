@@ -69,10 +69,10 @@ internal sealed class TableExporter
         mdsHead.Tables.Add(mdtMain);
 
         DataRow dr = mdtMain.NewRow();
-        dr[StringTable.bih(-389101863)] = Session().GetRunData().bhu();
-        dr[StringTable.bih(-389109138)] = Session().GetRunData().bht();
-        dr[StringTable.bih(-389102034)] = Session().GetRunData().bhx();
-        dr[StringTable.bih(-389109122)] = Session().GetRunData().cfe().Year;
+        dr[StringTable.bih(-389101863)] = Session().GetRunData().GetCompanyName();
+        dr[StringTable.bih(-389109138)] = Session().GetRunData().GetCompanyId();
+        dr[StringTable.bih(-389102034)] = Session().GetRunData().GetCurrencyName();
+        dr[StringTable.bih(-389109122)] = Session().GetRunData().GetYear().Year;
         dr[StringTable.bih(-389108338)] = ReportTitle();
         mdtMain.Rows.Add(dr);
 

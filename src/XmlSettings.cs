@@ -43,6 +43,11 @@ internal sealed partial class XmlSettings
         Load();
     }
 
+    public XmlSettings(string doc, bool isFile)
+        : this(doc, string.Empty, false, isFile)
+    {
+    }
+
     public string Output()
     {
         return output;

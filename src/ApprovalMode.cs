@@ -1,0 +1,5 @@
+enum ApprovalMode
+{
+	Server,
+	Client,
+}

@@ -1,0 +1,6 @@
+enum DownloadMode
+{
+	None,
+	Single,
+	Multiple,
+}

@@ -1,0 +1,8 @@
+enum FileMode2
+{
+	Centre,
+	Activity,
+	Contract,
+	Note,
+	DelayRange,
+}

@@ -1,0 +1,6 @@
+enum FileStatus
+{
+	None,
+	Missing,
+	Ready,
+}

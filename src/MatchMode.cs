@@ -1,0 +1,6 @@
+enum MatchMode
+{
+	OwnFirst,
+	RelatedFirst,
+	Combined,
+}

@@ -1,0 +1,6 @@
+enum OutputFormat
+{
+	Direktor,
+	GlavenCexnoker,
+	OsnovenCexnoker,
+}

@@ -1,0 +1,15 @@
+enum RecordKind
+{
+	IssuedInvoice,
+	ReceivedInvoice,
+	Receivable,
+	Liability,
+	Standard,
+	Extended,
+	Detail,
+	Summary,
+	Account,
+	MSASF,
+	MSCTF,
+	MSSPF,
+}

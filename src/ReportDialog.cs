@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using MonS3API;
+
+internal class ReportDialog : Form
+{
+	public void acz(ReportRequest request) { throw new NotImplementedException("SKEL"); }
+}

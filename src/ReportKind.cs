@@ -1,0 +1,5 @@
+enum ReportKind
+{
+	rep_debts,
+	rep_deposits,
+}

@@ -1,0 +1,11 @@
+enum SendMode
+{
+	Neplategni,
+	Neplategni2000,
+	Plategni,
+	Odjavuwachki,
+	Nacteni,
+	Odstraneni,
+	Zaloha,
+	Obnova,
+}
