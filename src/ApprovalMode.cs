@@ -1,3 +1,6 @@
+/// <summary>
+/// How a partner is keyed: Server (0) by its number, Client by its text key.
+/// </summary>
 enum ApprovalMode
 {
 	Server,

@@ -1,29 +1,150 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
 using MonS3API;
 
-internal class DataValidator
+/// <summary>
+/// The rights of the logged-in MonS3 user, read once by cal() while the data is connected: the
+/// program table named by the user's configuration has one column per right, named by the right,
+/// and its first row holds each right's FileStatus as a number. A right the table does not name is
+/// Missing. The document and list rights are named by the tables they guard.
+/// </summary>
+internal sealed class DataValidator
 {
-	public DataValidator(MonS3APIDataProgram program) { throw new NotImplementedException("SKEL"); }
-	public bool cal() { throw new NotImplementedException("SKEL"); }
-	public string bzu() { throw new NotImplementedException("SKEL"); }
-	public FileStatus GetFileStatus(string name) { throw new NotImplementedException("SKEL"); }
-	public FileStatus GetMode() { throw new NotImplementedException("SKEL"); }
-	public object ExecuteScalar(string query) { throw new NotImplementedException("SKEL"); }
-	public FileStatus StandardStatus() { throw new NotImplementedException("SKEL"); }
-	public FileStatus ExtendedStatus() { throw new NotImplementedException("SKEL"); }
-	public bool HasExtendedData() { throw new NotImplementedException("SKEL"); }
-	public FileStatus DetailStatus() { throw new NotImplementedException("SKEL"); }
-	public FileStatus SummaryStatus() { throw new NotImplementedException("SKEL"); }
-	public FileStatus akt() { throw new NotImplementedException("SKEL"); }
-	public bool cad() { throw new NotImplementedException("SKEL"); }
-	public FileStatus alb() { throw new NotImplementedException("SKEL"); }
-	public FileStatus ala() { throw new NotImplementedException("SKEL"); }
-	public FileStatus akf() { throw new NotImplementedException("SKEL"); }
-	public string aka() { throw new NotImplementedException("SKEL"); }
+	private MonS3APIDataProgram program;
+
+	private Dictionary<string, FileStatus> rights;
+
+	private string message;
+
+	public DataValidator(MonS3APIDataProgram program)
+	{
+		this.program = program;
+		rights = new Dictionary<string, FileStatus>(StringComparer.OrdinalIgnoreCase);
+		message = string.Empty;
+	}
+
+	/// <summary>
+	/// False when the user's rights cannot be read; bzu() then names the reason.
+	/// </summary>
+	public bool cal()
+	{
+		bool result = false;
+		try
+		{
+			string configName = program.GetUserInfo().ConfigName;
+			MonS3APIDataSelectResult row = MonS3DataHelper.GetFirstRow(program, configName, null, null, null, 0, 1);
+			if (row == null)
+			{
+				message = configName;
+				return result;
+			}
+
+			foreach (MonS3APITableColumn column in program.GetTableColumns(configName))
+			{
+				rights[column.Name] = (FileStatus)row.GetColByName(column.Name).AsInt;
+			}
+		}
+		catch (Exception ex)
+		{
+			message = ex.Message;
+			return result;
+		}
+
+		result = true;
+		return result;
+	}
+
+	public string bzu()
+	{
+		return message;
+	}
+
+	public FileStatus GetFileStatus(string name)
+	{
+		FileStatus status;
+		return rights.TryGetValue(name, out status) ? status : FileStatus.Missing;
+	}
+
+	/// <summary>
+	/// The right asked for by name, as a number.
+	/// </summary>
+	public object ExecuteScalar(string query)
+	{
+		return (int)GetFileStatus(query);
+	}
+
+	/// <summary>
+	/// The right to the program's manual run, the one ValidateRun names in its messages.
+	/// </summary>
+	public FileStatus GetMode()
+	{
+		return GetFileStatus(StringTable.Get(-389099506));
+	}
+
+	public FileStatus StandardStatus()
+	{
+		return GetFileStatus(StringTable.bih(-389120279));
+	}
+
+	public FileStatus ExtendedStatus()
+	{
+		return GetFileStatus(StringTable.bih(-389120509));
+	}
+
+	/// <summary>
+	/// Whether the user's rights name the received invoices at all.
+	/// </summary>
+	public bool HasExtendedData()
+	{
+		return ExtendedStatus() != FileStatus.Missing;
+	}
+
+	public FileStatus DetailStatus()
+	{
+		return GetFileStatus(StringTable.bih(-389120494));
+	}
+
+	public FileStatus SummaryStatus()
+	{
+		return GetFileStatus(StringTable.bih(-389120469));
+	}
+
+	/// <summary>
+	/// The right to the list of excluded addresses; while it is None the list is applied.
+	/// </summary>
+	public FileStatus akt()
+	{
+		return GetFileStatus(StringTable.bih(-389095278));
+	}
+
+	/// <summary>
+	/// Full right to the liabilities; without it the ledger narrows what it reads of them.
+	/// </summary>
+	public bool cad()
+	{
+		return SummaryStatus() == FileStatus.Ready;
+	}
+
+	public FileStatus alb()
+	{
+		return GetFileStatus(StringTable.bih(-389099975));
+	}
+
+	public FileStatus ala()
+	{
+		return GetFileStatus(StringTable.bih(-389099944));
+	}
+
+	public FileStatus akf()
+	{
+		return GetFileStatus(StringTable.bih(-389099922));
+	}
+
+	/// <summary>
+	/// The user's name.
+	/// </summary>
+	public string aka()
+	{
+		return program.GetUserInfo().Jmeno;
+	}
 }

@@ -9,16 +9,127 @@ using MonS3API;
 
 internal class DatabaseSync
 {
-	public DatabaseSync(int reportKind, DataSet data, string appDirectory, string dataPath, bool flag) { throw new NotImplementedException("SKEL"); }
-	public void amq(bool value) { throw new NotImplementedException("SKEL"); }
-	public void amr(bool value) { throw new NotImplementedException("SKEL"); }
-	public void ams(bool value) { throw new NotImplementedException("SKEL"); }
-	public void amt(bool value) { throw new NotImplementedException("SKEL"); }
-	public void amz(bool value) { throw new NotImplementedException("SKEL"); }
-	public void ana(bool value) { throw new NotImplementedException("SKEL"); }
-	public void anb(bool value) { throw new NotImplementedException("SKEL"); }
-	public void anh() { throw new NotImplementedException("SKEL"); }
-	public bool cbf(DataTable table) { throw new NotImplementedException("SKEL"); }
-	public string caz() { throw new NotImplementedException("SKEL"); }
-	public void car() { throw new NotImplementedException("SKEL"); }
+	private int reportKind;
+
+	private DataSet data;
+
+	private string appDirectory;
+
+	private string dataPath;
+
+	private bool flag;
+
+	private bool verbose;
+
+	private string errorMessage = string.Empty;
+
+	private bool hideKeys, hideTableNames, hideEmptyTables, nested, pageNumbers, landscape;
+
+	/// <summary>
+	/// The report kind and data are those of the report to show; the folders are the program's
+	/// folder and the data folder the report templates are installed into.
+	/// </summary>
+	public DatabaseSync(int reportKind, DataSet data, string appDirectory, string dataPath, bool flag)
+	{
+		this.reportKind = reportKind;
+		this.data = data;
+		this.appDirectory = appDirectory;
+		this.dataPath = dataPath;
+		this.flag = flag;
+	}
+
+	public void amq(bool value)
+	{
+		verbose = value;
+	}
+
+	// The report options. The callers switch amr, ams and amt off in verbose mode and amz, ana and
+	// anb always on; which option is which cannot be told from them. Here the first three hide the
+	// technical parts of the data (keys, table names, empty tables), which verbose mode shows.
+	public void amr(bool value)
+	{
+		hideKeys = value;
+	}
+
+	public void ams(bool value)
+	{
+		hideTableNames = value;
+	}
+
+	public void amt(bool value)
+	{
+		hideEmptyTables = value;
+	}
+
+	public void amz(bool value)
+	{
+		nested = value;
+	}
+
+	public void ana(bool value)
+	{
+		pageNumbers = value;
+	}
+
+	public void anb(bool value)
+	{
+		landscape = value;
+	}
+
+	/// <summary>
+	/// Shows the report of the data in the report window, from which it can be printed; returns
+	/// when the window is closed.
+	/// </summary>
+	public void anh()
+	{
+		ReportViewer.Report report = new ReportViewer.Report(data);
+		report.HideKeys = hideKeys;
+		report.HideTableNames = hideTableNames;
+		report.HideEmptyTables = hideEmptyTables;
+		report.Nested = nested;
+		report.PageNumbers = pageNumbers;
+		report.Landscape = landscape;
+		report.Show(Form.ActiveForm);
+	}
+
+	/// <summary>
+	/// Installs the report templates: every file the table names in its first column is copied
+	/// from the program's template folder (ImportController.GetDatabaseFilePath) into the data
+	/// folder, replacing an older copy. The first file that cannot be copied ends it; caz() says
+	/// why.
+	/// </summary>
+	public bool cbf(DataTable table)
+	{
+		bool result = false;
+		try
+		{
+			System.IO.Directory.CreateDirectory(dataPath);
+			foreach (DataRow row in table.Rows)
+			{
+				string fileName = (string)row[0];
+				System.IO.File.Copy(System.IO.Path.Combine(appDirectory + StringTable.bih(-389111039), fileName), System.IO.Path.Combine(dataPath, fileName), true);
+			}
+		}
+		catch (Exception ex)
+		{
+			errorMessage = ex.Message;
+			return result;
+		}
+
+		result = true;
+		return result;
+	}
+
+	public string caz()
+	{
+		return errorMessage;
+	}
+
+	/// <summary>
+	/// Lets go of the report data; the object is not used after this.
+	/// </summary>
+	public void car()
+	{
+		data = null;
+	}
 }

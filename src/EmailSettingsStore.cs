@@ -369,6 +369,4 @@ internal sealed class EmailSettingsStore
         aliasKey[0] = aliasTable.Columns[StringTable.Get(-389137675)];
         aliasTable.PrimaryKey = aliasKey;
     }
-    public void SelectRecord(string email) { throw new System.NotImplementedException("SKEL"); }
-    public bool DeleteSelected() { throw new System.NotImplementedException("SKEL"); }
 }

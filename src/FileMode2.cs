@@ -1,3 +1,6 @@
+/// <summary>
+/// What the documents are grouped by in the summary table; stored as a number, 0 by default.
+/// </summary>
 enum FileMode2
 {
 	Centre,

@@ -438,6 +438,11 @@ internal sealed partial class ImportController
 			vysledek = true;
 		}
 
+		if (!vysledek)
+		{
+			ShowErrorMessage(cInstaluj.GetErrorMessage(), false);
+		}
+
 		return vysledek;
 	}
 

@@ -177,7 +177,7 @@ partial class InvoiceListControl {
             this.unpaidCheckBox.Name = "qwWuuu";
             this.unpaidCheckBox.Size = new System.Drawing.Size(145, 19);
             this.unpaidCheckBox.TabIndex = 0;
-            this.unpaidCheckBox.Text = "Aktivní firmy (červené)";
+            this.unpaidCheckBox.Text = "Po splatnosti uhrazeno (bordeux)";
             this.unpaidCheckBox.UseVisualStyleBackColor = true;
             this.unpaidCheckBox.CheckedChanged += new System.EventHandler(this.UnpaidCheckedChanged);
             // 
@@ -227,7 +227,7 @@ partial class InvoiceListControl {
             this.overdueCheckBox.Name = "byuuu";
             this.overdueCheckBox.Size = new System.Drawing.Size(143, 19);
             this.overdueCheckBox.TabIndex = 1;
-            this.overdueCheckBox.Text = "Aktivní kontakty (fialové)";
+            this.overdueCheckBox.Text = "Ve splatnosti uhrazeno (zelené)";
             this.overdueCheckBox.UseVisualStyleBackColor = true;
             this.overdueCheckBox.CheckedChanged += new System.EventHandler(this.OverdueCheckedChanged);
             // 
@@ -327,7 +327,7 @@ partial class InvoiceListControl {
             this.paidCheckBox.Name = "PRkmsOO";
             this.paidCheckBox.Size = new System.Drawing.Size(192, 19);
             this.paidCheckBox.TabIndex = 3;
-            this.paidCheckBox.Text = "Po splatnosti uhrazeno (bordeux)";
+            this.paidCheckBox.Text = "Ve splatnosti neuhrazeno (modré)";
             this.paidCheckBox.UseVisualStyleBackColor = true;
             this.paidCheckBox.CheckedChanged += new System.EventHandler(this.PaidCheckedChanged);
             // 

@@ -28,56 +28,56 @@ internal sealed partial class InvoiceListControl : UserControl {
     #region Controls
 
     /// <summary>
-    /// Je checked - firmy.
+    /// Je checked - po splatnosti uhrazeno.
     /// </summary>
     public Boolean GetUnpaidFilter() {
         return (this.unpaidCheckBox.Checked);
     }
 
     /// <summary>
-    /// Nastavt je checked - firmy.
+    /// Nastavt je checked - po splatnosti uhrazeno.
     /// </summary>
     public void SetUnpaidFilter(Boolean value) {
         this.unpaidCheckBox.Checked = value;
     }
 
     /// <summary>
-    /// Je checked - kontakty.
+    /// Je checked - ve splatnosti uhrazeno.
     /// </summary>
     public Boolean GetOverdueFilter() {
         return (this.overdueCheckBox.Checked);
     }
 
     /// <summary>
-    /// Nastavt je checked - kontakty.
+    /// Nastavt je checked - ve splatnosti uhrazeno.
     /// </summary>
     public void SetOverdueFilter(Boolean value) {
         this.overdueCheckBox.Checked = value;
     }
 
     /// <summary>
-    /// Je checked - Před splatností neuhrazeno.
+    /// Je checked - po splatnosti neuhrazeno.
     /// </summary>
     public Boolean GetPartialFilter() {
         return (this.partialCheckBox.Checked);
     }
 
     /// <summary>
-    /// Nastavt je checked - Před splatností neuhrazeno.
+    /// Nastavt je checked - po splatnosti neuhrazeno.
     /// </summary>
     public void SetPartialFilter(Boolean value) {
         this.partialCheckBox.Checked = value;
     }
 
     /// <summary>
-    /// Je checked - Po splatnosti uhrazeno.
+    /// Je checked - ve splatnosti neuhrazeno.
     /// </summary>
     public Boolean GetPaidFilter() {
         return (this.paidCheckBox.Checked);
     }
 
     /// <summary>
-    /// Nastavt je checked - Po splatnosti uhrazeno.
+    /// Nastavt je checked - ve splatnosti neuhrazeno.
     /// </summary>
     public void SetPaidFilter(Boolean value) {
         this.paidCheckBox.Checked = value;
@@ -452,7 +452,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     #region CheckBox
 
     /// <summary>
-    /// Po kliknutí na check box - firmy.
+    /// Po kliknutí na check box - po splatnosti uhrazeno.
     /// </summary>
     private void UnpaidCheckedChanged(Object sender, EventArgs e) {
         // The guard matters because the Set...Filter methods can fire CheckedChanged before
@@ -463,7 +463,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     }
 
     /// <summary>
-    /// Po kliknutí na check box - kontakty.
+    /// Po kliknutí na check box - ve splatnosti uhrazeno.
     /// </summary>
     private void OverdueCheckedChanged(Object sender, EventArgs e) {
         if (ledger != null) {
@@ -472,7 +472,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     }
 
     /// <summary>
-    /// Po kliknutí na check box - před splatností neuhrazeno.
+    /// Po kliknutí na check box - po splatnosti neuhrazeno.
     /// </summary>
     private void PartialCheckedChanged(Object sender, EventArgs e) {
         if (ledger != null) {
@@ -481,7 +481,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     }
 
     /// <summary>
-    /// Po kliknutí na check box - po splatnosti uhrazeno.
+    /// Po kliknutí na check box - ve splatnosti neuhrazeno.
     /// </summary>
     private void PaidCheckedChanged(Object sender, EventArgs e) {
         if (ledger != null) {

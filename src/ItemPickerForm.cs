@@ -47,19 +47,19 @@ internal sealed partial class ItemPickerForm : Form
         // cases leaves the form caption unchanged and the group word empty.
         switch (Context().Mode)
         {
-            case ItemKind.GRP:
+            case ItemKind.in_private:
                 this.Text = StringTable.bih(-389100223);
                 mnSubName = StringTable.bih(-389100180);
                 break;
-            case ItemKind.STD:
+            case ItemKind.in_department:
                 this.Text = StringTable.bih(-389100165);
                 mnSubName = StringTable.bih(-389100384);
                 break;
-            case ItemKind.STF:
+            case ItemKind.in_manager_branch:
                 this.Text = StringTable.bih(-389100359);
                 mnSubName = StringTable.bih(-389100331);
                 break;
-            case ItemKind.TST:
+            case ItemKind.in_office:
                 this.Text = StringTable.bih(-389100325);
                 mnSubName = StringTable.bih(-389100524);
                 break;

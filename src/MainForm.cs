@@ -193,7 +193,7 @@ internal sealed class MainForm : Form
 
         // moMNPI must exist before ShowTemplateState and the combo handler run, because both call
         // GetDevice on it.
-        moMNPI = new PageRangeDialog(moMNP.Session(), DelayMode.NeuvedenoNeboDulezite);
+        moMNPI = new PageRangeDialog(moMNP.Session(), DelayMode.Unpaid);
         // A failed load does not stop the form from opening. It only reports a warning that
         // includes the cached pages.
         if (!moMNPI.LoadSettings())
@@ -311,9 +311,9 @@ internal sealed class MainForm : Form
         // The order matters. cfh runs before the values are read from cef, and cfg runs last,
         // after cei has been filled.
         moMNP.Session().GetRunData().BeginAccess();
-        // biq is called twice, first with the user ID and then with bhk(), so the second value is
-        // the one that ends up set.
-        moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID);
+        // The user ID goes into Revision, so a non-zero Revision marks the settings as made; the
+        // login is the one the unattended run logs in with.
+        moMNP.Session().GetLicenseChecker().Revision(Convert.ToInt32(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID));
         moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetLoginName());
         moMNP.Session().GetLicenseChecker().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
 

@@ -955,19 +955,19 @@ internal sealed class MainForm2 : Form
     /// </summary>
     private DelayMode GetDelayMode()
     {
-        DelayMode mode = DelayMode.Immediate;
+        DelayMode mode = DelayMode.Unpaid;
 
         if (immediateRadioButton.Checked)
         {
-            mode = DelayMode.Immediate;
+            mode = DelayMode.Unpaid;
         }
         else if (delayedRadioButton.Checked)
         {
-            mode = DelayMode.Delayed;
+            mode = DelayMode.Overdue;
         }
         else
         {
-            mode = DelayMode.Manual;
+            mode = DelayMode.ByDebtor;
         }
 
         return mode;
@@ -1071,7 +1071,7 @@ internal sealed class MainForm2 : Form
             return;
         }
 
-        PageRangeDialog dialog = new PageRangeDialog(this.GetContext(), DelayMode.Immediate);
+        PageRangeDialog dialog = new PageRangeDialog(this.GetContext(), DelayMode.Unpaid);
         if (!dialog.LoadSettings())
         {
             GetContext().ShowErrorMessage(dialog.GetCachedPages(), false);

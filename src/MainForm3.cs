@@ -145,7 +145,7 @@ internal sealed class MainForm3 : Form
 		printButton.Click += PrintButton_Click;
 
 		// Показать нужную вкладку
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
 			// Переключить режим
 			return ShowOverdue();
 		else
@@ -227,7 +227,7 @@ internal sealed class MainForm3 : Form
 		tabControl.CurrentTab(mainTab);
 
 		// Собрать текст для даты информатора
-		printButton.Visible = GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits;
+		printButton.Visible = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid;
 		// The print button is shown only for deposits.
 		string txt = string.Empty;
 		if (GetContext().Job().GetSettings().GetUseDefaults())
@@ -240,11 +240,11 @@ internal sealed class MainForm3 : Form
 			if (GetContext().Job().GetSettings().GetEndDate() != DateTime.MinValue)
 				txt = txt + string.Format(StringTable.bih(-389122683), GetContext().Job().GetSettings().GetEndDate().ToShortDateString());
 		}
-		else if (GetContext().Job().GetSettings().GetMode() != DelayMode.cel_deposits)
+		else if (GetContext().Job().GetSettings().GetMode() != DelayMode.Unpaid)
 			txt = StringTable.bih(-389122677);
 
 		// Изменить параметра вывода таблицы
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid)
 		{
 			mainTitleLabel.Text = string.Format(StringTable.bih(-389118004), txt);
 			detailsTitleLabel.Text = StringTable.bih(-389117961);
@@ -260,7 +260,7 @@ internal sealed class MainForm3 : Form
 		legendIcon1.Image = iconImageList.Images[1];
 		legendIcon2.Image = iconImageList.Images[2];
 		legendIcon3.Image = iconImageList.Images[3];
-		legendNoteLabel.Text = GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits ? StringTable.bih(-389105528) : StringTable.bih(-389118413);
+		legendNoteLabel.Text = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid ? StringTable.bih(-389105528) : StringTable.bih(-389118413);
 
 		// Установить информатор
 		summaryChart.LoadReport(GetContext().Job());
@@ -387,7 +387,7 @@ internal sealed class MainForm3 : Form
 		addressLabel.DataBindings.Add(StringTable.bih(-389128591), debtorsSource, StringTable.bih(-389124092));
 
 		// Изменить параметры
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid)
 		{
 			SetSummaryVisible((bool)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389103711), SettingKind.Boolean, true));
 		}
@@ -430,7 +430,7 @@ internal sealed class MainForm3 : Form
 		// Report, send and print are enabled only while the active list has at least one row. With
 		// an empty result all three are disabled.
 		bool rtn = true;
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
 			rtn = overdueSource.Count > 0;
 		else
 			rtn = debtorsSource.Count > 0;
@@ -481,7 +481,7 @@ internal sealed class MainForm3 : Form
 	private void MainGrid_CellFormatting(object v0, DataGridViewCellFormattingEventArgs v1)
 	{
 		// Окрасить суммы
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits && v1.RowIndex >= 0 && v1.ColumnIndex >= 0)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid && v1.RowIndex >= 0 && v1.ColumnIndex >= 0)
 		{
 			var drowItem = mainGrid.MainGrid.Rows[v1.RowIndex].DataBoundItem as DataRowView;
 			if (drowItem is not null)
@@ -607,7 +607,7 @@ internal sealed class MainForm3 : Form
 				// In deposits mode a row is green when the count in that column is above zero. The
 				// cast to int needs a non-null integer value. In other modes a row is green while
 				// its date column is DBNull.
-				if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
+				if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid)
 				{
 					// Проверить кол-во остатков
 					if ((int)drowItem[StringTable.bih(-389087567)] > 0)
@@ -633,7 +633,7 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Создать новый документ
-		ReportKind gg = GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits ? ReportKind.rep_deposits : ReportKind.rep_debts;
+		ReportKind gg = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid ? ReportKind.rep_deposits : ReportKind.rep_debts;
 		// The report gets its own DataSet made from copies. Rows are taken from debtorsSource, so
 		// the current sort and filter apply, and the child rows for those copies are added with a
 		// new relation named separately from the live one.
@@ -715,7 +715,7 @@ internal sealed class MainForm3 : Form
 		do
 		{
 			// Создать и вывести форму для дополнительного ввода
-			var saClaimNote = new PageRangeDialog(GetContext().Context(), DelayMode.cel_overdue);
+			var saClaimNote = new PageRangeDialog(GetContext().Context(), DelayMode.ByDebtor);
 			if (!saClaimNote.LoadSettings())
 			{
 				// Вывести сообщение об ошибке
@@ -735,7 +735,7 @@ internal sealed class MainForm3 : Form
 			var fld = (int)saClaimNote.GetRangeFormat() == 0 ? StringTable.bih(-389095403) : StringTable.bih(-389139165);
 
 			// Отправить сообщение
-			if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
+			if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
 			{
 				if (overdueGrid.SelectedCount > 0)
 				{
@@ -791,7 +791,7 @@ internal sealed class MainForm3 : Form
 		{
 			// Focus moves to the grid of the active tab. Any failure to focus is ignored so that
 			// it cannot block showing the form.
-			if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
+			if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
 				overdueGrid.Select();
 			else
 				mainGrid.Select();
@@ -817,7 +817,7 @@ internal sealed class MainForm3 : Form
 			printButton.Click -= PrintButton_Click;
 
 		// Сохранить настройки таблиц
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_overdue)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
 		{
 			// The keys match the ones read in ShowOverdue and ShowDebtors, so the layout, sort
 			// column and direction come back in the next session. Only the grids of the active
@@ -834,7 +834,7 @@ internal sealed class MainForm3 : Form
 			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104632), SettingKind.String, Helpers.GridHelpers.jh(detailsGrid.dgwMain));
 			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104582), SettingKind.String, detailsGrid.SortedColumnName);
 			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104527), SettingKind.Integer, (int)detailsGrid.SortStyle);
-			if (GetContext().Job().GetSettings().GetMode() == DelayMode.cel_deposits)
+			if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid)
 				GetContext().Context().GetImporter().SetValue(StringTable.bih(-389103711), SettingKind.Boolean, IsSummaryVisible());
 			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389103666), SettingKind.Boolean, IsDetailsVisible());
 		}

@@ -1,3 +1,6 @@
+/// <summary>
+/// Where a partner's e-mail address is taken from; stored as a number, 0 by default.
+/// </summary>
 enum MatchMode
 {
 	OwnFirst,

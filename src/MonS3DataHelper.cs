@@ -225,10 +225,35 @@ internal static class MonS3DataHelper
 		return list;
 	}
 
+	/// <summary>
+	/// Turns condition texts into where lists: each text is one condition, joined to the next by AND.
+	/// </summary>
 	internal static class QueryBuilder
 	{
-		public static MonS3APIDataWhereList ayl(params string[] conditions) { throw new NotImplementedException("SKEL"); }
-		public static void ayl(ref MonS3APIDataWhereList where, params string[] conditions) { throw new NotImplementedException("SKEL"); }
-		public static string aym(DateTime date) { throw new NotImplementedException("SKEL"); }
+		public static MonS3APIDataWhereList ayl(params string[] conditions)
+		{
+			MonS3APIDataWhereList whereList = new MonS3APIDataWhereList();
+			ayl(ref whereList, conditions);
+			return whereList;
+		}
+
+		// No operator is put before the first condition; a caller appending to a list adds its own.
+		public static void ayl(ref MonS3APIDataWhereList whereList, params string[] conditions)
+		{
+			for (int i = 0; i < conditions.Length; i++)
+			{
+				if (i > 0)
+				{
+					whereList.AddOperatorAND();
+				}
+				whereList.AddCondition(conditions[i]);
+			}
+		}
+
+		// A date literal of the API's conditions.
+		public static string aym(DateTime date)
+		{
+			return date.ToString("'#'MM'/'dd'/'yyyy'#'", System.Globalization.CultureInfo.InvariantCulture);
+		}
 	}
 }

@@ -35,19 +35,19 @@ internal sealed class NameListEditor
         switch (Mode)
         {
 
-            case ItemKind.CopyTo:
+            case ItemKind.in_department:
                 query = StringTable.Get(-389135120);
                 success = StringTable.Get(-389100144);
                 break;
-            case ItemKind.BlindCopyTo:
+            case ItemKind.in_manager_branch:
                 query = StringTable.Get(-389135134);
                 success = StringTable.Get(-389100097);
                 break;
-            case ItemKind.Default:
+            case ItemKind.in_private:
                 query = StringTable.Get(-389135360);
                 success = StringTable.Get(-389100076);
                 break;
-            case ItemKind.ReplyTo:
+            case ItemKind.in_office:
                 query = StringTable.Get(-389100047);
                 success = StringTable.Get(-389100288);
                 break;

@@ -1,17 +1,51 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
-using MonS3API;
 
+/// <summary>
+/// A document's note edited through EditDialog; the caption names the document.
+/// </summary>
 internal class NoteRecord
 {
-	public NoteRecord(ImportController context, string text, string caption) { throw new NotImplementedException("SKEL"); }
-	public string GetCaption() { throw new NotImplementedException("SKEL"); }
-	public string GetText() { throw new NotImplementedException("SKEL"); }
-	public void SetText(string value) { throw new NotImplementedException("SKEL"); }
-	public bool bwh() { throw new NotImplementedException("SKEL"); }
+	private string text;
+	private string caption;
+
+	/// <summary>
+	/// The editor shows no messages, so the session is not kept.
+	/// </summary>
+	public NoteRecord(ImportController context, string text, string caption)
+	{
+		this.text = text;
+		this.caption = caption;
+	}
+
+	public string GetCaption()
+	{
+		return caption;
+	}
+
+	public string GetText()
+	{
+		return text;
+	}
+
+	public void SetText(string value)
+	{
+		text = value;
+	}
+
+	/// <summary>
+	/// Returns true only when the dialog closes with OK; the text is changed only then.
+	/// </summary>
+	public bool bwh()
+	{
+		bool result = false;
+		using (EditDialog dialog = new EditDialog())
+		{
+			dialog.SetNote(this);
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				result = true;
+			}
+		}
+		return result;
+	}
 }

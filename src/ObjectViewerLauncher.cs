@@ -88,12 +88,12 @@ internal sealed class ObjectViewerLauncher
         string message = string.Empty;
         switch (TargetKind())
         {
-            case RecordKind.Standard:
+            case RecordKind.IssuedInvoice:
                 objectType = (S3ObjectType)4;
                 blocked = Session().GetValidator().StandardStatus() == FileStatus.None;
                 message = StringTable.Get(-389103521);
                 break;
-            case RecordKind.Extended:
+            case RecordKind.ReceivedInvoice:
                 objectType = (S3ObjectType)5;
                 blocked = Session().GetValidator().ExtendedStatus() == FileStatus.None;
                 message = StringTable.Get(-389103497);
@@ -106,12 +106,12 @@ internal sealed class ObjectViewerLauncher
                 }
 
                 break;
-            case RecordKind.Detail:
+            case RecordKind.Receivable:
                 objectType = (S3ObjectType)8;
                 blocked = Session().GetValidator().DetailStatus() == FileStatus.None;
                 message = StringTable.Get(-389102609);
                 break;
-            case RecordKind.Summary:
+            case RecordKind.Liability:
                 objectType = (S3ObjectType)7;
                 blocked = Session().GetValidator().SummaryStatus() == FileStatus.None;
                 message = StringTable.Get(-389102843);

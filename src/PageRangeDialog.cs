@@ -589,11 +589,11 @@ internal sealed class PageRangeDialog
     /// </summary>
     public string BuildStoreKey()
     {
-        // The format string gets one part per mode. Deferred has its own part; every other mode
+        // The format string gets one part per mode. Unpaid has its own part; every other mode
         // shares the second one. Settings saved under one mode are never read under the other.
         string me = StringTable.Get(-389113603);
 
-        if (this.GetMode() == DelayMode.Deferred)
+        if (this.GetMode() == DelayMode.Unpaid)
             return string.Format(me, StringTable.Get(-389134758));
         else
             return string.Format(me, StringTable.Get(-389093689));

@@ -103,11 +103,11 @@ internal sealed class PaymentApprovalForm : Form
     this.grid.dgwMain.BorderStyle = BorderStyle.None;
     this.grid.dgwMain.Font = this.Font;
     this.grid.dgwMain.RowTemplate.Height = 22;
-    this.grid.AddColumn("DESCRIPTION", "Описание платежной квитанции", true, 300);
+    this.grid.AddColumn(StringTable.bih(-389124092), "Описание платежной квитанции", true, 300);
     if (this.GetContext().GetSource().GetRangeFormat() == ApprovalMode.Server)
-      this.grid.AddColumn("KN", "Квитанция", (DataGridViewCell) new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389122787), true, 80);
+      this.grid.AddColumn(StringTable.bih(-389123850), "Квитанция", (DataGridViewCell) new DataGridViewTextBoxCell(), DataGridViewContentAlignment.TopRight, StringTable.bih(-389122787), true, 80);
     else
-      this.grid.AddColumn("KN", "Квитанция", true, 80);
+      this.grid.AddColumn(StringTable.bih(-389123850), "Квитанция", true, 80);
     this.grid.dgwMain.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
     this.grid.dgwMain.CellPainting += new DataGridViewCellPaintingEventHandler(this.PaintStatusIcon);
     this.grid.dgwMain.RowHeadersDefaultCellStyle = this.grid.dgwMain.DefaultCellStyle;
@@ -141,7 +141,7 @@ internal sealed class PaymentApprovalForm : Form
       return;
     e.PaintBackground(e.ClipBounds, true);
     // Status is an index into statusImages, which has six images, 0 to 5.
-    int index = (int) dataRowView["Status"];
+    int index = (int) dataRowView[StringTable.bih(-389124057)];
     Point location = e.CellBounds.Location;
     location.X += 3;
     location.Y += 1;
@@ -157,16 +157,16 @@ internal sealed class PaymentApprovalForm : Form
     this.GetContext().GetContext().GetRunData().BeginAccess();
     object representativeKey;
     if (this.GetContext().GetSource().GetRangeFormat() == ApprovalMode.Server)
-      representativeKey = (object) Convert.ToInt32(row["KN"].ToString());
+      representativeKey = (object) Convert.ToInt32(row[StringTable.bih(-389123850)].ToString());
     else
-      representativeKey = (object) row["KN"].ToString();
+      representativeKey = (object) row[StringTable.bih(-389123850)].ToString();
     this.GetContext().GetContext().SetRunning(false);
     ReceivablesLedger platezhka = new ReceivablesLedger(this.GetContext().GetContext(), this.GetContext().GetSource(), representativeKey, this.worker);
     this.ledgers.Add(platezhka);
     row.BeginEdit();
     // PN is the ledger's index in the ledgers list, so later code can find a row's ledger. For
     // three rows PN becomes 0, 1 and 2 in binding order.
-    row["PN"] = (object) (this.ledgers.Count - 1);
+    row[StringTable.bih(-389124075)] = (object) (this.ledgers.Count - 1);
     row.AcceptChanges();
     // Each row starts only after the previous run completes (see Worker_RunWorkerCompleted), so a
     // single BackgroundWorker is enough.
@@ -223,20 +223,20 @@ internal sealed class PaymentApprovalForm : Form
       DataRow row = ((DataRowView) this.bindingSource.Current).Row;
       ReceivablesLedger platezhka = (ReceivablesLedger) e.Result;
       row.BeginEdit();
-      row["Status"] = (object) platezhka.GetRatingCategory();
-      row["Date"] = (object) platezhka.CalculatePercentLate();
-      row["NotificationDate"] = (object) platezhka.GetPaidLateCount();
-      row["AbonentCode"] = (object) platezhka.GetPaidOnTimeCount();
-      row["AbonentName"] = (object) platezhka.GetUnpaidLateCount();
-      row["AbonentAddress"] = (object) platezhka.GetUnpaidOnTimeCount();
-      row["Sum"] = (object) string.Format("{0:F2}({1})", (object) platezhka.DescribePaidStatus(), (object) platezhka.DescribeUnpaidStatus());
-      row["NalogLic"] = (object) platezhka.GetPaidLateDays();
-      row["ServiceName"] = (object) platezhka.GetPaidOnTimeDays();
-      row["AbonentPhones"] = (object) platezhka.GetUnpaidLateDays();
-      row["Email"] = (object) platezhka.GetUnpaidOnTimeDays();
-      row["rs"] = (object) platezhka.GetUnpaidLateAmount();
-      row["pos"] = (object) platezhka.GetUnpaidOnTimeAmount();
-      row["pred"] = (object) platezhka.GetAverageDelay();
+      row[StringTable.bih(-389124057)] = (object) platezhka.GetRatingCategory();
+      row[StringTable.bih(-389124036)] = (object) platezhka.CalculatePercentLate();
+      row[StringTable.bih(-389124022)] = (object) platezhka.GetPaidLateCount();
+      row[StringTable.bih(-389123981)] = (object) platezhka.GetPaidOnTimeCount();
+      row[StringTable.bih(-389123164)] = (object) platezhka.GetUnpaidLateCount();
+      row[StringTable.bih(-389123121)] = (object) platezhka.GetUnpaidOnTimeCount();
+      row[StringTable.bih(-389123086)] = (object) string.Format("{0:F2}({1})", (object) platezhka.DescribePaidStatus(), (object) platezhka.DescribeUnpaidStatus());
+      row[StringTable.bih(-389123316)] = (object) platezhka.GetPaidLateDays();
+      row[StringTable.bih(-389123274)] = (object) platezhka.GetPaidOnTimeDays();
+      row[StringTable.bih(-389123240)] = (object) platezhka.GetUnpaidLateDays();
+      row[StringTable.bih(-389123444)] = (object) platezhka.GetUnpaidOnTimeDays();
+      row[StringTable.bih(-389123408)] = (object) platezhka.GetUnpaidLateAmount();
+      row[StringTable.bih(-389123371)] = (object) platezhka.GetUnpaidOnTimeAmount();
+      row[StringTable.bih(-389123350)] = (object) platezhka.GetAverageDelay();
       row[StringTable.bih(-389123570)] = (object) platezhka.GetMaxDelay();
       row[StringTable.bih(-389123550)] = (object) platezhka.GetTotalAmount();
       row[StringTable.bih(-389123525)] = (object) platezhka.GetLastCaseNumber();
@@ -293,24 +293,20 @@ internal sealed class PaymentApprovalForm : Form
     // empty.
     if (this.bindingSource.Current == null || this.GetContext().GetSource().GetRangeFormat() != ApprovalMode.Client)
       return;
-    this.missingNumberPanel.Visible = string.IsNullOrEmpty(((DataRowView) this.bindingSource.Current).Row["KN"].ToString());
+    this.missingNumberPanel.Visible = string.IsNullOrEmpty(((DataRowView) this.bindingSource.Current).Row[StringTable.bih(-389123850)].ToString());
   }
 
   private void ShowCurrentInvoice()
   {
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
     // Relies on PN having been set for every row by StartCalculation.
-    ReceivablesLedger platezhka = this.ledgers[(int) row["PN"]];
-    this.detailTitleLabel.Text = row["DESCRIPTION"].ToString();
-    this.statusPicture.Image = this.statusImages.Images[(int) row["Status"]];
-    // Category 0 hides the attempt text and status caption; category 5 shows an error message in
-    // place of the attempt count.
+    ReceivablesLedger platezhka = this.ledgers[(int) row[StringTable.bih(-389124075)]];
+    this.detailTitleLabel.Text = row[StringTable.bih(-389124092)].ToString();
+    this.statusPicture.Image = this.statusImages.Images[(int) row[StringTable.bih(-389124057)]];
+    // Category 0 hides the attempt text (the percent late) and status caption.
     this.attemptLabel.Visible = platezhka.GetRatingCategory() != 0;
     this.statusCaptionLabel.Visible = platezhka.GetRatingCategory() != 0;
-    if (platezhka.GetRatingCategory() == 5)
-      this.attemptLabel.Text = "(при попытке выгрузки произошла ошибка)";
-    else
-      this.attemptLabel.Text = string.Format("(при попытке выгрузки было предпринято: {0})", (object) platezhka.CalculatePercentLate());
+    this.attemptLabel.Text = string.Format("(при попытке выгрузки было предпринято: {0})", (object) platezhka.CalculatePercentLate());
     this.paidStatusLabel.Text = platezhka.DescribePaidStatus();
     // The checks run in order and later ones override earlier ones: any late paid item makes the
     // label red, only on-time items make it green, none leaves it black.
@@ -398,34 +394,34 @@ internal sealed class PaymentApprovalForm : Form
     DataTable dataTable1 = exporter.CopyRows(this.bindingSource, str, false, (DataSet) null, (DataRow[]) null);
     dataSet.Tables.Add(dataTable1);
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
-    ReceivablesLedger ledger = this.ledgers[(int) row["PN"]];
+    ReceivablesLedger ledger = this.ledgers[(int) row[StringTable.bih(-389124075)]];
     // Clone copies only the schema of the current ledger's main table; rows from every ledger are
     // imported into it below.
-    DataTable table = ledger.GetDataSet().Tables["main"].Clone();
+    DataTable table = ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Clone();
     dataSet.Tables.Add(table);
     foreach (DataRow dataRow1 in (InternalDataCollectionBase) dataTable1.Rows)
     {
-      ledger = this.ledgers[(int) dataRow1["PN"]];
+      ledger = this.ledgers[(int) dataRow1[StringTable.bih(-389124075)]];
       // Items come in the sort order currently chosen in the invoice list.
-      foreach (DataRow dataRow2 in ledger.GetDataSet().Tables["main"].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
+      foreach (DataRow dataRow2 in ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
       {
         // Each filter flag keeps one TYPE: unpaid keeps 0, overdue keeps 2, partial keeps 1, paid
         // keeps 3. A cleared flag drops that TYPE; other TYPE values always pass.
-        if (this.invoiceList.GetUnpaidFilter() || (int) dataRow2["TYPE"] != 0)
+        if (this.invoiceList.GetUnpaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 0)
         {
-          if (this.invoiceList.GetOverdueFilter() || (int) dataRow2["TYPE"] != 2)
+          if (this.invoiceList.GetOverdueFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 2)
           {
-            if (this.invoiceList.GetPartialFilter() || (int) dataRow2["TYPE"] != 1)
+            if (this.invoiceList.GetPartialFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 1)
             {
-              if (this.invoiceList.GetPaidFilter() || (int) dataRow2["TYPE"] != 3)
+              if (this.invoiceList.GetPaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 3)
               {
                 table.ImportRow(dataRow2);
                 // Looks up the imported copy by its GUID so the link to the parent slip can be
                 // set; this assumes item GUIDs are unique across all ledgers.
-                DataRow dataRow3 = table.Select(string.Format("GUID='{0}'", (object) ((Guid) dataRow2["GUID"]).ToString()))[0];
+                DataRow dataRow3 = table.Select(string.Format("{0}='{1}'", (object) StringTable.bih(-389129542), (object) ((Guid) dataRow2[StringTable.bih(-389129542)]).ToString()))[0];
                 dataRow3.BeginEdit();
                 // GUIDCHILD holds the parent slip's GUID and is the child key of relFull.
-                dataRow3["GUIDCHILD"] = dataRow1["GUID"];
+                dataRow3[StringTable.bih(-389122141)] = dataRow1[StringTable.bih(-389129542)];
                 dataRow3.AcceptChanges();
               }
             }
@@ -437,10 +433,10 @@ internal sealed class PaymentApprovalForm : Form
     // the constraint it creates fails.
     DataRelation relation = new DataRelation("relFull", new DataColumn[1]
     {
-      dataTable1.Columns["GUID"]
+      dataTable1.Columns[StringTable.bih(-389129542)]
     }, new DataColumn[1]
     {
-      table.Columns["GUIDCHILD"]
+      table.Columns[StringTable.bih(-389122141)]
     });
     dataSet.Relations.Add(relation);
     DatabaseSync reportShowDataItem = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);

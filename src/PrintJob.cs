@@ -516,6 +516,7 @@ internal sealed class PrintJob
 				}
 				if (!batch.SaveRecords(this.GetIncludeSummary(), this.GetHasPendingRows()))
 				{
+					this.SetHasErrors(true);
 					message = string.Format(StringTable.bih(-389102094), batch.GetMessages());
 					this.GetLog().AppendLine(message);
 					if (this.GetContext().GetLogger() != null)
@@ -783,7 +784,7 @@ internal sealed class PrintJob
 		var store = new EmailSettingsStore(this.GetContext());
 		if (!store.LoadData())
 		{
-			this.GetContext().ShowErrorMessage(store.GetLastError(), false);
+			this.SetErrorMessage(store.GetLastError());
 			return false;
 		}
 		foreach (System.Data.DataRow source in this.GetRows())

@@ -140,19 +140,19 @@ internal sealed class RecordBatch
                 // below then runs against an empty name.
                 switch ((RecordKind)dr[StringTable.bih(-389120194)])
                 {
-                    case RecordKind.Account:
+                    case RecordKind.IssuedInvoice:
                         mnTableName = StringTable.bih(-389120279);
                         mnColName = StringTable.bih(-389120264);
                         break;
-                    case RecordKind.MSASF:
+                    case RecordKind.ReceivedInvoice:
                         mnTableName = StringTable.bih(-389120509);
                         mnColName = StringTable.bih(-389120264);
                         break;
-                    case RecordKind.MSCTF:
+                    case RecordKind.Receivable:
                         mnTableName = StringTable.bih(-389120494);
                         mnColName = StringTable.bih(-389120479);
                         break;
-                    case RecordKind.MSSPF:
+                    case RecordKind.Liability:
                         mnTableName = StringTable.bih(-389120469);
                         mnColName = StringTable.bih(-389120479);
                         break;

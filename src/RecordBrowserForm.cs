@@ -99,12 +99,12 @@ using lcdgv;
             
             //add columns
 
-            LGrid.AddColumn("NOM", "№", true, 180);
-            LGrid.AddColumn("NAME", "Наименование", true, 300);
+            LGrid.AddColumn(StringTable.bih(-389102908), "№", true, 180);
+            LGrid.AddColumn(StringTable.bih(-389124092), "Наименование", true, 300);
             
             // The column caption takes the currency name from the source settings, so the host
             // must already be set when the form loads.
-            LGrid.AddColumn("AMOUNT", String.Format("Сумма, {0}", Repository().GetSource().GetRunData().GetCurrencyName()),
+            LGrid.AddColumn(StringTable.bih(-389087579), String.Format("Сумма, {0}", Repository().GetSource().GetRunData().GetCurrencyName()),
                new DataGridViewTextBoxCell(),
                DataGridViewContentAlignment.TopRight,
                "",
@@ -145,10 +145,10 @@ using lcdgv;
 
             // connect data
             this.bsChoice = new BindingSource();
-            // The main grid shows the "choice_for_payment" table; deleting and renumbering act on
-            // its current row.
+            // The main grid shows the recipients (the reminder job's debtor table); deleting and
+            // editing the address act on its current row.
             this.bsChoice.DataSource = Repository().GetDataSet();
-            this.bsChoice.DataMember = "choice_for_payment";
+            this.bsChoice.DataMember = StringTable.bih(-389122948);
             LGrid.dgwMain.DataSource = bsChoice;
             // With an empty table there is no current row and the delete and renumber buttons stay
             // disabled.
@@ -178,7 +178,7 @@ using lcdgv;
             // add columns 
 
              
-            lcdgv_charge.AddColumn("NOM_DOC", "№",
+            lcdgv_charge.AddColumn(StringTable.bih(-389120145), "№",
                 new DataGridViewTextBoxCell(),
                 DataGridViewContentAlignment.TopRight,
                 "",
@@ -207,7 +207,7 @@ using lcdgv;
 
             lcdgv_charge.AddColumn("PRIORITY", "Приоритет", true, 50);
 
-            lcdgv_charge.AddColumn("NAME", "Наименование", true, 300);
+            lcdgv_charge.AddColumn(StringTable.bih(-389124092), "Наименование", true, 300);
             
             lcdgv_charge.AddColumn("NAME_SMETA", "Смета расходов", true, 300);
 
@@ -234,19 +234,19 @@ using lcdgv;
             lcdgv_charge.ScrollDataChanged += new EventHandler(lcdgv_charge_ScrollDataChanged);
 
 
-            // The charge binding source is chained to bsChoice through the relation
-            // "charge_for_payment", so the lower grid shows only the charges of the current
-            // statement and refreshes when the current statement changes.
+            // The document binding source is chained to bsChoice through the debtor-document relation
+            // the preview adds, so the lower grid shows only the documents of the current
+            // recipient and refreshes when the current recipient changes.
             this.bsCharge = new BindingSource();
             this.bsCharge.DataSource = bsChoice;
-            this.bsCharge.DataMember = "charge_for_payment";
+            this.bsCharge.DataMember = StringTable.bih(-389104659);
             lcdgv_charge.dgwMain.DataSource = bsCharge;
 
             
             lbPeriodAll.Text = String.Empty;
-            // The header label follows the NAME of the current statement; the text is cleared
+            // The header label follows the name of the current recipient; the text is cleared
             // first so an empty table leaves no placeholder.
-            lbPeriodAll.DataBindings.Add("Text", this.bsChoice, "NAME");
+            lbPeriodAll.DataBindings.Add("Text", this.bsChoice, StringTable.bih(-389124092));
 
              
 
@@ -337,8 +337,8 @@ using lcdgv;
         private void bbtOutDelete_Click()
         {
             DataRow r = ((DataRowView)this.bsChoice.Current).Row;
-            Repository().GetDataSet().Tables["choice_for_payment"].Rows.Remove(r);
-            Repository().GetDataSet().Tables["choice_for_payment"].AcceptChanges();
+            Repository().GetDataSet().Tables[StringTable.bih(-389122948)].Rows.Remove(r);
+            Repository().GetDataSet().Tables[StringTable.bih(-389122948)].AcceptChanges();
         }
 
         private void bbtOutPrint_Click(object sender, EventArgs e)
@@ -359,15 +359,15 @@ using lcdgv;
             // so Current is expected to be non-null here.
             DataRow r = ((DataRowView)this.bsChoice.Current).Row;
 
-            RenameDialog dlg = new RenameDialog(Repository().GetSource(), r["NOM"].ToString(), String.Format("Изменить: {0}", r["NAME"].ToString()));
+            RenameDialog dlg = new RenameDialog(Repository().GetSource(), r[StringTable.bih(-389102908)].ToString(), String.Format("Изменить: {0}", r[StringTable.bih(-389124092)].ToString()));
             dlg.SetHeader("НОМЕР");
             
             if (dlg.Execute())
             {
-                // The new number is committed at once with AcceptChanges, so the edit is not kept
+                // The new address is committed at once with AcceptChanges, so the edit is not kept
                 // as a pending change. The row is left unchanged if the dialog is cancelled.
                 r.BeginEdit();
-                r["NOM"] = dlg.GetValue();
+                r[StringTable.bih(-389102908)] = dlg.GetValue();
                 r.AcceptChanges();
             }
 
@@ -381,10 +381,10 @@ using lcdgv;
 
             DataRow r = ((DataRowView)bsCharge.Current).Row;
 
-            // PAY_ID, NOM_DOC and ID_ESCHETNOM are cast straight to int, so a DBNull or
+            // The kind, document ID and year are cast straight to int, so a DBNull or
             // non-integer value in any of them throws here, and the cursor then stays as the wait
             // cursor.
-            ObjectViewerLauncher launcher = new ObjectViewerLauncher(Repository().GetSource(), (RecordKind)(int)r["PAY_ID"], (int)r["NOM_DOC"], (int)r["ID_ESCHETNOM"], this);
+            ObjectViewerLauncher launcher = new ObjectViewerLauncher(Repository().GetSource(), (RecordKind)(int)r[StringTable.bih(-389120194)], (int)r[StringTable.bih(-389120145)], (int)r[StringTable.bih(-389120184)], this);
             launcher.Launch();
             
             Cursor = Cursors.Default;

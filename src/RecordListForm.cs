@@ -109,8 +109,7 @@ internal sealed class RecordListForm : Form
     {
 
         Cursor = Cursors.WaitCursor;
-        RecordModel.Validator().SelectRecord(((DataRowView)bindingSource.Current).Row[StringTable.Get(-389121033)].ToString());
-        if (!RecordModel.Validator().DeleteSelected()) { RecordModel.Session().ShowErrorMessage(RecordModel.Validator().GetLastError(), false); }
+        if (!RecordModel.Validator().RemoveIgnoredEmail(((DataRowView)bindingSource.Current).Row[StringTable.Get(-389121033)].ToString()) || !RecordModel.Validator().SaveData()) { RecordModel.Session().ShowErrorMessage(RecordModel.Validator().GetLastError(), false); }
         RecordModel.IsCreated(true);
         Cursor = Cursors.Default;
         UpdateButtons();

@@ -1,20 +1,67 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
-using MonS3API;
 
+/// <summary>
+/// One value edited through InputDialog: the value, its caption, a hint shown under it and the
+/// controller that reports a rejected entry.
+/// </summary>
 internal class RenameDialog
 {
-	public RenameDialog(ImportController controller, string value, string caption) { throw new NotImplementedException("SKEL"); }
-	public ImportController GetController() { throw new NotImplementedException("SKEL"); }
-	public string GetCaption() { throw new NotImplementedException("SKEL"); }
-	public string GetValue() { throw new NotImplementedException("SKEL"); }
-	public void SetValue(string value) { throw new NotImplementedException("SKEL"); }
-	public string GetHeader() { throw new NotImplementedException("SKEL"); }
-	public void SetHeader(string value) { throw new NotImplementedException("SKEL"); }
-	public bool Execute() { throw new NotImplementedException("SKEL"); }
+	private ImportController controller;
+	private string value;
+	private string caption;
+	private string header = string.Empty;
+
+	public RenameDialog(ImportController controller, string value, string caption)
+	{
+		this.controller = controller;
+		this.value = value;
+		this.caption = caption;
+	}
+
+	public ImportController GetController()
+	{
+		return controller;
+	}
+
+	public string GetCaption()
+	{
+		return caption;
+	}
+
+	public string GetValue()
+	{
+		return value;
+	}
+
+	public void SetValue(string value)
+	{
+		this.value = value;
+	}
+
+	public string GetHeader()
+	{
+		return header;
+	}
+
+	public void SetHeader(string value)
+	{
+		header = value;
+	}
+
+	/// <summary>
+	/// Returns true only when the dialog closes with OK; the value is changed only then.
+	/// </summary>
+	public bool Execute()
+	{
+		bool result = false;
+		using (InputDialog dialog = new InputDialog())
+		{
+			dialog.Settings = this;
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				result = true;
+			}
+		}
+		return result;
+	}
 }

@@ -398,6 +398,7 @@ internal sealed class ReportExporter
             Job().RunCalculation();
             if (Job().GetHasErrors())
             {
+                OutputFile(Job().GetErrorMessage());
                 return result;
             }
             if (Context().IsRunning())

@@ -92,23 +92,23 @@ internal sealed class ReportMailer
         // A send mode not listed here writes an empty mode value.
         switch (GetSendMode())
         {
-            case SendMode.Neplategni:
+            case SendMode.Nacteni:
                 mode = StringTable.Get(-389066100);
                 break;
-            case SendMode.Neplategni2000:
+            case SendMode.Odstraneni:
                 mode = StringTable.Get(-389066079);
                 break;
-            case SendMode.Plategni:
+            case SendMode.Zaloha:
                 mode = StringTable.Get(-389066058);
                 break;
-            case SendMode.Odjavuwachki:
+            case SendMode.Obnova:
                 mode = StringTable.Get(-389066048);
                 break;
         }
         settings.SetValue(StringTable.Get(-389149846), StringTable.Get(-389066038), mode, false);
         // Only this mode gets a message body; for an output format not listed the text stays
         // empty, and the placeholder replacements then have nothing to act on.
-        if (GetSendMode() == SendMode.Neplategni)
+        if (GetSendMode() == SendMode.Nacteni)
         {
             string text = string.Empty;
             switch (GetOptions().GetFormat())
@@ -168,7 +168,7 @@ internal sealed class ReportMailer
         }
         // For this mode a successful run is still treated as a failure when the returned text,
         // lowercased, contains a marker string.
-        if (GetSendMode() == SendMode.Plategni && settings.GetValue(StringTable.Get(-389149846), StringTable.Get(-389066168), string.Empty).ToLower().Contains(StringTable.Get(-389065323)))
+        if (GetSendMode() == SendMode.Zaloha && settings.GetValue(StringTable.Get(-389149846), StringTable.Get(-389066168), string.Empty).ToLower().Contains(StringTable.Get(-389065323)))
         {
             SetErrorMessage(StringTable.Get(-389065292));
             settings.Release();

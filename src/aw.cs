@@ -1,14 +1,28 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
-using MonS3API;
+using System.Diagnostics;
 
+/// <summary>
+/// The template workspace: opens the program's template folder, where the reports and the reminder
+/// mails look for their templates (ImportController.GetDatabaseFilePath), in the shell.
+/// </summary>
 internal class aw
 {
-	public aw(ImportController context) { throw new NotImplementedException("SKEL"); }
-	public void bze() { throw new NotImplementedException("SKEL"); }
+	private ImportController context;
+
+	public aw(ImportController context)
+	{
+		this.context = context;
+	}
+
+	public void bze()
+	{
+		try
+		{
+			Process.Start(context.GetDatabaseFilePath());
+		}
+		catch (Exception ex)
+		{
+			context.ShowErrorMessage(ex.Message, false);
+		}
+	}
 }

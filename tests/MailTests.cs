@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// J7 (mail settings, test mail) and J2's unattended debtor e-mail report, on the sample agenda;
+/// mail goes to the SMTP listener on 127.0.0.1 inside the test (SmtpSink).
+/// </summary>
+public class MailTests
+{
+	// J7: an empty server is refused; the test mail reaches the server from the sender; OK saves
+	// and the next start loads the values back.
+	[Fact]
+	public void SettingsFormRefusesSendsTestMailAndSaves()
+	{
+		using (TestSession session = new TestSession())
+		using (SmtpSink sink = new SmtpSink())
+		using (SettingsForm2 form = new SettingsForm2())
+		{
+			AppSettings settings = new AppSettings(session.Controller);
+			Assert.True(settings.Load());
+			form.SetSettings(settings);
+			form.Show();
+			Field<NumericUpDown>(form, "num_Port").Value = sink.Port;
+			Field<TextBox>(form, "tb_Login").Text = "sender@example.cz";
+			Field<TextBox>(form, "tb_Recipient").Text = "office@example.cz";
+			ToolStripButton ok = Field<ToolStripButton>(form, "okToolStripButton");
+			ok.PerformClick();
+			Assert.Equal(DialogResult.None, form.DialogResult);
+			Assert.Contains(StringTable.Get(-389149382), Log(session));
+
+			Field<TextBox>(form, "tb_Server").Text = "127.0.0.1";
+			ConfirmInputDialogWhenShown();
+			Field<Button>(form, "btnSent").PerformClick();
+			Assert.True(sink.Message.Wait(10000));
+			Assert.Contains("MAIL FROM:<sender@example.cz>", sink.Message.Result);
+			Assert.Contains("RCPT TO:<sender@example.cz>", sink.Message.Result);
+			Assert.Contains("Reply-To: office@example.cz", sink.Message.Result);
+			Assert.Contains(StringTable.Get(-389152181), Log(session));
+
+			ok.PerformClick();
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+
+			// The next start reads the agenda's settings file anew.
+			session.Controller.SetImporter(new SettingsStore(session.Controller, StringTable.bih(-389149846)));
+			AppSettings loaded = new AppSettings(session.Controller);
+			Assert.True(loaded.Load());
+			Assert.Equal("127.0.0.1", loaded.GetMailServer());
+			Assert.Equal(sink.Port, loaded.GetMailPort());
+			Assert.Equal("sender@example.cz", loaded.GetMailLogin());
+			Assert.Equal("office@example.cz", loaded.GetRecipient());
+		}
+	}
+
+	// J2: the unattended e-mail report stops before anything is sent: the debtor rows are sorted
+	// by a hidden sort order (ReportExporter.cs:173-174), which names no column of the table.
+	[Fact]
+	public void EmailReportStopsAtTheHiddenSortOrder()
+	{
+		using (TestSession session = new TestSession())
+		{
+			PageRangeDialog criteria = new PageRangeDialog(session.Controller, DelayMode.Unpaid);
+			criteria.SetDevice("boss@example.cz");
+			ReportExporter exporter = new ReportExporter(session.Controller, criteria, null, false);
+			Assert.Contains(StringTable.Get(-389119195), Assert.Throws<IndexOutOfRangeException>(() => exporter.RunExport()).Message);
+			Assert.Contains(StringTable.Get(-389119101), Log(session));
+		}
+	}
+
+	// A server that refuses the connection gives the writer's error text, not an exception.
+	[Fact]
+	public void RefusedConnectionGivesTheErrorText()
+	{
+		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+		closed.Start();
+		int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+		closed.Stop();
+		ExportWriter writer = new ExportWriter();
+		writer.SetHost("127.0.0.1");
+		writer.SetPort(port);
+		writer.SetSender("sender@example.cz");
+		writer.SetToAddress("boss@example.cz");
+		Assert.False(writer.Send());
+		Assert.NotEqual(string.Empty, writer.GetLastError());
+	}
+
+	static string Log(TestSession session)
+	{
+		return string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+	}
+
+	// Answers the test address dialog with its default (the sender) as soon as it is open.
+	static void ConfirmInputDialogWhenShown()
+	{
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (sender, e) =>
+		{
+			InputDialog dialog = Application.OpenForms.OfType<InputDialog>().FirstOrDefault(form => form.Visible);
+			if (dialog != null)
+			{
+				timer.Dispose();
+				Field<ToolStripButton>(dialog, "okButton").PerformClick();
+			}
+		};
+		timer.Start();
+	}
+
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+}

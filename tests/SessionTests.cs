@@ -1,0 +1,145 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using MonS3API;
+using Xunit;
+
+public class SessionTests
+{
+	private static readonly string Root = FindRoot();
+
+	private static string FindRoot()
+	{
+		string folder = AppDomain.CurrentDomain.BaseDirectory;
+		while (!File.Exists(Path.Combine(folder, "stubs", "start.sh")))
+		{
+			folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
+		}
+
+		return folder;
+	}
+
+	// Runs stubs/start.sh as the host would; returns the exit code and the session log lines.
+	private static int StartUnattended(string installation, out string[] log)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("sh", "\"" + Path.Combine(Root, "stubs", "start.sh") + "\" unattended email \"" + installation + "\"");
+		start.UseShellExecute = false;
+		start.RedirectStandardError = true;
+		using (Process process = Process.Start(start))
+		{
+			process.StandardError.ReadToEnd();
+			Assert.True(process.WaitForExit(120000));
+			string logFolder = Path.Combine(installation, "data", StringTable.Get(-389111022) + StringTable.Get(-389110995));
+			log = Directory.Exists(logFolder) ? Directory.GetFiles(logFolder).SelectMany(File.ReadAllLines).Select(line => line.Substring(line.IndexOf(' ') + 1)).ToArray() : new string[0];
+			return process.ExitCode;
+		}
+	}
+
+	private static string NewFolder()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		return folder;
+	}
+
+	[Fact]
+	public void UnattendedStartOpensTheSessionInstallsTemplatesOnceAndStopsAtTheLicence()
+	{
+		string installation = NewFolder();
+		string versionFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), StringTable.Get(-389110848));
+		File.Delete(versionFile);
+		string templates = Path.Combine(installation, "program", "DebtorOverview", StringTable.Get(-389110870));
+
+		string licence = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), StringTable.Get(-389111048), "11912.lic");
+		string[] log;
+
+		Assert.Equal(1, StartUnattended(installation, out log));
+		Assert.Equal(new[] { StringTable.Get(-389109843), StringTable.Get(-389063211), licence }, log.Take(3));
+		Assert.Equal(new[] { StringTable.Get(-389088911), StringTable.Get(-389089139), StringTable.Get(-389119298) }, Directory.GetFiles(templates).Select(Path.GetFileName).OrderBy(name => name).ToArray());
+		Assert.True(File.Exists(versionFile));
+
+		int lines = log.Length;
+		Directory.Delete(templates, true);
+		Assert.Equal(1, StartUnattended(installation, out log));
+		Assert.Equal(2 * lines, log.Length);
+		Assert.False(Directory.Exists(templates));
+	}
+
+	[Fact]
+	public void UnattendedStartWithAWrongStoredLoginStopsAtTheLogin()
+	{
+		string installation = NewFolder();
+		string[] log;
+		StartUnattended(installation, out log);
+		int lines = log.Length;
+		string store = Path.Combine(installation, "program", "DebtorOverview", StringTable.Get(-389110906));
+		File.WriteAllText(store, File.ReadAllText(store).Replace(">novak<", ">nobody<"));
+
+		Assert.Equal(1, StartUnattended(installation, out log));
+		Assert.Equal(new[] { StringTable.Get(-389109843), StringTable.Get(-389064343) + StringTable.Get(-389064490) }, log.Skip(lines));
+	}
+
+	[Fact]
+	public void CleanupUnloadsTheLibraryAndDeletesTheTempFiles()
+	{
+		ImportController controller = new ImportController();
+		MonS3APIDataMain library = new MonS3APIDataMain();
+		library.LoadDLL(typeof(MonS3APIDataMain).Assembly.Location, string.Empty);
+		library.SetDataPath(Path.GetTempPath());
+		controller.GetRunData().SetLibrary(library);
+		string[] files = { Path.GetTempFileName(), Path.GetTempFileName() };
+		controller.GetMessages().Add(Path.Combine(NewFolder(), "missing", "file"));
+		controller.GetMessages().AddRange(files);
+
+		using (MainForm2 form = new MainForm2(controller))
+		{
+			typeof(MainForm2).GetMethod("Cleanup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+		}
+
+		Assert.DoesNotContain(files, File.Exists);
+		Assert.Throws<InvalidOperationException>(() => library.GetProgramInstance().ConnectData());
+	}
+
+	[Theory]
+	[InlineData("ab/cd", "/", 2)]
+	[InlineData("a/b/cde", "/", 3)]
+	[InlineData("ab/", "/", 0)]
+	[InlineData("abcd", "/", -1)]
+	[InlineData("", "/", -1)]
+	public void FindLastFromEndCountsTheCharactersAfterTheLastOccurrence(string text, string what, int expected)
+	{
+		MethodInfo method = typeof(ImportController).GetMethod("FindLastFromEnd", BindingFlags.Instance | BindingFlags.NonPublic);
+		Assert.Equal(expected, method.Invoke(new ImportController(), new object[] { text, what }));
+	}
+
+	[Theory]
+	[InlineData("12-3,5 kg", "123,5")]
+	[InlineData("a1.2/3", "1.23")]
+	[InlineData(" 12", "")]
+	[InlineData(null, "")]
+	public void ExtractNumericKeepsDigitsAndSeparatorsUpToTheFirstSpace(string text, string expected)
+	{
+		Assert.Equal(expected, new ImportController().ExtractNumeric(text));
+	}
+
+	[Fact]
+	public void YearsAreFoundByExtensionAndNumberAndFilteredByTheirEnd()
+	{
+		MonS3APIDataMain library = new MonS3APIDataMain();
+		library.LoadDLL(typeof(MonS3APIDataMain).Assembly.Location, string.Empty);
+		library.SetDataPath(Path.Combine(Root, "stubs", "sample", "data"));
+		MonS3APIDataAgenda agenda = library.GetAgendaInstance();
+		agenda.SetAgenda("DEMO");
+		agenda.ConnectData();
+
+		Assert.Equal(2026, MonS3DataHelper.FindYearByExt(agenda, "26").Year);
+		Assert.Null(MonS3DataHelper.FindYearByExt(agenda, "24"));
+		Assert.Equal("27", MonS3DataHelper.FindYearByNumber(agenda, 2027).Ext);
+		Assert.Null(MonS3DataHelper.FindYearByNumber(agenda, 2024));
+		Assert.Equal(new[] { 2025, 2026, 2027 }, MonS3DataHelper.FilterYearsFrom(agenda, false, new DateTime(2027, 6, 1)).Select(year => year.Year));
+		Assert.Equal(new[] { 2025, 2026, 2027 }, MonS3DataHelper.FilterYearsFrom(agenda, true, new DateTime(2025, 12, 31)).Select(year => year.Year));
+		Assert.Equal(new[] { 2026, 2027 }, MonS3DataHelper.FilterYearsFrom(agenda, true, new DateTime(2026, 1, 1)).Select(year => year.Year));
+	}
+}

@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using MonS3API;
+
+// The program resolves the paths it builds from hidden formats against the current folder, and a
+// session makes its own folder the current one: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A session opened as ImportController.InitializeSession leaves it, through the program's own
+/// setters, on a copy of the sample data (stubs/sample/data) in a temporary folder that is the
+/// current folder while the session lives: user novak, agenda DEMO, the year holding today, data
+/// connected. Messages go to the log in the session's folder, not to message boxes.
+/// </summary>
+internal sealed class TestSession : IDisposable
+{
+	private readonly string previousFolder;
+
+	public TestSession()
+	{
+		Folder = Path.Combine(Path.GetTempPath(), "session" + Guid.NewGuid().ToString("N"));
+		CopyFolder(Path.Combine(FindSample(), "data"), Path.Combine(Folder, "data"));
+		previousFolder = Environment.CurrentDirectory;
+		Environment.CurrentDirectory = Folder;
+
+		Controller = new ImportController();
+		Controller.SetInteractive(true);
+		ImportController.RunData run = Controller.GetRunData();
+		run.SetDataPath(Helpers.GridHelpers.AppendDirectorySeparator(Path.Combine(Folder, "data")));
+		run.SetAgendaKey("DEMO");
+		run.SetAgendaPath(string.Format(StringTable.bih(-389110314), run.GetDataPath(), run.GetAgendaKey()));
+		run.SetVersionText("21");
+		run.SetVersion(21m);
+		Controller.EnsureDirectory(Controller.GetBackupFolder());
+		Controller.SetLogger(new ActivityLogger(Controller.GetBackupFolder()));
+		run.SetLibrary(new MonS3APIDataMain());
+		run.GetLibrary().LoadDLL(typeof(MonS3APIDataMain).Assembly.Location, StringTable.bih(-389110176));
+		run.GetLibrary().SetDataPath(run.GetDataPath());
+		run.SetProgram(run.GetLibrary().GetProgramInstance());
+		run.GetProgram().SettingErrorIfColNotFound = true;
+		run.GetProgram().ConnectData();
+		run.SetLoginName("novak");
+		if (!run.GetProgram().Login(run.GetLoginName()))
+		{
+			throw new InvalidOperationException("sample login refused");
+		}
+
+		run.SetAgenda(run.GetLibrary().GetAgendaInstance());
+		run.GetAgenda().SetAgenda(run.GetAgendaKey());
+		run.GetAgenda().SettingErrorIfColNotFound = true;
+		run.GetAgenda().ConnectData();
+		run.SetConfigName(run.GetProgram().GetUserInfo().ConfigName);
+		foreach (MonS3APIYear year in run.GetAgenda().GetYearList())
+		{
+			if (DateTime.Today >= year.DateFrom && DateTime.Today <= year.DateTo)
+			{
+				run.SetYear(year);
+			}
+		}
+
+		run.SetYearExt(run.GetYear().Ext);
+		run.SetCurrencyName(new AgendaQuery(run.GetAgenda(), StringTable.bih(-389064167), run.GetYear().Year).aax(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
+		run.SetCompanyName(run.GetAgenda().GetAgendaInfo().Name);
+		run.SetCompanyId(run.GetAgenda().GetAgendaInfo().IC);
+		Controller.SetImporter(new SettingsStore(Controller, StringTable.bih(-389149846)));
+		Controller.SetValidator(new DataValidator(run.GetProgram()));
+		Controller.GetValidator().cal();
+	}
+
+	public ImportController Controller { get; }
+
+	public string Folder { get; }
+
+	/// <summary>
+	/// The folder of the agenda's tables (one .csv file per table).
+	/// </summary>
+	public string AgendaFolder
+	{
+		get { return Path.Combine(Folder, "data", "DEMO"); }
+	}
+
+	public void Dispose()
+	{
+		Environment.CurrentDirectory = previousFolder;
+		try
+		{
+			Directory.Delete(Folder, true);
+		}
+		catch (IOException)
+		{
+		}
+	}
+
+	private static string FindSample()
+	{
+		for (DirectoryInfo folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); folder != null; folder = folder.Parent)
+		{
+			string sample = Path.Combine(folder.FullName, "stubs", "sample");
+			if (Directory.Exists(sample))
+			{
+				return sample;
+			}
+		}
+
+		throw new DirectoryNotFoundException("stubs/sample");
+	}
+
+	private static void CopyFolder(string from, string to)
+	{
+		Directory.CreateDirectory(to);
+		foreach (string file in Directory.GetFiles(from))
+		{
+			File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+		}
+
+		foreach (string folder in Directory.GetDirectories(from))
+		{
+			CopyFolder(folder, Path.Combine(to, Path.GetFileName(folder)));
+		}
+	}
+}
