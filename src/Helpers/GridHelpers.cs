@@ -13,9 +13,12 @@ namespace Helpers
 	/// </summary>
 	internal static class GridHelpers
 	{
+		/// <summary>
+		/// An empty path stays empty, so what is appended stays relative to the current folder.
+		/// </summary>
 		public static string AppendDirectorySeparator(string path)
 		{
-			if (path.EndsWith(Path.DirectorySeparatorChar.ToString()) || path.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
+			if (path.Length == 0 || path.EndsWith(Path.DirectorySeparatorChar.ToString()) || path.EndsWith(Path.AltDirectorySeparatorChar.ToString()))
 			{
 				return path;
 			}
