@@ -102,6 +102,28 @@ public class SessionTests
 		Assert.Throws<InvalidOperationException>(() => library.GetProgramInstance().ConnectData());
 	}
 
+	[Fact]
+	public void HelpButtonOpensTheHelpFileAtItsKeyword()
+	{
+		string folder = NewFolder();
+		string viewer = Path.Combine(folder, "viewer"), record = Path.Combine(folder, "record");
+		File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > \"" + record + "\"\n");
+		Process.Start("chmod", "+x \"" + viewer + "\"").WaitForExit();
+		Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+		ImportController controller = new ImportController();
+
+		using (MainForm2 form = new MainForm2(controller))
+		{
+			typeof(MainForm2).GetMethod("helpButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+		}
+
+		for (int i = 0; i < 100 && !File.Exists(record); i++)
+		{
+			System.Threading.Thread.Sleep(100);
+		}
+		Assert.Equal(controller.GetSettingsFilePath() + "::/" + StringTable.Get(-389098464), File.ReadAllText(record).Trim());
+	}
+
 	[Theory]
 	[InlineData("ab/cd", "/", 2)]
 	[InlineData("a/b/cde", "/", 3)]
