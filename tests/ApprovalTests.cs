@@ -27,7 +27,7 @@ public class ApprovalTests
 			PageRangeDialog criteria = new PageRangeDialog(controller, DelayMode.ByDebtor);
 			Assert.True(criteria.LoadSettings());
 			ProductTable table = new ProductTable(controller, criteria);
-			AssertStops(-389123880, () => table.AddItem("1", "Alfa stavby s.r.o.", true));
+			TestSession.AssertStops(-389123880, () => table.AddItem("1", "Alfa stavby s.r.o.", true));
 			Assert.Equal(0, table.GetTable().Rows.Count);
 
 			controller.SetPendingCount(2);
@@ -81,19 +81,9 @@ public class ApprovalTests
 		ledger.SetUnpaidOnTimeCount(4);
 		using (InvoiceListControl list = new InvoiceListControl())
 		{
-			AssertStops(-389064849, () => list.LoadInvoice(ledger));
-			Assert.Equal(new[] { "1", "2", "3", "4" }, new[] { "unpaidCountLabel", "overdueCountLabel", "partialCountLabel", "paidCountLabel" }.Select(name => Field<Label>(list, name).Text));
-			AssertStops(-389064876, () => list.SetPaidFilter(true));
+			TestSession.AssertStops(-389064849, () => list.LoadInvoice(ledger));
+			Assert.Equal(new[] { "1", "2", "3", "4" }, new[] { "unpaidCountLabel", "overdueCountLabel", "partialCountLabel", "paidCountLabel" }.Select(name => TestSession.Field<Label>(list, name).Text));
+			TestSession.AssertStops(-389064876, () => list.SetPaidFilter(true));
 		}
-	}
-
-	static void AssertStops(int filter, Action action)
-	{
-		Assert.Contains(StringTable.Get(filter), Assert.Throws<EvaluateException>(action).Message);
-	}
-
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 	}
 }

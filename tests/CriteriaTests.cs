@@ -20,21 +20,21 @@ public class CriteriaTests
 		{
 			WhenShown<SettingsForm>(form =>
 			{
-				Field<CheckBox>(form, "useDefaultsCheckBox").Checked = true;
-				Field<NullableDatePicker>(form, "startDatePicker").CurrentDate(new DateTime(2026, 1, 1));
-				Field<CheckBox>(form, "collateCheckBox").Checked = true;
-				Field<NumericUpDown>(form, "copiesUpDown").Value = 5;
-				Field<NumericUpDown>(form, "scaleUpDown").Value = 1.5m;
-				Field<ComboBox>(form, "outputComboBox").SelectedIndex = (int)FileMode2.Activity;
-				Field<TextBox>(form, "deviceTextBox").Text = "boss@example.cz";
-				Field<CheckBox>(form, "layoutCheckBox").Checked = true;
-				Field<ToolStripButton>(form, "okButton").PerformClick();
+				TestSession.Field<CheckBox>(form, "useDefaultsCheckBox").Checked = true;
+				TestSession.Field<NullableDatePicker>(form, "startDatePicker").CurrentDate(new DateTime(2026, 1, 1));
+				TestSession.Field<CheckBox>(form, "collateCheckBox").Checked = true;
+				TestSession.Field<NumericUpDown>(form, "copiesUpDown").Value = 5;
+				TestSession.Field<NumericUpDown>(form, "scaleUpDown").Value = 1.5m;
+				TestSession.Field<ComboBox>(form, "outputComboBox").SelectedIndex = (int)FileMode2.Activity;
+				TestSession.Field<TextBox>(form, "deviceTextBox").Text = "boss@example.cz";
+				TestSession.Field<CheckBox>(form, "layoutCheckBox").Checked = true;
+				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 			});
 			Seeded(session);
 			using (MainForm2 main = new MainForm2(session.Controller))
 			{
-				Field<RadioButton>(main, "delayedRadioButton").Checked = true;
-				Field<ToolStripButton>(main, "outButton").PerformClick();
+				TestSession.Field<RadioButton>(main, "delayedRadioButton").Checked = true;
+				TestSession.Field<ToolStripButton>(main, "outButton").PerformClick();
 			}
 
 			PageRangeDialog loaded = new PageRangeDialog(session.Controller, DelayMode.Overdue);
@@ -66,13 +66,13 @@ public class CriteriaTests
 			DialogResult afterOk = DialogResult.OK;
 			WhenShown<SettingsForm>(form =>
 			{
-				TextBox ranges = Field<TextBox>(form, "rangesTextBox");
+				TextBox ranges = TestSession.Field<TextBox>(form, "rangesTextBox");
 				ranges.Text = "0,x";
 				ranges.Modified = true;
-				Field<TextBox>(form, "deviceTextBox").Text = "boss@example.cz";
-				Field<ToolStripButton>(form, "okButton").PerformClick();
+				TestSession.Field<TextBox>(form, "deviceTextBox").Text = "boss@example.cz";
+				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 				afterOk = form.DialogResult;
-				Field<ToolStripButton>(form, "cancelButton").PerformClick();
+				TestSession.Field<ToolStripButton>(form, "cancelButton").PerformClick();
 			});
 			Assert.False(Seeded(session).ShowEditor());
 			Assert.Equal(DialogResult.None, afterOk);
@@ -92,15 +92,15 @@ public class CriteriaTests
 			Exception stop = null;
 			WhenShown<SettingsForm>(form =>
 			{
-				TextPickerControl footer = Field<TextPickerControl>(form, "footerPicker");
+				TextPickerControl footer = TestSession.Field<TextPickerControl>(form, "footerPicker");
 				footer.SetText("Středisko Praha");
 				footer.BrowseButton.PerformClick();
-				Field<ToolStripButton>(form, "okButton").PerformClick();
+				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 			});
 			WhenShown<ItemPickerForm>(picker =>
 			{
-				stop = Record.Exception(() => Field<ToolStripButton>(picker, "mbnRecord").PerformClick());
-				Field<ToolStripButton>(picker, "mbnSave").PerformClick();
+				stop = Record.Exception(() => TestSession.Field<ToolStripButton>(picker, "mbnRecord").PerformClick());
+				TestSession.Field<ToolStripButton>(picker, "mbnSave").PerformClick();
 			});
 			Assert.True(Seeded(session).ShowEditor());
 			Assert.Contains(nameof(ReportRequest.LoadRecords), stop.StackTrace);
@@ -126,9 +126,9 @@ public class CriteriaTests
 			{
 				dialog.acz(request);
 				dialog.Show();
-				DataGridView grid = Field<lcdgv.LCGrid>(dialog, "listGrid").dgwMain;
+				DataGridView grid = TestSession.Field<lcdgv.LCGrid>(dialog, "listGrid").dgwMain;
 				grid.CurrentCell = grid.Rows[1].Cells[1];
-				Field<ToolStripButton>(dialog, "okButton").PerformClick();
+				TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick();
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			}
 			Assert.Equal("Středisko Brno", request.GetSelectedRows().Single()[request.GetHeader()]);
@@ -144,21 +144,21 @@ public class CriteriaTests
 		{
 			WhenShown<SettingsForm>(form =>
 			{
-				Field<ComboBox>(form, "colorModeComboBox").SelectedIndex = (int)MatchMode.Combined;
-				Field<Button>(form, "summaryButton").PerformClick();
-				Field<ToolStripButton>(form, "okButton").PerformClick();
+				TestSession.Field<ComboBox>(form, "colorModeComboBox").SelectedIndex = (int)MatchMode.Combined;
+				TestSession.Field<Button>(form, "summaryButton").PerformClick();
+				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 			});
 			WhenShown<OptionsForm>(form =>
 			{
-				Field<CheckBox>(form, "sendToSelfCheckBox").Checked = true;
-				Field<CheckBox>(form, "includeDetailsCheckBox").Checked = true;
-				Field<ToolStripButton>(form, "okButton").PerformClick();
+				TestSession.Field<CheckBox>(form, "sendToSelfCheckBox").Checked = true;
+				TestSession.Field<CheckBox>(form, "includeDetailsCheckBox").Checked = true;
+				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 			});
 			Assert.True(Seeded(session).ShowEditor());
 
 			PageRangeDialog loaded = Load(session);
 			Assert.Equal(MatchMode.Combined, loaded.GetColorMode());
-			EmailReportSettings read = Field<EmailReportSettings>(new PageLoader(session.Controller, loaded), "reportSettings");
+			EmailReportSettings read = TestSession.Field<EmailReportSettings>(new PageLoader(session.Controller, loaded), "reportSettings");
 			Assert.True(read.GetSendToSelf());
 			Assert.True(read.GetIncludeDetails());
 			Assert.False(read.GetIncludeTotals());
@@ -196,8 +196,4 @@ public class CriteriaTests
 		timer.Start();
 	}
 
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
 }

@@ -123,15 +123,15 @@ public class LicenseTests : IDisposable
 		using (MainForm2 form = NewForm(2, new DateTime(2099, 1, 1), false))
 		{
 			Assert.False(ValidateRun(form, out limited));
-			Field<RadioButton>(form, "delayedRadioButton").Checked = true;
+			TestSession.Field<RadioButton>(form, "delayedRadioButton").Checked = true;
 			Assert.False(ValidateRun(form, out limited));
-			Field<RadioButton>(form, "manualRadioButton").Checked = true;
+			TestSession.Field<RadioButton>(form, "manualRadioButton").Checked = true;
 			Assert.False(ValidateRun(form, out limited));
 		}
 
 		using (MainForm2 form = NewForm(2, new DateTime(2099, 1, 1), true))
 		{
-			Field<RadioButton>(form, "delayedRadioButton").Checked = true;
+			TestSession.Field<RadioButton>(form, "delayedRadioButton").Checked = true;
 			Assert.True(ValidateRun(form, out limited));
 			Assert.False(limited);
 		}
@@ -181,13 +181,13 @@ public class LicenseTests : IDisposable
 	static void AssertExpiryShown(MainForm2 form, Color labelColour, Color tabColour)
 	{
 		form.GetType().GetMethod("UpdateMainForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-		Label expiry = Field<Label>(form, "expiryDateLabel");
+		Label expiry = TestSession.Field<Label>(form, "expiryDateLabel");
 		// A control of a form never shown reads as hidden; on its own it gives its own flag.
 		expiry.Parent = null;
 		Assert.True(expiry.Visible);
 		Assert.Equal(labelColour, expiry.ForeColor);
-		Assert.Same(Field<TabPage>(form, "warningTabPage"), Field<GuardedTabControl>(form, "noticeTabs").CurrentTab());
-		Assert.Equal(tabColour, Field<TabPage>(form, "warningTabPage").BackColor);
+		Assert.Same(TestSession.Field<TabPage>(form, "warningTabPage"), TestSession.Field<GuardedTabControl>(form, "noticeTabs").CurrentTab());
+		Assert.Equal(tabColour, TestSession.Field<TabPage>(form, "warningTabPage").BackColor);
 	}
 
 	// A controller in the state a valid licence would give, with a MonS3 user holding the rights
@@ -257,8 +257,4 @@ public class LicenseTests : IDisposable
 		return port;
 	}
 
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-	}
 }

@@ -26,22 +26,22 @@ public class MailTests
 			Assert.True(settings.Load());
 			form.SetSettings(settings);
 			form.Show();
-			Field<NumericUpDown>(form, "num_Port").Value = sink.Port;
-			Field<TextBox>(form, "tb_Login").Text = "sender@example.cz";
-			Field<TextBox>(form, "tb_Recipient").Text = "office@example.cz";
-			ToolStripButton ok = Field<ToolStripButton>(form, "okToolStripButton");
+			TestSession.Field<NumericUpDown>(form, "num_Port").Value = sink.Port;
+			TestSession.Field<TextBox>(form, "tb_Login").Text = "sender@example.cz";
+			TestSession.Field<TextBox>(form, "tb_Recipient").Text = "office@example.cz";
+			ToolStripButton ok = TestSession.Field<ToolStripButton>(form, "okToolStripButton");
 			ok.PerformClick();
 			Assert.Equal(DialogResult.None, form.DialogResult);
-			Assert.Contains(StringTable.Get(-389149382), Log(session));
+			Assert.Contains(StringTable.Get(-389149382), TestSession.Log(session));
 
-			Field<TextBox>(form, "tb_Server").Text = "127.0.0.1";
+			TestSession.Field<TextBox>(form, "tb_Server").Text = "127.0.0.1";
 			ConfirmInputDialogWhenShown();
-			Field<Button>(form, "btnSent").PerformClick();
+			TestSession.Field<Button>(form, "btnSent").PerformClick();
 			Assert.True(sink.Message.Wait(10000));
 			Assert.Contains("MAIL FROM:<sender@example.cz>", sink.Message.Result);
 			Assert.Contains("RCPT TO:<sender@example.cz>", sink.Message.Result);
 			Assert.Contains("Reply-To: office@example.cz", sink.Message.Result);
-			Assert.Contains(StringTable.Get(-389152181), Log(session));
+			Assert.Contains(StringTable.Get(-389152181), TestSession.Log(session));
 
 			ok.PerformClick();
 			Assert.Equal(DialogResult.OK, form.DialogResult);
@@ -68,7 +68,7 @@ public class MailTests
 			criteria.SetDevice("boss@example.cz");
 			ReportExporter exporter = new ReportExporter(session.Controller, criteria, null, false);
 			Assert.Contains(StringTable.Get(-389119195), Assert.Throws<IndexOutOfRangeException>(() => exporter.RunExport()).Message);
-			Assert.Contains(StringTable.Get(-389119101), Log(session));
+			Assert.Contains(StringTable.Get(-389119101), TestSession.Log(session));
 		}
 	}
 
@@ -89,11 +89,6 @@ public class MailTests
 		Assert.NotEqual(string.Empty, writer.GetLastError());
 	}
 
-	static string Log(TestSession session)
-	{
-		return string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
-	}
-
 	// Answers the test address dialog with its default (the sender) as soon as it is open.
 	static void ConfirmInputDialogWhenShown()
 	{
@@ -104,14 +99,10 @@ public class MailTests
 			if (dialog != null)
 			{
 				timer.Dispose();
-				Field<ToolStripButton>(dialog, "okButton").PerformClick();
+				TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick();
 			}
 		};
 		timer.Start();
 	}
 
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-	}
 }

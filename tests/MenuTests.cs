@@ -18,8 +18,8 @@ public class MenuTests
 	public void IgnoredAddressesStopAtTheHiddenFilter()
 	{
 		EmailSettingsStore store = new EmailSettingsStore(new ImportController());
-		AssertStops(-389137916, () => store.ValidateEmailList("a@example.cz;b@example.cz"));
-		AssertStops(-389137916, () => store.RemoveIgnoredEmail("a@example.cz"));
+		TestSession.AssertStops(-389137916, () => store.ValidateEmailList("a@example.cz;b@example.cz"));
+		TestSession.AssertStops(-389137916, () => store.RemoveIgnoredEmail("a@example.cz"));
 		Assert.Equal(0, store.GetDataSet().Tables[StringTable.Get(-389150241)].Rows.Count);
 	}
 
@@ -28,8 +28,8 @@ public class MenuTests
 	public void NoteAndExclusionStopAtTheHiddenFilter()
 	{
 		EmailSettingsStore store = new EmailSettingsStore(new ImportController());
-		AssertStops(-389137715, () => store.SetAlias("2024/FV001", "called"));
-		AssertStops(-389137916, () => store.SetExcludedDebtor("2024/FV001", true));
+		TestSession.AssertStops(-389137715, () => store.SetAlias("2024/FV001", "called"));
+		TestSession.AssertStops(-389137916, () => store.SetExcludedDebtor("2024/FV001", true));
 	}
 
 	// J15: the debtor's address edited through InputDialog; a bad one keeps the dialog open.
@@ -43,8 +43,8 @@ public class MenuTests
 		{
 			dialog.Settings = model;
 			dialog.Show();
-			TextBox box = Field<TextBox>(dialog, "valueTextBox");
-			ToolStripButton ok = Field<ToolStripButton>(dialog, "okButton");
+			TextBox box = TestSession.Field<TextBox>(dialog, "valueTextBox");
+			ToolStripButton ok = TestSession.Field<ToolStripButton>(dialog, "okButton");
 			box.Text = "no-address";
 			ok.PerformClick();
 			Assert.Equal(DialogResult.None, dialog.DialogResult);
@@ -77,15 +77,5 @@ public class MenuTests
 			string log = string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
 			Assert.Contains(string.Format(StringTable.Get(-389063408), StringTable.Get(-389103521)), log);
 		}
-	}
-
-	static void AssertStops(int filter, Action action)
-	{
-		Assert.Contains(StringTable.Get(filter), Assert.Throws<EvaluateException>(action).Message);
-	}
-
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 	}
 }

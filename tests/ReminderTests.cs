@@ -31,20 +31,20 @@ public class ReminderTests
 			{
 				form.Profile = job;
 				form.Show();
-				Assert.Equal("1", Field<Button>(form, "receiversButton").Text);
+				Assert.Equal("1", TestSession.Field<Button>(form, "receiversButton").Text);
 				AnswerConfigFormWhenShown("office@example.cz", "2");
-				Field<ToolStripButton>(form, "headerToolStripButton").PerformClick();
-				GuardedTabControl tabs = Field<GuardedTabControl>(form, "actionTabControl");
-				for (DateTime end = DateTime.Now.AddSeconds(20); tabs.CurrentTab() != Field<TabPage>(form, "resultsTab") && DateTime.Now < end;)
+				TestSession.Field<ToolStripButton>(form, "headerToolStripButton").PerformClick();
+				GuardedTabControl tabs = TestSession.Field<GuardedTabControl>(form, "actionTabControl");
+				for (DateTime end = DateTime.Now.AddSeconds(20); tabs.CurrentTab() != TestSession.Field<TabPage>(form, "resultsTab") && DateTime.Now < end;)
 				{
 					Application.DoEvents();
 				}
-				Assert.Equal(StringTable.Get(-389089653), Field<Label>(form, "resultsMessageLabel").Text);
+				Assert.Equal(StringTable.Get(-389089653), TestSession.Field<Label>(form, "resultsMessageLabel").Text);
 			}
 			Assert.Equal("office@example.cz", job.GetRowFilter());
 			Assert.Equal(2, job.GetMaxRows());
 			Assert.Equal(0, job.GetSuccessCount() + job.GetSkipCount());
-			Assert.Contains("at PrintJob.BuildDocument", Log(session));
+			Assert.Contains("at PrintJob.BuildDocument", TestSession.Log(session));
 			Assert.False(sink.Message.Wait(500));
 			Assert.Equal(invoices, File.ReadAllText(Path.Combine(session.AgendaFolder, StringTable.Get(-389120279) + ".csv")));
 		}
@@ -120,21 +120,11 @@ public class ReminderTests
 			if (dialog != null)
 			{
 				timer.Dispose();
-				Field<TextBox>(dialog, "titleTextBox").Text = address;
-				Field<CountSpinner>(dialog, "daysSpinner").Text = count;
-				Field<ToolStripButton>(dialog, "okButton").PerformClick();
+				TestSession.Field<TextBox>(dialog, "titleTextBox").Text = address;
+				TestSession.Field<CountSpinner>(dialog, "daysSpinner").Text = count;
+				TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick();
 			}
 		};
 		timer.Start();
-	}
-
-	static string Log(TestSession session)
-	{
-		return string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
-	}
-
-	static T Field<T>(object owner, string name)
-	{
-		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 	}
 }

@@ -118,4 +118,22 @@ internal sealed class TestSession : IDisposable
 			CopyFolder(folder, Path.Combine(to, Path.GetFileName(folder)));
 		}
 	}
+
+	public static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+	}
+
+	/// <summary>
+	/// The action stops at a DataTable filter whose hidden text names no column.
+	/// </summary>
+	public static void AssertStops(int filter, Action action)
+	{
+		Xunit.Assert.Contains(StringTable.Get(filter), Xunit.Assert.Throws<System.Data.EvaluateException>(action).Message);
+	}
+
+	public static string Log(TestSession session)
+	{
+		return string.Concat(System.Linq.Enumerable.Select(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories), File.ReadAllText));
+	}
 }
