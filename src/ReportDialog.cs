@@ -130,6 +130,7 @@ internal sealed class ReportDialog : Form
         this.listGrid.Dock = DockStyle.Fill;
         this.listGrid.PrimaryGUIDKeyName = StringTable.bih(-389129542);
         this.listGrid.SetGridSimpleColors();
+        this.listGrid.AllowRowHeaderClickForSelectRows = true;
         this.listGrid.AllowSearch = true;
         this.listGrid.TabIndex = 1;
         this.listGrid.dgwMain.CellDoubleClick += new DataGridViewCellEventHandler(this.listGrid_CellDoubleClick);

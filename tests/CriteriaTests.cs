@@ -108,7 +108,7 @@ public class CriteriaTests
 		}
 	}
 
-	// J17: the list window shows ReportRequest's table and hands the chosen row back; its column
+	// J17: the list window shows ReportRequest's table and hands the marked row back; its column
 	// GetHeader() is what ItemPickerForm adds to the ';' list.
 	[Fact]
 	public void TheRowChosenInTheRequestsListIsHandedBack()
@@ -128,10 +128,13 @@ public class CriteriaTests
 				dialog.Show();
 				DataGridView grid = TestSession.Field<lcdgv.LCGrid>(dialog, "listGrid").dgwMain;
 				grid.CurrentCell = grid.Rows[1].Cells[1];
+				// A click on the first row's header marks it; the marked row wins over the current one.
+				typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+					new object[] { new DataGridViewCellMouseEventArgs(-1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
 				TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick();
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			}
-			Assert.Equal("Středisko Brno", request.GetSelectedRows().Single()[request.GetHeader()]);
+			Assert.Equal("Středisko Praha", request.GetSelectedRows().Single()[request.GetHeader()]);
 		}
 	}
 
