@@ -23,9 +23,7 @@ public class ApprovalTests
 		using (TestSession session = new TestSession())
 		{
 			ImportController controller = session.Controller;
-			Assert.True(new PageRangeDialog(controller, DelayMode.ByDebtor).SaveSettings());
-			PageRangeDialog criteria = new PageRangeDialog(controller, DelayMode.ByDebtor);
-			Assert.True(criteria.LoadSettings());
+			PageRangeDialog criteria = TestSession.Criteria(session, DelayMode.ByDebtor);
 			ProductTable table = new ProductTable(controller, criteria);
 			TestSession.AssertStops(-389123880, () => table.AddItem("1", "Alfa stavby s.r.o.", true));
 			Assert.Equal(0, table.GetTable().Rows.Count);

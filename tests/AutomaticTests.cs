@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -69,8 +68,7 @@ public class AutomaticTests
 			Assert.Contains(StringTable.Get(-389065881), remove.GetErrorMessage());
 
 			ShowDialog(session, form => Invoke(form, "BackupTemplates"));
-			string log = string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
-			Assert.Contains(StringTable.Get(-389127138), log);
+			Assert.Contains(StringTable.Get(-389127138), TestSession.Log(session));
 		}
 	}
 
@@ -98,19 +96,12 @@ public class AutomaticTests
 	static string ShowDialog(TestSession session, Action<MainForm> step)
 	{
 		string shown = null;
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += (sender, e) =>
+		TestSession.WhenShown<MainForm>(form =>
 		{
-			MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(open => open.Visible);
-			if (form != null)
-			{
-				timer.Dispose();
-				shown = ((Label)form.GetType().GetField("lblAktualniNastaveni", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
-				step(form);
-				form.DialogResult = DialogResult.Cancel;
-			}
-		};
-		timer.Start();
+			shown = TestSession.Field<Label>(form, "lblAktualniNastaveni").Text;
+			step(form);
+			form.DialogResult = DialogResult.Cancel;
+		});
 		Assert.False(new ResultDialogRunner(session.Controller).ShowEditor());
 		return shown;
 	}

@@ -18,7 +18,7 @@ public class CriteriaTests
 	{
 		using (TestSession session = new TestSession())
 		{
-			WhenShown<SettingsForm>(form =>
+			TestSession.WhenShown<SettingsForm>(form =>
 			{
 				TestSession.Field<CheckBox>(form, "useDefaultsCheckBox").Checked = true;
 				TestSession.Field<NullableDatePicker>(form, "startDatePicker").CurrentDate(new DateTime(2026, 1, 1));
@@ -59,12 +59,12 @@ public class CriteriaTests
 		string message;
 		Assert.Null(PageRangeDialog.ParseRanges("5,10", out message));
 		Assert.Equal(StringTable.Get(-389112878), message);
-		Assert.Contains(StringTable.Get(-389113545), Assert.Throws<EvaluateException>(() => PageRangeDialog.ParseRanges("0,30", out message)).Message);
+		TestSession.AssertStops(-389113545, () => PageRangeDialog.ParseRanges("0,30", out message));
 
 		using (TestSession session = new TestSession())
 		{
 			DialogResult afterOk = DialogResult.OK;
-			WhenShown<SettingsForm>(form =>
+			TestSession.WhenShown<SettingsForm>(form =>
 			{
 				TextBox ranges = TestSession.Field<TextBox>(form, "rangesTextBox");
 				ranges.Text = "0,x";
@@ -90,14 +90,14 @@ public class CriteriaTests
 		using (TestSession session = new TestSession())
 		{
 			Exception stop = null;
-			WhenShown<SettingsForm>(form =>
+			TestSession.WhenShown<SettingsForm>(form =>
 			{
 				TextPickerControl footer = TestSession.Field<TextPickerControl>(form, "footerPicker");
 				footer.SetText("Středisko Praha");
 				footer.BrowseButton.PerformClick();
 				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 			});
-			WhenShown<ItemPickerForm>(picker =>
+			TestSession.WhenShown<ItemPickerForm>(picker =>
 			{
 				stop = Record.Exception(() => TestSession.Field<ToolStripButton>(picker, "mbnRecord").PerformClick());
 				TestSession.Field<ToolStripButton>(picker, "mbnSave").PerformClick();
@@ -145,13 +145,13 @@ public class CriteriaTests
 	{
 		using (TestSession session = new TestSession())
 		{
-			WhenShown<SettingsForm>(form =>
+			TestSession.WhenShown<SettingsForm>(form =>
 			{
 				TestSession.Field<ComboBox>(form, "colorModeComboBox").SelectedIndex = (int)MatchMode.Combined;
 				TestSession.Field<Button>(form, "summaryButton").PerformClick();
 				TestSession.Field<ToolStripButton>(form, "okButton").PerformClick();
 			});
-			WhenShown<OptionsForm>(form =>
+			TestSession.WhenShown<OptionsForm>(form =>
 			{
 				TestSession.Field<CheckBox>(form, "sendToSelfCheckBox").Checked = true;
 				TestSession.Field<CheckBox>(form, "includeDetailsCheckBox").Checked = true;
@@ -181,22 +181,6 @@ public class CriteriaTests
 		PageRangeDialog dialog = new PageRangeDialog(session.Controller, DelayMode.Unpaid);
 		dialog.LoadSettings();
 		return dialog;
-	}
-
-	// Runs the step on the form once it is shown (modal forms block the test until closed).
-	static void WhenShown<T>(Action<T> step) where T : Form
-	{
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += (sender, e) =>
-		{
-			T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible);
-			if (form != null)
-			{
-				timer.Dispose();
-				step(form);
-			}
-		};
-		timer.Start();
 	}
 
 }

@@ -12,8 +12,6 @@ using Xunit;
 // The licence and update checks (job J3). No test makes a valid licence or key: the state behind
 // the check is set with the controller's own setters, as LoadSettings does after a valid licence.
 // Run alone: one test changes the current folder and dialogs are answered by whatever is open.
-[CollectionDefinition("LicenseTests", DisableParallelization = true)]
-[Collection("LicenseTests")]
 public class LicenseTests : IDisposable
 {
 	readonly string folder = Path.Combine(Path.GetTempPath(), "LicenseTests" + Guid.NewGuid().ToString("N"));
@@ -70,7 +68,7 @@ public class LicenseTests : IDisposable
 	[Fact]
 	public void NewerVersionIsOfferedAndNoStopsTheStart()
 	{
-		int port = FreePort();
+		int port = TestSession.FreePort();
 		HttpListener server = new HttpListener();
 		server.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		server.Start();
@@ -246,15 +244,6 @@ public class LicenseTests : IDisposable
 			}
 		};
 		timer.Start();
-	}
-
-	static int FreePort()
-	{
-		System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 
 }

@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -35,7 +32,8 @@ public class MailTests
 			Assert.Contains(StringTable.Get(-389149382), TestSession.Log(session));
 
 			TestSession.Field<TextBox>(form, "tb_Server").Text = "127.0.0.1";
-			ConfirmInputDialogWhenShown();
+			// Answers the test address dialog with its default (the sender).
+			TestSession.WhenShown<InputDialog>(dialog => TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick());
 			TestSession.Field<Button>(form, "btnSent").PerformClick();
 			Assert.True(sink.Message.Wait(10000));
 			Assert.Contains("MAIL FROM:<sender@example.cz>", sink.Message.Result);
@@ -76,10 +74,7 @@ public class MailTests
 	[Fact]
 	public void RefusedConnectionGivesTheErrorText()
 	{
-		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-		closed.Start();
-		int port = ((IPEndPoint)closed.LocalEndpoint).Port;
-		closed.Stop();
+		int port = TestSession.FreePort();
 		ExportWriter writer = new ExportWriter();
 		writer.SetHost("127.0.0.1");
 		writer.SetPort(port);
@@ -87,22 +82,6 @@ public class MailTests
 		writer.SetToAddress("boss@example.cz");
 		Assert.False(writer.Send());
 		Assert.NotEqual(string.Empty, writer.GetLastError());
-	}
-
-	// Answers the test address dialog with its default (the sender) as soon as it is open.
-	static void ConfirmInputDialogWhenShown()
-	{
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += (sender, e) =>
-		{
-			InputDialog dialog = Application.OpenForms.OfType<InputDialog>().FirstOrDefault(form => form.Visible);
-			if (dialog != null)
-			{
-				timer.Dispose();
-				TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick();
-			}
-		};
-		timer.Start();
 	}
 
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -72,10 +71,8 @@ public class MenuTests
 			File.WriteAllLines(rights, lines);
 			session.Controller.SetValidator(new DataValidator(session.Controller.GetRunData().GetProgram()));
 			Assert.True(session.Controller.GetValidator().cal());
-			Directory.CreateDirectory(session.Controller.GetBackupFolder());
 			new ObjectViewerLauncher(session.Controller, RecordKind.IssuedInvoice, 8, 2025, null).Launch();
-			string log = string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
-			Assert.Contains(string.Format(StringTable.Get(-389063408), StringTable.Get(-389103521)), log);
+			Assert.Contains(string.Format(StringTable.Get(-389063408), StringTable.Get(-389103521)), TestSession.Log(session));
 		}
 	}
 }

@@ -26,7 +26,8 @@ public class ReminderTests
 			PrintJob job = NewJob(session, sink.Port);
 			DataRow debtor = AddDebtor(job.GetDataSet().Tables[StringTable.Get(-389122948)]);
 			job.LoadSettings();
-			string invoices = File.ReadAllText(Path.Combine(session.AgendaFolder, StringTable.Get(-389120279) + ".csv"));
+			string invoicesFile = Path.Combine(session.AgendaFolder, StringTable.Get(-389120279) + ".csv");
+			string invoices = File.ReadAllText(invoicesFile);
 			using (SettingsForm3 form = new SettingsForm3())
 			{
 				form.Profile = job;
@@ -46,7 +47,7 @@ public class ReminderTests
 			Assert.Equal(0, job.GetSuccessCount() + job.GetSkipCount());
 			Assert.Contains("at PrintJob.BuildDocument", TestSession.Log(session));
 			Assert.False(sink.Message.Wait(500));
-			Assert.Equal(invoices, File.ReadAllText(Path.Combine(session.AgendaFolder, StringTable.Get(-389120279) + ".csv")));
+			Assert.Equal(invoices, File.ReadAllText(invoicesFile));
 		}
 	}
 
@@ -62,7 +63,7 @@ public class ReminderTests
 			DataTable debtors = ledger.GetDataSet().Tables[StringTable.Get(-389122948)];
 			AddDebtor(debtors)[StringTable.Get(-389088068)] = false;
 			PrintJob job = new PrintJob(session.Controller, debtors.Select(), ledger);
-			Assert.Contains(StringTable.Get(-389088049), Assert.Throws<EvaluateException>(() => job.Run()).Message);
+			TestSession.AssertStops(-389088049, () => job.Run());
 			Assert.False(Application.OpenForms.OfType<SettingsForm3>().Any());
 		}
 	}

@@ -23,7 +23,7 @@ public class ReportTests
 		using (TestSession session = new TestSession())
 		{
 			Assert.Throws<FormatException>(() => new PageRangeDialog(session.Controller, (DelayMode)mode).LoadSettings());
-			PageRangeDialog settings = Criteria(session, (DelayMode)mode);
+			PageRangeDialog settings = TestSession.Criteria(session, (DelayMode)mode);
 			ReportExporter exporter = new ReportExporter(session.Controller, settings, null, false);
 			string message = Assert.Throws<ArgumentException>(() => exporter.FinishRun()).Message;
 			Assert.Contains(StringTable.Get(table) + " [", message);
@@ -44,7 +44,7 @@ public class ReportTests
 		using (TestSession session = new TestSession())
 		{
 			File.WriteAllText(session.Controller.FormatDataName(), "not xml");
-			PageRangeDialog settings = Criteria(session, DelayMode.Unpaid);
+			PageRangeDialog settings = TestSession.Criteria(session, DelayMode.Unpaid);
 			ReportExporter exporter = new ReportExporter(session.Controller, settings, null, false);
 			exporter.FinishRun();
 			Assert.True(exporter.IsBusy());
@@ -77,7 +77,7 @@ public class ReportTests
 				Row("7", false, today.AddDays(10), null, 100, 100),
 				Row("8", true, today.AddDays(-30), null, 100, 100),
 				Row("9", false, today.AddDays(-30), null, 0, 0)));
-			PageRangeDialog settings = Criteria(session, (DelayMode)mode);
+			PageRangeDialog settings = TestSession.Criteria(session, (DelayMode)mode);
 			settings.SetCopies(5);
 			settings.SetPreview(preview);
 			ReceivablesLedger ledger = new ReceivablesLedger(session.Controller, settings, null, null);
@@ -103,35 +103,9 @@ public class ReportTests
 		}
 	}
 
-	// The criteria of the mode as after they were saved once with the defaults.
-	private static PageRangeDialog Criteria(TestSession session, DelayMode mode)
-	{
-		new PageRangeDialog(session.Controller, mode).SaveSettings();
-		PageRangeDialog settings = new PageRangeDialog(session.Controller, mode);
-		settings.LoadSettings();
-		return settings;
-	}
-
 	private static string Row(string number, bool credit, DateTime due, DateTime? paid, decimal remaining, decimal total)
 	{
 		return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1};;{2:yyyy-MM-dd};{3:yyyy-MM-dd};{4};0;0;{5};1", number, credit ? 1 : 0, due, paid, remaining, total);
-	}
-
-	// The rating from the share of late documents, rounded half away from zero.
-	[Theory]
-	[InlineData(0, 0, 0, 0)]
-	[InlineData(0, 0, 10, 5)]
-	[InlineData(1, 0, 200, 4)]
-	[InlineData(1, 2, 8, 3)]
-	[InlineData(3, 3, 10, 2)]
-	[InlineData(4, 4, 10, 1)]
-	public void RatingFollowsTheShareOfLateDocuments(int paidLate, int unpaidLate, int total, int rating)
-	{
-		ReceivablesLedger ledger = new ReceivablesLedger(new ImportController(), null, null, null);
-		ledger.SetPaidLateCount(paidLate);
-		ledger.SetUnpaidLateCount(unpaidLate);
-		ledger.SetTotalCount(total);
-		Assert.Equal(rating, ledger.GetRatingCategory());
 	}
 
 	// J12: the report's data is a header row of the session, then the shown debtors in the order of
@@ -158,8 +132,7 @@ public class ReportTests
 			Assert.Equal(new object[] { "Ukázková firma s.r.o.", "12345678", "CZK", DateTime.Today.Year, "title" }, header.ItemArray);
 			DataTable copy = exporter.CopyRows(shown, StringTable.Get(-389122948), false, ledger.GetDataSet(), null);
 			Assert.Equal(new[] { 300m, 100m }, new[] { (decimal)copy.Rows[0][StringTable.Get(-389087579)], (decimal)copy.Rows[1][StringTable.Get(-389087579)] });
-			EvaluateException stop = Assert.Throws<EvaluateException>(() => exporter.CopyChildRows(copy, StringTable.Get(-389129542), ledger.GetDataSet(), StringTable.Get(-389122176), StringTable.Get(-389122141)));
-			Assert.Contains(StringTable.Get(-389094307), stop.Message);
+			TestSession.AssertStops(-389094307, () => exporter.CopyChildRows(copy, StringTable.Get(-389129542), ledger.GetDataSet(), StringTable.Get(-389122176), StringTable.Get(-389122141)));
 		}
 	}
 }

@@ -8,23 +8,10 @@ using Xunit;
 
 public class SessionTests
 {
-	private static readonly string Root = FindRoot();
-
-	private static string FindRoot()
-	{
-		string folder = AppDomain.CurrentDomain.BaseDirectory;
-		while (!File.Exists(Path.Combine(folder, "stubs", "start.sh")))
-		{
-			folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
-		}
-
-		return folder;
-	}
-
 	// Runs stubs/start.sh as the host would; returns the exit code and the session log lines.
 	private static int StartUnattended(string installation, out string[] log)
 	{
-		ProcessStartInfo start = new ProcessStartInfo("sh", "\"" + Path.Combine(Root, "stubs", "start.sh") + "\" unattended email \"" + installation + "\"");
+		ProcessStartInfo start = new ProcessStartInfo("sh", "\"" + Path.Combine(TestSession.Root, "stubs", "start.sh") + "\" unattended email \"" + installation + "\"");
 		start.UseShellExecute = false;
 		start.RedirectStandardError = true;
 		using (Process process = Process.Start(start))
@@ -151,7 +138,7 @@ public class SessionTests
 	{
 		MonS3APIDataMain library = new MonS3APIDataMain();
 		library.LoadDLL(typeof(MonS3APIDataMain).Assembly.Location, string.Empty);
-		library.SetDataPath(Path.Combine(Root, "stubs", "sample", "data"));
+		library.SetDataPath(Path.Combine(TestSession.Root, "stubs", "sample", "data"));
 		MonS3APIDataAgenda agenda = library.GetAgendaInstance();
 		agenda.SetAgenda("DEMO");
 		agenda.ConnectData();

@@ -36,13 +36,7 @@ public class TakeoverTests
 
 	private static void CopySampleOldFile()
 	{
-		string folder = AppDomain.CurrentDomain.BaseDirectory;
-		while (!File.Exists(Path.Combine(folder, "stubs", "start.sh")))
-		{
-			folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
-		}
-
-		File.Copy(Path.Combine(folder, "stubs", "sample", "addon", OldFile), OldFile);
+		File.Copy(Path.Combine(TestSession.Root, "stubs", "sample", "addon", OldFile), OldFile);
 	}
 
 	[Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using MonS3API;
 
 // The program resolves the paths it builds from hidden formats against the current folder, and a
@@ -14,12 +16,17 @@ using MonS3API;
 /// </summary>
 internal sealed class TestSession : IDisposable
 {
+	/// <summary>
+	/// The checkout the tests were built in (the folder that holds stubs/start.sh).
+	/// </summary>
+	public static readonly string Root = FindRoot();
+
 	private readonly string previousFolder;
 
 	public TestSession()
 	{
 		Folder = Path.Combine(Path.GetTempPath(), "session" + Guid.NewGuid().ToString("N"));
-		CopyFolder(Path.Combine(FindSample(), "data"), Path.Combine(Folder, "data"));
+		CopyFolder(Path.Combine(Root, "stubs", "sample", "data"), Path.Combine(Folder, "data"));
 		previousFolder = Environment.CurrentDirectory;
 		Environment.CurrentDirectory = Folder;
 
@@ -91,18 +98,15 @@ internal sealed class TestSession : IDisposable
 		}
 	}
 
-	private static string FindSample()
+	private static string FindRoot()
 	{
-		for (DirectoryInfo folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); folder != null; folder = folder.Parent)
+		string folder = AppDomain.CurrentDomain.BaseDirectory;
+		while (!File.Exists(Path.Combine(folder, "stubs", "start.sh")))
 		{
-			string sample = Path.Combine(folder.FullName, "stubs", "sample");
-			if (Directory.Exists(sample))
-			{
-				return sample;
-			}
+			folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
 		}
 
-		throw new DirectoryNotFoundException("stubs/sample");
+		return folder;
 	}
 
 	private static void CopyFolder(string from, string to)
@@ -134,6 +138,47 @@ internal sealed class TestSession : IDisposable
 
 	public static string Log(TestSession session)
 	{
-		return string.Concat(System.Linq.Enumerable.Select(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories), File.ReadAllText));
+		return string.Concat(Directory.GetFiles(session.Folder, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+	}
+
+	/// <summary>
+	/// Runs the step on the form once it is shown (modal forms block the test until closed).
+	/// </summary>
+	public static void WhenShown<T>(Action<T> step) where T : Form
+	{
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (sender, e) =>
+		{
+			T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible);
+			if (form != null)
+			{
+				timer.Dispose();
+				step(form);
+			}
+		};
+		timer.Start();
+	}
+
+	/// <summary>
+	/// The criteria of the mode as after they were saved once with the defaults.
+	/// </summary>
+	public static PageRangeDialog Criteria(TestSession session, DelayMode mode)
+	{
+		Xunit.Assert.True(new PageRangeDialog(session.Controller, mode).SaveSettings());
+		PageRangeDialog criteria = new PageRangeDialog(session.Controller, mode);
+		Xunit.Assert.True(criteria.LoadSettings());
+		return criteria;
+	}
+
+	/// <summary>
+	/// A local port that nothing listens on.
+	/// </summary>
+	public static int FreePort()
+	{
+		System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
 	}
 }
