@@ -75,7 +75,7 @@ namespace MonS3API
 
 		public DateTime AsDateTime
 		{
-			get { return value is string ? DateTime.Parse((string)value, Invariant) : Convert.ToDateTime(value, Invariant); }
+			get { return Convert.ToDateTime(value, Invariant); }
 		}
 
 		public TimeSpan AsTime

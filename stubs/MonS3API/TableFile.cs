@@ -114,15 +114,9 @@ namespace MonS3API
 			switch (type)
 			{
 				case MonS3APIColumnDataType.mos3api_bool: return text == "1" || text.Equals("true", StringComparison.OrdinalIgnoreCase);
-				case MonS3APIColumnDataType.mos3api_date:
-				case MonS3APIColumnDataType.mos3api_datetime: return DateTime.Parse(text, Invariant);
 				case MonS3APIColumnDataType.mos3api_time: return TimeSpan.Parse(text, Invariant);
-				case MonS3APIColumnDataType.mos3api_decimal: return decimal.Parse(text, NumberStyles.Number, Invariant);
 				case MonS3APIColumnDataType.mos3api_GUID: return new Guid(text);
-				case MonS3APIColumnDataType.mos3api_autoinc:
-				case MonS3APIColumnDataType.mos3api_int64: return long.Parse(text, Invariant);
-				case MonS3APIColumnDataType.mos3api_int: return int.Parse(text, Invariant);
-				default: return text;
+				default: return Convert.ChangeType(text, GetClrType(type), Invariant);
 			}
 		}
 
