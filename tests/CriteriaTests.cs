@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -128,9 +129,10 @@ public class CriteriaTests
 				dialog.Show();
 				DataGridView grid = TestSession.Field<lcdgv.LCGrid>(dialog, "listGrid").dgwMain;
 				grid.CurrentCell = grid.Rows[1].Cells[1];
-				// A click on the first row's header marks it; the marked row wins over the current one.
-				typeof(DataGridView).GetMethod("OnRowHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
-					new object[] { new DataGridViewCellMouseEventArgs(-1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+				// A click inside the first row's header marks it; the marked row wins over the current one.
+				Rectangle first = grid.GetRowDisplayRectangle(0, false);
+				typeof(DataGridView).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+					new object[] { new MouseEventArgs(MouseButtons.Left, 1, first.X + grid.RowHeadersWidth / 2, first.Y + first.Height / 2, 0) });
 				TestSession.Field<ToolStripButton>(dialog, "okButton").PerformClick();
 				Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			}

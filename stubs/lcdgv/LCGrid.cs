@@ -32,7 +32,7 @@ namespace lcdgv
 			dgwMain.MultiSelect = false;
 			dgwMain.DataSourceChanged += Grid_DataSourceChanged;
 			dgwMain.CellFormatting += Grid_CellFormatting;
-			dgwMain.RowHeaderMouseClick += Grid_RowHeaderMouseClick;
+			dgwMain.MouseClick += Grid_MouseClick;
 			dgwMain.KeyDown += Grid_KeyDown;
 			dgwMain.KeyPress += Grid_KeyPress;
 			Controls.Add(dgwMain);
@@ -229,10 +229,13 @@ namespace lcdgv
 			dgwMain.InvalidateRow(rowIndex);
 		}
 
-		private void Grid_RowHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		// A left click on a row header marks or unmarks that row. Mono raises no RowHeaderMouseClick
+		// for it, so the grid's own mouse click is hit-tested.
+		private void Grid_MouseClick(object sender, MouseEventArgs e)
 		{
-			if (AllowSelectRows && AllowRowHeaderClickForSelectRows && e.Button == MouseButtons.Left && e.RowIndex >= 0)
-				ToggleMark(e.RowIndex);
+			var hit = dgwMain.HitTest(e.X, e.Y);
+			if (AllowSelectRows && AllowRowHeaderClickForSelectRows && e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.RowHeader && hit.RowIndex >= 0)
+				ToggleMark(hit.RowIndex);
 		}
 
 		// Insert marks or unmarks the current row and moves to the next one; space only toggles.
