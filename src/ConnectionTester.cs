@@ -87,9 +87,12 @@ sealed class ConnectionTester // Содержит параметры работ�
     {
         bool r = false;
 
-        // The result of this check is not used; only the outcome of SaveData decides the return
-        // value.
-        this.GetProfile().ValidateEmailList(this.GetTarget());
+        // A refused address list stops here with the store's error, before anything is saved.
+        if (!this.GetProfile().ValidateEmailList(this.GetTarget()))
+        {
+            this.SetErrorMessage(this.GetProfile().GetLastError());
+            return r;
+        }
 
         // On a failed save, the store's last error is copied here so callers can read it with
         // GetErrorMessage.

@@ -74,8 +74,11 @@ internal sealed class EmailSettingsStore
         {
             try
             {
-                dataSet = new DataSet();
-                GetDataSet().ReadXml(GetContext().FormatDataName(), XmlReadMode.ReadSchema);
+                // Read into a new set first, so a file that cannot be read leaves the current
+                // tables in place.
+                DataSet loaded = new DataSet();
+                loaded.ReadXml(GetContext().FormatDataName(), XmlReadMode.ReadSchema);
+                dataSet = loaded;
             }
             catch (Exception ex)
             {

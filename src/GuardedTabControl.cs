@@ -95,8 +95,10 @@ public sealed class GuardedTabControl : TabControl
 
             base.WndProc(ref msg);
         }
-        catch
+        catch (Exception ex)
         {
+            // Handed to the application's thread exception handling, as for any other control.
+            Application.OnThreadException(ex);
         }
     }
 

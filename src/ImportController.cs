@@ -633,7 +633,7 @@ internal sealed partial class ImportController
 		}
 		catch (Exception ex)
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389110153), ex.Message), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389110153), ex.Message), false);
 			return vysledek;
 		}
 
@@ -647,7 +647,7 @@ internal sealed partial class ImportController
 		}
 		catch (Exception ex)
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389064448), runData.GetDataPath(), ex.Message), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389064448), runData.GetDataPath(), ex.Message), false);
 			return vysledek;
 		}
 
@@ -674,7 +674,7 @@ internal sealed partial class ImportController
 		}
 		catch (Exception ex)
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389063931), runData.GetAgendaKey(), ex.Message), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389063931), runData.GetAgendaKey(), ex.Message), false);
 			return vysledek;
 		}
 
@@ -717,6 +717,11 @@ internal sealed partial class ImportController
 		else
 		{
 			runData.SetYear(MonS3DataHelper.FindYearByExt(runData.GetAgenda(), runData.GetYearExt()));
+			if (runData.GetYear() == null)
+			{
+				ShowErrorMessage(StringTable.bih(-389063828), true);
+				return vysledek;
+			}
 		}
 
 		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), runData.GetYear().Year);
@@ -778,7 +783,7 @@ internal sealed partial class ImportController
 		bool vysledek = false;
 		if (!File.Exists(GetVersionFilePath()))
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389062930), GetVersionFilePath()), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389062930), GetVersionFilePath()), false);
 			return vysledek;
 		}
 
@@ -800,7 +805,7 @@ internal sealed partial class ImportController
 		string strCesta = string.Format(StringTable.bih(-389066356), GetDatabaseFilePath());
 		if (!File.Exists(strCesta))
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389062930), strCesta), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389062930), strCesta), false);
 			return vysledek;
 		}
 
@@ -811,7 +816,7 @@ internal sealed partial class ImportController
 		}
 		catch (Exception ex)
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389130178), strCesta, ex.Message), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389130178), strCesta, ex.Message), false);
 			return vysledek;
 		}
 
@@ -819,7 +824,7 @@ internal sealed partial class ImportController
 		csabAdmin.amq(IsVerbose());
 		if (!csabAdmin.cbf(dtbSablona))
 		{
-			ShowErrorMessage(string.Format(string.Format(StringTable.bih(-389066343), csabAdmin.caz()), new object[0]), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389066343), csabAdmin.caz()), false);
 			// The sync object is closed on the failure path as well as the success path.
 			csabAdmin.car();
 			return vysledek;

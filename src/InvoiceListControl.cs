@@ -275,7 +275,9 @@ internal sealed partial class InvoiceListControl : UserControl {
                 point.X += 20;
                 TextRenderer.DrawText(e.Graphics, StringTable.bih(-389065087), e.CellStyle.Font, point, Color.Black, TextFormatFlags.NoPrefix);
                 point.X += 80;
-                TextRenderer.DrawText(e.Graphics, row[StringTable.bih(-389120136)].ToString(), new Font(e.CellStyle.Font, FontStyle.Bold), new Rectangle(point.X, point.Y, e.CellBounds.Location.X + 90, e.CellBounds.Height), Color.Black, TextFormatFlags.NoPrefix | TextFormatFlags.Right);
+                var boldFont = new Font(e.CellStyle.Font, FontStyle.Bold);
+                TextRenderer.DrawText(e.Graphics, row[StringTable.bih(-389120136)].ToString(), boldFont, new Rectangle(point.X, point.Y, e.CellBounds.Location.X + 90, e.CellBounds.Height), Color.Black, TextFormatFlags.NoPrefix | TextFormatFlags.Right);
+                boldFont.Dispose();
                 point.X -= 80;
                 point.Y += pluska;
 
@@ -376,25 +378,29 @@ internal sealed partial class InvoiceListControl : UserControl {
                 var restPercent = Math.Round(Convert.ToDecimal(rest) / 365 * 100, 2, MidpointRounding.AwayFromZero);
                 var width = Convert.ToInt32(Convert.ToDecimal(155) / 100 * restPercent);
                 var barva = Color.SteelBlue;
+                var barBrush = new SolidBrush(Color.FromArgb(155, barva));
+                var grayBrush = new SolidBrush(Color.FromArgb(155, Color.Gray));
                 point.Y += 5;
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, barva)), point.X, point.Y, width, 10);
+                e.Graphics.FillRectangle(barBrush, point.X, point.Y, width, 10);
                 point.Y += pluska;
                 // The bar is framed by a 1 px gray marker at its start and one 155 px further on.
                 // The four short ticks at +25, +50, +100 and +125 mark points along the same
                 // scale.
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, Color.Gray)), point.X, point.Y, 1, 13);
+                e.Graphics.FillRectangle(grayBrush, point.X, point.Y, 1, 13);
                 point.X += 2;
                 TextRenderer.DrawText(e.Graphics, StringTable.bih(-389129735), e.CellStyle.Font, point, Color.Gray, TextFormatFlags.NoPrefix);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, Color.Gray)), point.X + 25, point.Y + 8, 1, 5);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, Color.Gray)), point.X + 50, point.Y + 8, 1, 5);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, Color.Gray)), point.X + 100, point.Y + 8, 1, 5);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, Color.Gray)), point.X + 125, point.Y + 8, 1, 5);
+                e.Graphics.FillRectangle(grayBrush, point.X + 25, point.Y + 8, 1, 5);
+                e.Graphics.FillRectangle(grayBrush, point.X + 50, point.Y + 8, 1, 5);
+                e.Graphics.FillRectangle(grayBrush, point.X + 100, point.Y + 8, 1, 5);
+                e.Graphics.FillRectangle(grayBrush, point.X + 125, point.Y + 8, 1, 5);
                 point.X += 63;
                 TextRenderer.DrawText(e.Graphics, StringTable.bih(-389068302), e.CellStyle.Font, point, Color.Gray, TextFormatFlags.NoPrefix);
                 point.X += 65;
                 TextRenderer.DrawText(e.Graphics, StringTable.bih(-389068540), e.CellStyle.Font, point, Color.Gray, TextFormatFlags.NoPrefix);
                 point.X += 24;
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(155, Color.Gray)), point.X, point.Y, 1, 13);
+                e.Graphics.FillRectangle(grayBrush, point.X, point.Y, 1, 13);
+                barBrush.Dispose();
+                grayBrush.Dispose();
                 e.Handled = true;
             }
         }

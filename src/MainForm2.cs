@@ -307,11 +307,13 @@ internal sealed class MainForm2 : Form
         pinf.Arguments = fileName1;
         try
         {
-            Process devEnv = Process.Start(pinf);
-            // WaitForInputIdle throws for a process without a message loop. The catch below
-            // reports that the same way as a start failure.
-            devEnv.WaitForInputIdle();
-            devEnv.WaitForExit();
+            using (Process devEnv = Process.Start(pinf))
+            {
+                // WaitForInputIdle throws for a process without a message loop. The catch below
+                // reports that the same way as a start failure.
+                devEnv.WaitForInputIdle();
+                devEnv.WaitForExit();
+            }
         }
         catch (Exception ex)
         {
@@ -596,7 +598,7 @@ internal sealed class MainForm2 : Form
             startButton.Text = StringTable.Get(-389099315);
             startButton.Visible = true;
             backupSeparator.Visible = true;
-            outButton.Visible = true;
+            outButton.Visible = !manualRadioButton.Checked;
             helpButton.Visible = true;
             settingsButton.Visible = true;
         }

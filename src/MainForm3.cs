@@ -1131,7 +1131,7 @@ internal sealed class MainForm3 : Form
 		// Получить данные для которых открывается файл
 		var drow = ((DataRowView)debtorsSource.Current).Row;
 		// An empty path shows a message. Otherwise the shell opens the value with the program
-		// registered for it, so any failure comes from Process.Start.
+		// registered for it; a file that cannot be opened shows the error.
 		if (string.IsNullOrEmpty(drow[StringTable.bih(-389113637)].ToString()))
 		{
 			// Нет указанного файла
@@ -1143,7 +1143,14 @@ internal sealed class MainForm3 : Form
 			var se = new ProcessStartInfo();
 			se.UseShellExecute = true;
 			se.FileName = drow[StringTable.bih(-389113637)].ToString();
-			Process.Start(se);
+			try
+			{
+				Process.Start(se);
+			}
+			catch (Exception ex)
+			{
+				GetContext().Context().ShowErrorMessage(ex.Message, false);
+			}
 		}
 
 		// Вернуть обычный курсор

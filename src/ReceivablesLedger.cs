@@ -1054,9 +1054,9 @@ internal sealed class ReceivablesLedger
         break;
     }
     DataTable table = this.GetDataSet().Tables[StringTable.bih(-389095299)];
-    // Group keys are matched with a DataTable filter, so a key containing a quote character would
-    // break the expression.
-    DataRow[] dataRowArray = table.Select(string.Format(StringTable.bih(-389093782), (object) key));
+    // Group keys are matched with a DataTable filter; a quote in the key is doubled so it stays
+    // inside the quoted literal.
+    DataRow[] dataRowArray = table.Select(string.Format(StringTable.bih(-389093782), (object) key.Replace("'", "''")));
     if (dataRowArray.Length == 0)
     {
       row = table.NewRow();
@@ -1172,7 +1172,7 @@ internal sealed class ReceivablesLedger
     else
       key = record.GetColByName(this.GetColumnMap().Column16).AsString;
     DataTable table = this.GetDataSet().Tables[StringTable.bih(-389122948)];
-    DataRow[] dataRowArray = table.Select(string.Format(StringTable.bih(-389093782), (object) key));
+    DataRow[] dataRowArray = table.Select(string.Format(StringTable.bih(-389093782), (object) key.Replace("'", "''")));
     if (dataRowArray.Length == 0)
     {
       DataRow row = table.NewRow();

@@ -146,10 +146,12 @@ internal sealed class ReportMailer
             startInfo.Arguments = parameterFile;
             startInfo.UseShellExecute = true;
             startInfo.Verb = StringTable.Get(-389066122);
-            System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo);
-            // Blocks the calling thread until the report application exits; with the shell used to
-            // start it, a refused or failed launch surfaces here as an exception.
-            process.WaitForExit();
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(startInfo))
+            {
+                // Blocks the calling thread until the report application exits; with the shell used to
+                // start it, a refused or failed launch surfaces here as an exception.
+                process.WaitForExit();
+            }
         }
         catch (Exception ex)
         {
@@ -175,6 +177,8 @@ internal sealed class ReportMailer
             settings = null;
             return result;
         }
+        settings.Release();
+        settings = null;
         result = true;
         return result;
     }

@@ -22,6 +22,44 @@ public class MenuTests
 		Assert.Equal(0, store.GetDataSet().Tables[StringTable.Get(-389150241)].Rows.Count);
 	}
 
+	// J15/J16: a data file that cannot be read leaves the store's tables in place, so a later
+	// save keeps them.
+	[Fact]
+	public void UnreadableStoreFileKeepsTheTablesForTheNextSave()
+	{
+		using (TestSession session = new TestSession())
+		{
+			File.WriteAllText(session.Controller.FormatDataName(), "not xml");
+			EmailSettingsStore store = new EmailSettingsStore(session.Controller);
+			Assert.False(store.LoadData());
+			Assert.True(store.SaveData());
+			EmailSettingsStore reloaded = new EmailSettingsStore(session.Controller);
+			Assert.True(reloaded.LoadData());
+			Assert.NotNull(reloaded.GetDataSet().Tables[StringTable.Get(-389150241)]);
+		}
+	}
+
+	// J15: an attached file that is no longer there shows the error and gives the cursor back.
+	[Fact]
+	public void OpeningAMissingAttachedFileShowsTheError()
+	{
+		using (TestSession session = new TestSession())
+		using (MainForm3 preview = new MainForm3())
+		{
+			ReportExporter exporter = new ReportExporter(session.Controller, new PageRangeDialog(session.Controller, DelayMode.Unpaid), null, false);
+			preview.SetContext(exporter);
+			DataTable debtors = exporter.Job().GetDataSet().Tables[StringTable.Get(-389122948)];
+			DataRow row = debtors.NewRow();
+			row[StringTable.Get(-389129542)] = Guid.NewGuid();
+			row[StringTable.Get(-389113637)] = Path.Combine(session.Folder, "moved.pdf");
+			debtors.Rows.Add(row);
+			typeof(MainForm3).GetField("debtorsSource", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(preview, new BindingSource(exporter.Job().GetDataSet(), StringTable.Get(-389122948)));
+			typeof(MainForm3).GetMethod("OpenFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preview, null);
+			Assert.Equal(Cursors.Default, preview.Cursor);
+			Assert.Contains(new System.ComponentModel.Win32Exception(2).Message, TestSession.Log(session));
+		}
+	}
+
 	// J16: a note and an exclusion stop the same way (EmailSettingsStore.cs:139 and :254).
 	[Fact]
 	public void NoteAndExclusionStopAtTheHiddenFilter()

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using MonS3API;
 using Xunit;
 
@@ -109,6 +110,44 @@ public class SessionTests
 			System.Threading.Thread.Sleep(100);
 		}
 		Assert.Equal(controller.GetSettingsFilePath() + "::/" + StringTable.Get(-389098464), File.ReadAllText(record).Trim());
+	}
+
+	// J1: the main window's gradient panel paints when it is collapsed to no width.
+	[Fact]
+	public void CollapsedGradientPanelPaints()
+	{
+		using (galrano.GradientPanel panel = new galrano.GradientPanel())
+		using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(10, 10))
+		using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+		{
+			panel.Size = new System.Drawing.Size(0, 42);
+			typeof(galrano.GradientPanel).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { new PaintEventArgs(graphics, System.Drawing.Rectangle.Empty) });
+		}
+	}
+
+	// J1: an error thrown while the main window's tab control handles a message reaches the
+	// application's thread exception handling.
+	[Fact]
+	public void TabControlErrorReachesTheApplication()
+	{
+		Exception seen = null;
+		System.Threading.ThreadExceptionEventHandler handler = (sender, e) => seen = e.Exception;
+		Application.ThreadException += handler;
+		try
+		{
+			using (GuardedTabControl tabs = new GuardedTabControl())
+			{
+				tabs.MouseDown += (sender, e) => { throw new InvalidOperationException("handler"); };
+				object[] message = { Message.Create(tabs.Handle, 0x201, IntPtr.Zero, IntPtr.Zero) };
+				typeof(GuardedTabControl).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabs, message);
+			}
+		}
+		finally
+		{
+			Application.ThreadException -= handler;
+		}
+
+		Assert.Equal("handler", seen?.Message);
 	}
 
 	[Theory]

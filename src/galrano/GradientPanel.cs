@@ -52,14 +52,26 @@ namespace galrano
     {
       Graphics graphics = e.Graphics;
       // Zero width or height makes the LinearGradientBrush constructor throw, so a collapsed panel
-      // cannot paint.
+      // skips the fill.
       Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-      using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(rect, this.GetStartColor(), this.GetEndColor(), this.GetGradientMode()))
+      if (rect.Width > 0 && rect.Height > 0)
       {
-        graphics.FillRectangle(linearGradientBrush, rect);
+        using (LinearGradientBrush linearGradientBrush = new LinearGradientBrush(rect, this.GetStartColor(), this.GetEndColor(), this.GetGradientMode()))
+        {
+          graphics.FillRectangle(linearGradientBrush, rect);
+        }
       }
       // Called after the fill so child painting and Paint handlers draw on top of the gradient.
       base.OnPaint(e);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        this.pen.Dispose();
+      }
+      base.Dispose(disposing);
     }
   }
 }
