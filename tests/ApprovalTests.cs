@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// J13: the payment-discipline analysis of the selected debtors (MainForm3.Send → ProductTable →
+/// The payment-discipline analysis of the selected debtors (MainForm3.Send → ProductTable →
 /// PaymentApprovalForm with InvoiceListControl → ReceivablesLedger).
 /// </summary>
 public class ApprovalTests
 {
-	// J13 on the sample partner 1 (Alfa), step by step as Send and the form run it. The criteria
+	// On the sample partner 1 (Alfa), step by step as Send and the form run it. The criteria
 	// load once saved (a fresh store stops at the hidden scale default). AddItem stops at its hidden
 	// duplicate filter (ProductTable.cs:295), so no partner reaches the table; a time-limited
 	// licence without the extra flag refuses the form. The partner's ledger, run as the form runs

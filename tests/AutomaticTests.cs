@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// J10: the automatic-run settings dialog (the results link opens MainForm); J11: the automatic run
+/// The automatic-run settings dialog (the results link opens MainForm); the automatic run
 /// installed, backed up, removed and restored by the helper program ReportMailer starts.
 /// </summary>
 public class AutomaticTests
 {
-	// J10: "this user runs it" stores the user's id, login and name through ConfigStore; the dialog
+	// "This user runs it" stores the user's id, login and name through ConfigStore; the dialog
 	// shows the name, also when it opens again on the stored file, and the stored login is what the
 	// unattended start logs in with (ImportController.InitializeSession reads ConfigStore.FilePath).
 	[Fact]
@@ -28,7 +28,7 @@ public class AutomaticTests
 		}
 	}
 
-	// J11: install hands the helper the run's name, the mode and the text in the parameter file, and
+	// Install hands the helper the run's name, the mode and the text in the parameter file, and
 	// the helper records the run; backup copies it, remove takes it out, restore brings it back. The
 	// name is a hidden format (ReportMailer.cs:88), one for every report type and agenda, and the
 	// text with the unattended command line comes from resources without text (ReportMailer.cs:117),

@@ -7,12 +7,12 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// J6: the report criteria edited in SettingsForm; J17: the parts joined there (the list window of
+/// The report criteria edited in SettingsForm; the parts joined there (the list window of
 /// ReportRequest, OptionsForm through EmailReportSettings).
 /// </summary>
 public class CriteriaTests
 {
-	// J6: the main window's out button opens the criteria of the chosen mode (delayed), OK saves
+	// The main window's out button opens the criteria of the chosen mode (delayed), OK saves
 	// them, and the next dialog of that mode loads what was saved.
 	[Fact]
 	public void CriteriaSavedInTheFormAreWhatTheNextDialogOfTheModeLoads()
@@ -81,7 +81,7 @@ public class CriteriaTests
 		}
 	}
 
-	// J17: a list's "..." opens NameListEditor's ItemPickerForm on the list, and OK joins the names
+	// A list's "..." opens NameListEditor's ItemPickerForm on the list, and OK joins the names
 	// back into the criterion. Picking from the MonS3 list stops in ReportRequest.LoadRecords: the
 	// all-columns marker (MonS3DataHelper.cs:56) and the year condition (ReportRequest.cs:455) are
 	// hidden texts.
@@ -109,7 +109,7 @@ public class CriteriaTests
 		}
 	}
 
-	// J17: the list window shows ReportRequest's table and hands the marked row back; its column
+	// The list window shows ReportRequest's table and hands the marked row back; its column
 	// GetHeader() is what ItemPickerForm adds to the ';' list.
 	[Fact]
 	public void TheRowChosenInTheRequestsListIsHandedBack()
@@ -140,7 +140,7 @@ public class CriteriaTests
 		}
 	}
 
-	// J17: OptionsForm opened from the criteria (combined address mode); its choice is saved with
+	// OptionsForm opened from the criteria (combined address mode); its choice is saved with
 	// the criteria and is what PageLoader reads back.
 	[Fact]
 	public void TheAddressChoiceReachesThePageLoader()

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using MonS3API;
 using Xunit;
 
-// The licence and update checks (job J3). No test makes a valid licence or key: the state behind
+// The licence and update checks. No test makes a valid licence or key: the state behind
 // the check is set with the controller's own setters, as LoadSettings does after a valid licence.
 // Run alone: one test changes the current folder and dialogs are answered by whatever is open.
 public class LicenseTests : IDisposable

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// J7 (mail settings, test mail) and J2's unattended debtor e-mail report, on the sample agenda;
+/// Mail settings and the test mail, and the unattended debtor e-mail report, on the sample agenda;
 /// mail goes to the SMTP listener on 127.0.0.1 inside the test (SmtpSink).
 /// </summary>
 public class MailTests
 {
-	// J7: an empty server is refused; the test mail reaches the server from the sender; OK saves
+	// An empty server is refused; the test mail reaches the server from the sender; OK saves
 	// and the next start loads the values back.
 	[Fact]
 	public void SettingsFormRefusesSendsTestMailAndSaves()
@@ -55,7 +55,7 @@ public class MailTests
 		}
 	}
 
-	// J2: the unattended e-mail report stops before anything is sent: the debtor rows are sorted
+	// The unattended e-mail report stops before anything is sent: the debtor rows are sorted
 	// by a hidden sort order (ReportExporter.cs:173-174), which names no column of the table.
 	[Fact]
 	public void EmailReportStopsAtTheHiddenSortOrder()

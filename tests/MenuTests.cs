@@ -6,11 +6,11 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// J15 and J16: the preview's debtor and document menus.
+/// The preview's debtor and document menus.
 /// </summary>
 public class MenuTests
 {
-	// J15: ignoring a debtor's addresses and deleting one from the ignored list both look the
+	// Ignoring a debtor's addresses and deleting one from the ignored list both look the
 	// address up with a hidden filter (EmailSettingsStore.cs:189 and :237) and stop there, before
 	// anything is added, removed or saved.
 	[Fact]
@@ -22,7 +22,7 @@ public class MenuTests
 		Assert.Equal(0, store.GetDataSet().Tables[StringTable.Get(-389150241)].Rows.Count);
 	}
 
-	// J15/J16: a data file that cannot be read leaves the store's tables in place, so a later
+	// A data file that cannot be read leaves the store's tables in place, so a later
 	// save keeps them.
 	[Fact]
 	public void UnreadableStoreFileKeepsTheTablesForTheNextSave()
@@ -39,7 +39,7 @@ public class MenuTests
 		}
 	}
 
-	// J15: an attached file that is no longer there shows the error and gives the cursor back.
+	// An attached file that is no longer there shows the error and gives the cursor back.
 	[Fact]
 	public void OpeningAMissingAttachedFileShowsTheError()
 	{
@@ -60,7 +60,7 @@ public class MenuTests
 		}
 	}
 
-	// J16: a note and an exclusion stop the same way (EmailSettingsStore.cs:139 and :254).
+	// A note and an exclusion stop the same way (EmailSettingsStore.cs:139 and :254).
 	[Fact]
 	public void NoteAndExclusionStopAtTheHiddenFilter()
 	{
@@ -69,7 +69,7 @@ public class MenuTests
 		TestSession.AssertStops(-389137916, () => store.SetExcludedDebtor("2024/FV001", true));
 	}
 
-	// J15: the debtor's address edited through InputDialog; a bad one keeps the dialog open.
+	// The debtor's address edited through InputDialog; a bad one keeps the dialog open.
 	[Fact]
 	public void InputDialogRefusesAnInvalidAddress()
 	{
@@ -93,7 +93,7 @@ public class MenuTests
 		}
 	}
 
-	// J16: with the user's right to issued invoices set to None the viewer is never created;
+	// With the user's right to issued invoices set to None the viewer is never created;
 	// the refusal goes to the log (a session shows no message boxes).
 	[Fact]
 	public void ViewerBlockedWhileTheRightIsNone()

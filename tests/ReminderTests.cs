@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// J14 (payment reminders from the preview) and J2's unattended reminders, on the sample agenda with
+/// Payment reminders from the preview and the unattended reminders, on the sample agenda with
 /// the mail settings pointing at a listener on 127.0.0.1. Every path stops at a hidden string before
 /// a message goes out or a reminder date is written.
 /// </summary>
 public class ReminderTests
 {
-	// J14, test send: the dialog takes the test address and the count from ConfigForm into the job
+	// Test send: the dialog takes the test address and the count from ConfigForm into the job
 	// and runs ExportRows on its worker, which stops at the document XML's declaration, whose
 	// version is a hidden string (PrintJob.cs:620); the results page shows the failure, nothing
 	// reaches the listener and the invoices keep their reminder dates.
@@ -51,7 +51,7 @@ public class ReminderTests
 		}
 	}
 
-	// J2, reminders: unattended, PrintJob.Run shows no dialog and goes to the preparation of the
+	// Reminders: unattended, PrintJob.Run shows no dialog and goes to the preparation of the
 	// rows, which stops at the hidden filter over the ledger's documents (PrintJob.cs:796), before
 	// the debtor's address is checked or any mail setting is read.
 	[Fact]
@@ -68,7 +68,7 @@ public class ReminderTests
 		}
 	}
 
-	// J14, after the sends: the note per document stops at the notes store's hidden filter
+	// After the sends: the note per document stops at the notes store's hidden filter
 	// (EmailSettingsStore.cs:126), the reminder date at the stand-in, which cannot evaluate the
 	// hidden where list (RecordBatch.cs:166); the invoice keeps its dates.
 	[Theory]

@@ -9,7 +9,7 @@ using Xunit;
 
 public class ReportTests
 {
-	// J5: criteria never saved do not load (the scale's default is a hidden text). Saved ones do,
+	// Criteria never saved do not load (the scale's default is a hidden text). Saved ones do,
 	// and then every run stops at its first read of the agenda, whose where list is made of hidden
 	// conditions (the year, document number and period of ReceivablesLedger.ProcessAgenda; the
 	// address-book filter of LoadDebtorRecords). Up to there the ledger has set the column map of
@@ -36,7 +36,7 @@ public class ReportTests
 		}
 	}
 
-	// J5: a ledger that fails hands its message on to the one MainForm2 shows (here the notes store
+	// A ledger that fails hands its message on to the one MainForm2 shows (here the notes store
 	// cannot be read).
 	[Fact]
 	public void LedgerErrorReachesTheRunMessage()
@@ -108,7 +108,7 @@ public class ReportTests
 		return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0};{1};;{2:yyyy-MM-dd};{3:yyyy-MM-dd};{4};0;0;{5};1", number, credit ? 1 : 0, due, paid, remaining, total);
 	}
 
-	// J12: the report's data is a header row of the session, then the shown debtors in the order of
+	// The report's data is a header row of the session, then the shown debtors in the order of
 	// the view; their documents would follow, but the copy stops at its hidden filter.
 	[Fact]
 	public void J12ReportHoldsTheHeaderAndTheShownDebtors()

@@ -112,7 +112,7 @@ public class SessionTests
 		Assert.Equal(controller.GetSettingsFilePath() + "::/" + StringTable.Get(-389098464), File.ReadAllText(record).Trim());
 	}
 
-	// J1: the main window's gradient panel paints when it is collapsed to no width.
+	// The main window's gradient panel paints when it is collapsed to no width.
 	[Fact]
 	public void CollapsedGradientPanelPaints()
 	{
@@ -125,7 +125,7 @@ public class SessionTests
 		}
 	}
 
-	// J1: an error thrown while the main window's tab control handles a message reaches the
+	// An error thrown while the main window's tab control handles a message reaches the
 	// application's thread exception handling.
 	[Fact]
 	public void TabControlErrorReachesTheApplication()

@@ -6,7 +6,7 @@ using System.Text;
 using Xunit;
 
 /// <summary>
-/// J4: MainForm2.ImportSettings on an opened session, with the older installation's data file in the
+/// MainForm2.ImportSettings on an opened session, with the older installation's data file in the
 /// session's folder and the takeover helper (stubs/TakeoverHelper) beside the program.
 /// </summary>
 public class TakeoverTests
