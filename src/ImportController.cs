@@ -335,8 +335,8 @@ internal sealed partial class ImportController
 		progressForm.TopMost = true;
 		Application.DoEvents();
 		progressForm.TopMost = false;
-		progressForm.bqe(text);
-		progressForm.bqe(zobrazitProcenta);
+		progressForm.SetStatusText(text);
+		progressForm.SetProgressBarVisible(zobrazitProcenta);
 		Application.DoEvents();
 	}
 

@@ -16,7 +16,7 @@ internal sealed class ProgressForm : Form
 		Text = controller.GetAppName();
 	}
 
-	public void bqe(string text)
+	public void SetStatusText(string text)
 	{
 		textLabel.Text = text;
 	}
@@ -24,7 +24,7 @@ internal sealed class ProgressForm : Form
 	/// <summary>
 	/// Shows the bar; without it only the text is shown.
 	/// </summary>
-	public void bqe(bool showPercent)
+	public void SetProgressBarVisible(bool showPercent)
 	{
 		progressBar.Visible = showPercent;
 	}
