@@ -80,8 +80,8 @@ internal class AppSettings
 			store.SetValue("Mail_ServerLogin", SettingKind.String, GetServerLogin());
 			store.SetValue("Mail_Password", SettingKind.String, GetMailPassword());
 			store.SetValue("Mail_Recipient", SettingKind.String, GetRecipient());
-			store.SetValue("Mail_SenderName", SettingKind.String, SenderName());
-			store.SetValue("Mail_Timeout", SettingKind.Integer, Timeout());
+			store.SetValue("Mail_SenderName", SettingKind.String, GetSenderName());
+			store.SetValue("Mail_Timeout", SettingKind.Integer, GetTimeout());
 			store.SetValue("Mail_Enabled", SettingKind.Boolean, enabled);
 		}
 		catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
@@ -210,12 +210,12 @@ internal class AppSettings
 	/// <summary>
 	/// Milliseconds; 0 leaves the mail client's own timeout.
 	/// </summary>
-	public int Timeout()
+	public int GetTimeout()
 	{
 		return timeout;
 	}
 
-	public string SenderName()
+	public string GetSenderName()
 	{
 		return senderName;
 	}

@@ -416,9 +416,9 @@ internal sealed class PrintJob
 			writer.SetPort(appSettings.GetMailPort());
 			writer.SetUserName(appSettings.GetServerLogin());
 			writer.SetServerKind(appSettings.GetServerKind());
-			writer.SetTimeout(appSettings.Timeout());
+			writer.SetTimeout(appSettings.GetTimeout());
 			writer.SetSender(appSettings.GetMailLogin());
-			writer.SetSenderName(appSettings.SenderName());
+			writer.SetSenderName(appSettings.GetSenderName());
 			writer.SetUseSsl(appSettings.GetUseSsl());
 			writer.SetPassword(appSettings.GetMailPassword());
 			recipient = string.Empty;

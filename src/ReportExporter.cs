@@ -186,9 +186,9 @@ internal sealed class ReportExporter
         writer.SetPort(settings.GetMailPort());
         writer.SetUserName(settings.GetServerLogin());
         writer.SetServerKind(settings.GetServerKind());
-        writer.SetTimeout(settings.Timeout());
+        writer.SetTimeout(settings.GetTimeout());
         writer.SetSender(settings.GetMailLogin());
-        writer.SetSenderName(settings.SenderName());
+        writer.SetSenderName(settings.GetSenderName());
         writer.SetUseSsl(settings.GetUseSsl());
         writer.SetPassword(settings.GetMailPassword());
         writer.SetToAddress(Job().GetSettings().GetDevice());

@@ -55,7 +55,7 @@ public class TakeoverTests
 			AppSettings mail = new AppSettings(session.Controller);
 			Assert.True(mail.Load());
 			Assert.Equal(new object[] { "127.0.0.1", 2525, "novak", "heslo", false, "upominky@ukazka.example", "Ukázková firma s.r.o.", DownloadMode.Single },
-				new object[] { mail.GetMailServer(), mail.GetMailPort(), mail.GetServerLogin(), mail.GetMailPassword(), mail.GetUseSsl(), mail.GetMailLogin(), mail.SenderName(), mail.GetServerKind() });
+				new object[] { mail.GetMailServer(), mail.GetMailPort(), mail.GetServerLogin(), mail.GetMailPassword(), mail.GetUseSsl(), mail.GetMailLogin(), mail.GetSenderName(), mail.GetServerKind() });
 			PrintJob reminders = new PrintJob(session.Controller, null, null);
 			Assert.True(reminders.LoadSettings());
 			Assert.Equal(new object[] { "Upomínka neuhrazených dokladů", "ucetni@ukazka.example", true, false, true },
