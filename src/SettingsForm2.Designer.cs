@@ -37,7 +37,7 @@ sealed partial class SettingsForm2 : System.Windows.Forms.Form
     private Button btnSent;
     #endregion
 
-    private AppSettings currentSender = null;
+    private AppSettings settings = null;
 
     private void InitializeComponent()
     {

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 sealed partial class SettingsForm2 : Form // Отображает форму ввода основных параметров для отправки почтового сообщения.
 {
     #region << ВЫБОРКА >>
-    bool _legit;
+    bool _loading;
 
-    private string Sink = string.Empty;
+    private string TestAddress = string.Empty;
     #endregion
 
     #region << КОНСТРУКТОР >>
@@ -20,20 +20,20 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
     }
     #endregion
 
-    #region ffffffff
+    #region methods
 
     /// <summary>Возвращает параметры отправки почты.
     /// </summary>
     public AppSettings GetSettings()
     {
-        return this.currentSender;
+        return this.settings;
     }
 
     /// <summary>Задает параметры отправки почты.
     /// </summary>
     public void SetSettings(AppSettings value)
     {
-        this.currentSender = value;
+        this.settings = value;
     }
 
 
@@ -48,7 +48,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
     /// </summary>
     private void FillControls()
     {
-        _legit = true;
+        _loading = true;
         tb_Server.Text = this.GetSettings().GetMailServer();
         num_Port.Value = this.GetSettings().GetMailPort();
         // Same cast in reverse: the stored kind becomes the list index, so an enum value outside
@@ -56,7 +56,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         cmb_KindServer.SelectedIndex = (int)this.GetSettings().GetServerKind();
         cb_Ssl.Checked = this.GetSettings().GetUseSsl();
 
-        // The checkbox is loaded between setting and clearing _legit, so its CheckedChanged
+        // The checkbox is loaded between setting and clearing _loading, so its CheckedChanged
         // handler returns early here; UpdateControlsState runs once after all fields are filled.
         cb_AutoNoReply.Checked = this.GetSettings().GetUseAuthentication();
         tb_Login.Text = this.GetSettings().GetMailLogin();
@@ -65,7 +65,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         tb_Recipient.Text = this.GetSettings().GetRecipient();
 
         this.UpdateControlsState();
-        _legit = false;
+        _loading = false;
 
     }
 
@@ -73,12 +73,10 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
     /// </summary>
     bool SaveFromUI()
     {
-        bool r = false;
-
         if (string.IsNullOrEmpty(tb_Server.Text.Trim()))
         {
             this.GetSettings().GetController().ShowInfoMessage(StringTable.Get(-389149382), false);
-            return r;
+            return false;
         }
 
         // The port box allows 0 to 999999; only 0 is rejected here, so any larger value is passed
@@ -86,13 +84,13 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         if (num_Port.Value == 0)
         {
             this.GetSettings().GetController().ShowInfoMessage(StringTable.Get(-389149339), false);
-            return r;
+            return false;
         }
 
         if (string.IsNullOrEmpty(tb_Login.Text.Trim()))
         {
             this.GetSettings().GetController().ShowInfoMessage(StringTable.Get(-389149314), false);
-            return r;
+            return false;
         }
 
         string msg = string.Empty;
@@ -101,13 +99,13 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         if (!Helpers.GridHelpers.ValidateEmail(tb_Login.Text, out msg))
         {
             this.GetSettings().GetController().ShowInfoMessage(msg, false);
-            return r;
+            return false;
         }
 
         if (string.IsNullOrEmpty(tb_Recipient.Text.Trim()))
         {
             this.GetSettings().GetController().ShowInfoMessage(StringTable.Get(-389149544), false);
-            return r;
+            return false;
         }
 
         // Nothing is written to the settings object until every check above has passed, so a
@@ -125,8 +123,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         this.GetSettings().SetMailPassword(tb_Password.Text);
         this.GetSettings().SetRecipient(tb_Recipient.Text);
 
-        r = true;
-        return r;
+        return true;
     }
 
     /// <summary>Включает поля учетных данных сервера в зависимости от флажка
@@ -186,7 +183,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
     {
         // While FillControls is filling the form this flag is true, so state is not refreshed
         // until loading ends.
-        if (_legit) return;
+        if (_loading) return;
         this.UpdateControlsState();
     }
 
@@ -246,20 +243,20 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         this.Cursor = Cursors.WaitCursor;
         // The test address defaults to the sender login the first time and then remembers the last
         // value entered in this dialog.
-        if (string.IsNullOrEmpty(this.Sink))
+        if (string.IsNullOrEmpty(this.TestAddress))
         {
-            this.Sink = tb_Login.Text;
+            this.TestAddress = tb_Login.Text;
         }
 
         #region new
-        RenameDialog mailDlg = new RenameDialog(this.GetSettings().GetController(), this.Sink, StringTable.Get(-389151799));
+        RenameDialog mailDlg = new RenameDialog(this.GetSettings().GetController(), this.TestAddress, StringTable.Get(-389151799));
         mailDlg.SetHeader(StringTable.Get(-389151776));
 
         // Nothing is sent if the address dialog is cancelled; the wait cursor is still reset
         // below.
         if (mailDlg.Execute())
         {
-            this.Sink = mailDlg.GetValue();
+            this.TestAddress = mailDlg.GetValue();
             this.SendTestMail();
 
         }
@@ -283,7 +280,7 @@ sealed partial class SettingsForm2 : Form // Отображает форму в�
         mail.SetUseAuthentication(this.GetSettings().GetUseAuthentication());
         mail.SetUserName(this.GetSettings().GetServerLogin());
         mail.SetPassword(this.GetSettings().GetMailPassword());
-        mail.SetToAddress(this.Sink);
+        mail.SetToAddress(this.TestAddress);
         mail.SetSubject(StringTable.Get(-389151877));
         // The body is built from the current local date and time, each formatted by the current
         // culture's short patterns.
