@@ -307,12 +307,12 @@ internal sealed class MainForm2 : Form
         pinf.Arguments = fileName1;
         try
         {
-            using (Process devEnv = Process.Start(pinf))
+            using (Process helper = Process.Start(pinf))
             {
                 // WaitForInputIdle throws for a process without a message loop. The catch below
                 // reports that the same way as a start failure.
-                devEnv.WaitForInputIdle();
-                devEnv.WaitForExit();
+                helper.WaitForInputIdle();
+                helper.WaitForExit();
             }
         }
         catch (Exception ex)
@@ -442,19 +442,19 @@ internal sealed class MainForm2 : Form
 
             if (File.Exists(fileName2))
             {
-                string[] an = null;
+                string[] lines = null;
                 try
                 {
                     // The helper writes these lists in code page 1250, so they must be read with
                     // that same encoding.
-                    an = File.ReadAllLines(fileName2, Encoding.GetEncoding(1250));
+                    lines = File.ReadAllLines(fileName2, Encoding.GetEncoding(1250));
                 }
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
                     return ret;
                 }
-                foreach (string val in an)
+                foreach (string val in lines)
                 {
                     // Each line goes to the store one by one, empty lines included. Any filtering
                     // is left to the store.
@@ -464,17 +464,17 @@ internal sealed class MainForm2 : Form
 
             if (File.Exists(fileName3))
             {
-                string[] an = null;
+                string[] lines = null;
                 try
                 {
-                    an = File.ReadAllLines(fileName3, Encoding.GetEncoding(1250));
+                    lines = File.ReadAllLines(fileName3, Encoding.GetEncoding(1250));
                 }
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
                     return ret;
                 }
-                foreach (string val in an)
+                foreach (string val in lines)
                 {
                     // Every line of the third file is marked as an excluded debtor.
                     store.SetExcludedDebtor(val, true);
@@ -503,11 +503,11 @@ internal sealed class MainForm2 : Form
                     {
                         if (all[k].StartsWith(StringTable.Get(-389099331)))
                         {
-                            string an = all[k].Substring(9);
+                            string aliasName = all[k].Substring(9);
 
                             string value = GetRegistrValue(all, k);
 
-                            store.SetAlias(an, value);
+                            store.SetAlias(aliasName, value);
                         }
                     }
                 }
@@ -696,8 +696,8 @@ internal sealed class MainForm2 : Form
     {
         StopActivation();
         Cursor = Cursors.WaitCursor;
-        AppSettings dialog = new AppSettings(this.GetContext());
-        dialog.Edit();
+        AppSettings settings = new AppSettings(this.GetContext());
+        settings.Edit();
         Cursor = Cursors.Default;
     }
 
@@ -789,15 +789,15 @@ internal sealed class MainForm2 : Form
             return;
         }
 
-        ReportExporter app = (ReportExporter)e.Result;
+        ReportExporter reportExporter = (ReportExporter)e.Result;
 
         // IsBusy after the run marks an unfinished or failed run. The message is left out when
         // IsRunning was set, which is what the cancel link does.
-        if (app.IsBusy())
+        if (reportExporter.IsBusy())
         {
             if (!GetContext().IsRunning())
             {
-                GetContext().ShowErrorMessage(app.OutputFile(), false);
+                GetContext().ShowErrorMessage(reportExporter.OutputFile(), false);
             }
 
             ShowPage(mainTabPage, string.Empty, false);
@@ -1081,11 +1081,11 @@ internal sealed class MainForm2 : Form
             return;
         }
 
-        ReportExporter app = new ReportExporter(this.GetContext(), dialog, null, false);
-        app.FinishRun();
-        if (app.IsBusy())
+        ReportExporter reportExporter = new ReportExporter(this.GetContext(), dialog, null, false);
+        reportExporter.FinishRun();
+        if (reportExporter.IsBusy())
         {
-            GetContext().ShowErrorMessage(app.OutputFile(), false);
+            GetContext().ShowErrorMessage(reportExporter.OutputFile(), false);
             CloseForm();
             return;
         }
@@ -1094,19 +1094,19 @@ internal sealed class MainForm2 : Form
         // while every other report type is exported.
         if (GetContext().GetReportType() == ReportType.OdeslaniUpominek)
         {
-            PrintJob printJob = new PrintJob(this.GetContext(), app.Job().GetDataSet().Tables[StringTable.Get(-389122948)].Select(), app.Job());
+            PrintJob printJob = new PrintJob(this.GetContext(), reportExporter.Job().GetDataSet().Tables[StringTable.Get(-389122948)].Select(), reportExporter.Job());
             if (!printJob.Run())
             {
                 CloseForm();
             }
         }
-        else if (app.RunExport())
+        else if (reportExporter.RunExport())
         {
             GetContext().ShowInfoMessage(StringTable.Get(-389098259), true);
         }
         else
         {
-            GetContext().ShowErrorMessage(app.OutputFile(), true);
+            GetContext().ShowErrorMessage(reportExporter.OutputFile(), true);
             CloseForm();
         }
 
