@@ -238,21 +238,19 @@ internal sealed class MainForm2 : Form
     /// </summary>
     private bool PrepareMainPage()
     {
-        bool ret = false;
         isInitializing = true;
         string errorMessage = string.Empty;
         if (!ImportSettings(out errorMessage))
         {
             GetContext().ShowErrorMessage(string.Format(StringTable.Get(-389095435), errorMessage), false);
-            return ret;
+            return false;
         }
 
         immediateRadioButton.Checked = true;
         ShowPage(mainTabPage, string.Empty, false);
         UpdateOutButton();
         isInitializing = false;
-        ret = true;
-        return ret;
+        return true;
     }
 
     /// <summary>
@@ -264,19 +262,16 @@ internal sealed class MainForm2 : Form
     private bool ImportSettings(out string errorMessage)
     {
         IniFile iniFile;
-        bool ret = false;
         errorMessage = string.Empty;
 
         if (!File.Exists(string.Format(StringTable.Get(-389095592), GetContext().GetRunData().GetDataPath())))
         {
-            ret = true;
-            return ret;
+            return true;
         }
 
         if ((bool)GetContext().GetImporter().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false))
         {
-            ret = true;
-            return ret;
+            return true;
         }
 
         // Each name gets a fresh GUID, so parallel or repeated runs never share temp files. All
@@ -318,7 +313,7 @@ internal sealed class MainForm2 : Form
         catch (Exception ex)
         {
             errorMessage = string.Format(StringTable.Get(-389095911), pinf.FileName, Environment.NewLine + Environment.NewLine + ex.Message);
-            return ret;
+            return false;
         }
 
         // The file is opened again so that the values the helper wrote are read, not the ones
@@ -330,7 +325,7 @@ internal sealed class MainForm2 : Form
         if (iniFile.ReadValue(StringTable.Get(-389095790), StringTable.Get(-389099132), -1) == -1)
         {
             errorMessage = iniFile.ReadValue(StringTable.Get(-389095790), StringTable.Get(-389099127), string.Empty);
-            return ret;
+            return false;
         }
 
         iniFile = null;
@@ -344,7 +339,7 @@ internal sealed class MainForm2 : Form
             if (!settings.Load())
             {
                 errorMessage = settings.GetMailError();
-                return ret;
+                return false;
             }
 
             settings.SetMailServer(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389149827), string.Empty));
@@ -379,14 +374,14 @@ internal sealed class MainForm2 : Form
             if (!settings.SaveMailSettings())
             {
                 errorMessage = settings.GetMailError();
-                return ret;
+                return false;
             }
 
             PrintJob printJob = new PrintJob(this.GetContext(), null, null);
             if (!printJob.LoadSettings())
             {
                 errorMessage = printJob.GetErrorMessage();
-                return ret;
+                return false;
             }
 
             printJob.SetSourceText(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099210), string.Empty));
@@ -424,7 +419,7 @@ internal sealed class MainForm2 : Form
             if (!printJob.SaveSettings())
             {
                 errorMessage = printJob.GetErrorMessage();
-                return ret;
+                return false;
             }
             iniFile = null;
         }
@@ -437,7 +432,7 @@ internal sealed class MainForm2 : Form
             if (!store.LoadData())
             {
                 errorMessage = store.GetLastError();
-                return ret;
+                return false;
             }
 
             if (File.Exists(fileName2))
@@ -452,7 +447,7 @@ internal sealed class MainForm2 : Form
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
-                    return ret;
+                    return false;
                 }
                 foreach (string val in lines)
                 {
@@ -472,7 +467,7 @@ internal sealed class MainForm2 : Form
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
-                    return ret;
+                    return false;
                 }
                 foreach (string val in lines)
                 {
@@ -491,7 +486,7 @@ internal sealed class MainForm2 : Form
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
-                    return ret;
+                    return false;
                 }
 
                 // A marker line starts an alias. The alias name is the text from index 9 onward,
@@ -516,7 +511,7 @@ internal sealed class MainForm2 : Form
             if (!store.SaveData())
             {
                 errorMessage = store.GetLastError();
-                return ret;
+                return false;
             }
         }
 
@@ -524,8 +519,7 @@ internal sealed class MainForm2 : Form
         // single successful run.
         GetContext().GetImporter().SetValue(StringTable.Get(-389095562), SettingKind.Boolean, true);
 
-        ret = true;
-        return ret;
+        return true;
     }
 
     /// <summary>
@@ -534,7 +528,6 @@ internal sealed class MainForm2 : Form
     /// </summary>
     private string GetRegistrValue(string[] all, int i)
     {
-        string answer = string.Empty;
         StringBuilder sb = new StringBuilder();
         for (int j = i + 1; j < all.Length; j++)
         {
@@ -546,8 +539,7 @@ internal sealed class MainForm2 : Form
             sb.AppendLine(all[j]);
         }
 
-        answer = sb.ToString();
-        return answer;
+        return sb.ToString();
     }
 
     /// <summary>
