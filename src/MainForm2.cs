@@ -1112,10 +1112,10 @@ internal sealed class MainForm2 : Form
 
     private void helpButton_Click(object sender, EventArgs e)
     {
-        TextHelp();
+        ShowHelp();
     }
 
-    private void TextHelp()
+    private void ShowHelp()
     {
         StopActivation();
         Help.ShowHelp(this, this.GetContext().GetSettingsFilePath(), StringTable.Get(-389098464));
