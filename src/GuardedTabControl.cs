@@ -104,7 +104,7 @@ public sealed class GuardedTabControl : TabControl
 
     protected override void Dispose(bool disposing)
     {
-        if (disposing && this != null)
+        if (disposing)
         {
             Selecting -= OnSelecting;
         }
