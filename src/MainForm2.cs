@@ -238,21 +238,19 @@ internal sealed class MainForm2 : Form
     /// </summary>
     private bool PrepareMainPage()
     {
-        bool ret = false;
         isInitializing = true;
         string errorMessage = string.Empty;
         if (!ImportSettings(out errorMessage))
         {
             GetContext().ShowErrorMessage(string.Format(StringTable.Get(-389095435), errorMessage), false);
-            return ret;
+            return false;
         }
 
         immediateRadioButton.Checked = true;
         ShowPage(mainTabPage, string.Empty, false);
         UpdateOutButton();
         isInitializing = false;
-        ret = true;
-        return ret;
+        return true;
     }
 
     /// <summary>
@@ -264,19 +262,16 @@ internal sealed class MainForm2 : Form
     private bool ImportSettings(out string errorMessage)
     {
         IniFile iniFile;
-        bool ret = false;
         errorMessage = string.Empty;
 
         if (!File.Exists(string.Format(StringTable.Get(-389095592), GetContext().GetRunData().GetDataPath())))
         {
-            ret = true;
-            return ret;
+            return true;
         }
 
         if ((bool)GetContext().GetImporter().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false))
         {
-            ret = true;
-            return ret;
+            return true;
         }
 
         // Each name gets a fresh GUID, so parallel or repeated runs never share temp files. All
@@ -307,18 +302,18 @@ internal sealed class MainForm2 : Form
         pinf.Arguments = fileName1;
         try
         {
-            using (Process devEnv = Process.Start(pinf))
+            using (Process helper = Process.Start(pinf))
             {
                 // WaitForInputIdle throws for a process without a message loop. The catch below
                 // reports that the same way as a start failure.
-                devEnv.WaitForInputIdle();
-                devEnv.WaitForExit();
+                helper.WaitForInputIdle();
+                helper.WaitForExit();
             }
         }
         catch (Exception ex)
         {
             errorMessage = string.Format(StringTable.Get(-389095911), pinf.FileName, Environment.NewLine + Environment.NewLine + ex.Message);
-            return ret;
+            return false;
         }
 
         // The file is opened again so that the values the helper wrote are read, not the ones
@@ -330,7 +325,7 @@ internal sealed class MainForm2 : Form
         if (iniFile.ReadValue(StringTable.Get(-389095790), StringTable.Get(-389099132), -1) == -1)
         {
             errorMessage = iniFile.ReadValue(StringTable.Get(-389095790), StringTable.Get(-389099127), string.Empty);
-            return ret;
+            return false;
         }
 
         iniFile = null;
@@ -344,7 +339,7 @@ internal sealed class MainForm2 : Form
             if (!settings.Load())
             {
                 errorMessage = settings.GetMailError();
-                return ret;
+                return false;
             }
 
             settings.SetMailServer(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389149827), string.Empty));
@@ -379,14 +374,14 @@ internal sealed class MainForm2 : Form
             if (!settings.SaveMailSettings())
             {
                 errorMessage = settings.GetMailError();
-                return ret;
+                return false;
             }
 
             PrintJob printJob = new PrintJob(this.GetContext(), null, null);
             if (!printJob.LoadSettings())
             {
                 errorMessage = printJob.GetErrorMessage();
-                return ret;
+                return false;
             }
 
             printJob.SetSourceText(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099210), string.Empty));
@@ -424,7 +419,7 @@ internal sealed class MainForm2 : Form
             if (!printJob.SaveSettings())
             {
                 errorMessage = printJob.GetErrorMessage();
-                return ret;
+                return false;
             }
             iniFile = null;
         }
@@ -437,24 +432,24 @@ internal sealed class MainForm2 : Form
             if (!store.LoadData())
             {
                 errorMessage = store.GetLastError();
-                return ret;
+                return false;
             }
 
             if (File.Exists(fileName2))
             {
-                string[] an = null;
+                string[] lines = null;
                 try
                 {
                     // The helper writes these lists in code page 1250, so they must be read with
                     // that same encoding.
-                    an = File.ReadAllLines(fileName2, Encoding.GetEncoding(1250));
+                    lines = File.ReadAllLines(fileName2, Encoding.GetEncoding(1250));
                 }
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
-                    return ret;
+                    return false;
                 }
-                foreach (string val in an)
+                foreach (string val in lines)
                 {
                     // Each line goes to the store one by one, empty lines included. Any filtering
                     // is left to the store.
@@ -464,17 +459,17 @@ internal sealed class MainForm2 : Form
 
             if (File.Exists(fileName3))
             {
-                string[] an = null;
+                string[] lines = null;
                 try
                 {
-                    an = File.ReadAllLines(fileName3, Encoding.GetEncoding(1250));
+                    lines = File.ReadAllLines(fileName3, Encoding.GetEncoding(1250));
                 }
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
-                    return ret;
+                    return false;
                 }
-                foreach (string val in an)
+                foreach (string val in lines)
                 {
                     // Every line of the third file is marked as an excluded debtor.
                     store.SetExcludedDebtor(val, true);
@@ -491,7 +486,7 @@ internal sealed class MainForm2 : Form
                 catch (Exception ex)
                 {
                     errorMessage = ex.Message;
-                    return ret;
+                    return false;
                 }
 
                 // A marker line starts an alias. The alias name is the text from index 9 onward,
@@ -503,11 +498,11 @@ internal sealed class MainForm2 : Form
                     {
                         if (all[k].StartsWith(StringTable.Get(-389099331)))
                         {
-                            string an = all[k].Substring(9);
+                            string aliasName = all[k].Substring(9);
 
                             string value = GetRegistrValue(all, k);
 
-                            store.SetAlias(an, value);
+                            store.SetAlias(aliasName, value);
                         }
                     }
                 }
@@ -516,7 +511,7 @@ internal sealed class MainForm2 : Form
             if (!store.SaveData())
             {
                 errorMessage = store.GetLastError();
-                return ret;
+                return false;
             }
         }
 
@@ -524,8 +519,7 @@ internal sealed class MainForm2 : Form
         // single successful run.
         GetContext().GetImporter().SetValue(StringTable.Get(-389095562), SettingKind.Boolean, true);
 
-        ret = true;
-        return ret;
+        return true;
     }
 
     /// <summary>
@@ -534,7 +528,6 @@ internal sealed class MainForm2 : Form
     /// </summary>
     private string GetRegistrValue(string[] all, int i)
     {
-        string answer = string.Empty;
         StringBuilder sb = new StringBuilder();
         for (int j = i + 1; j < all.Length; j++)
         {
@@ -546,8 +539,7 @@ internal sealed class MainForm2 : Form
             sb.AppendLine(all[j]);
         }
 
-        answer = sb.ToString();
-        return answer;
+        return sb.ToString();
     }
 
     /// <summary>
@@ -696,8 +688,8 @@ internal sealed class MainForm2 : Form
     {
         StopActivation();
         Cursor = Cursors.WaitCursor;
-        AppSettings dialog = new AppSettings(this.GetContext());
-        dialog.Edit();
+        AppSettings settings = new AppSettings(this.GetContext());
+        settings.Edit();
         Cursor = Cursors.Default;
     }
 
@@ -789,15 +781,15 @@ internal sealed class MainForm2 : Form
             return;
         }
 
-        ReportExporter app = (ReportExporter)e.Result;
+        ReportExporter reportExporter = (ReportExporter)e.Result;
 
         // IsBusy after the run marks an unfinished or failed run. The message is left out when
         // IsRunning was set, which is what the cancel link does.
-        if (app.IsBusy())
+        if (reportExporter.IsBusy())
         {
             if (!GetContext().IsRunning())
             {
-                GetContext().ShowErrorMessage(app.OutputFile(), false);
+                GetContext().ShowErrorMessage(reportExporter.OutputFile(), false);
             }
 
             ShowPage(mainTabPage, string.Empty, false);
@@ -1081,11 +1073,11 @@ internal sealed class MainForm2 : Form
             return;
         }
 
-        ReportExporter app = new ReportExporter(this.GetContext(), dialog, null, false);
-        app.FinishRun();
-        if (app.IsBusy())
+        ReportExporter reportExporter = new ReportExporter(this.GetContext(), dialog, null, false);
+        reportExporter.FinishRun();
+        if (reportExporter.IsBusy())
         {
-            GetContext().ShowErrorMessage(app.OutputFile(), false);
+            GetContext().ShowErrorMessage(reportExporter.OutputFile(), false);
             CloseForm();
             return;
         }
@@ -1094,19 +1086,19 @@ internal sealed class MainForm2 : Form
         // while every other report type is exported.
         if (GetContext().GetReportType() == ReportType.OdeslaniUpominek)
         {
-            PrintJob printJob = new PrintJob(this.GetContext(), app.Job().GetDataSet().Tables[StringTable.Get(-389122948)].Select(), app.Job());
+            PrintJob printJob = new PrintJob(this.GetContext(), reportExporter.Job().GetDataSet().Tables[StringTable.Get(-389122948)].Select(), reportExporter.Job());
             if (!printJob.Run())
             {
                 CloseForm();
             }
         }
-        else if (app.RunExport())
+        else if (reportExporter.RunExport())
         {
             GetContext().ShowInfoMessage(StringTable.Get(-389098259), true);
         }
         else
         {
-            GetContext().ShowErrorMessage(app.OutputFile(), true);
+            GetContext().ShowErrorMessage(reportExporter.OutputFile(), true);
             CloseForm();
         }
 
@@ -1120,10 +1112,10 @@ internal sealed class MainForm2 : Form
 
     private void helpButton_Click(object sender, EventArgs e)
     {
-        TextHelp();
+        ShowHelp();
     }
 
-    private void TextHelp()
+    private void ShowHelp()
     {
         StopActivation();
         Help.ShowHelp(this, this.GetContext().GetSettingsFilePath(), StringTable.Get(-389098464));
