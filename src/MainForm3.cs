@@ -925,7 +925,7 @@ internal sealed class MainForm3 : Form
 			var saClaimExtend = new NoteRecord(GetContext().Context(), sResults, drow[StringTable.bih(-389120136)].ToString());
 			// Cancelling the dialog leaves without saving, so the store and the row stay
 			// unchanged.
-			if (saClaimExtend.bwh())
+			if (saClaimExtend.Execute())
 			{
 				// Сохранить введенное значение
 				saClaim.SetAlias(txt, saClaimExtend.GetText());

@@ -35,17 +35,16 @@ internal class NoteRecord
 	/// <summary>
 	/// Returns true only when the dialog closes with OK; the text is changed only then.
 	/// </summary>
-	public bool bwh()
+	public bool Execute()
 	{
-		bool result = false;
 		using (EditDialog dialog = new EditDialog())
 		{
 			dialog.SetNote(this);
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				result = true;
+				return true;
 			}
 		}
-		return result;
+		return false;
 	}
 }

@@ -53,15 +53,14 @@ internal class RenameDialog
 	/// </summary>
 	public bool Execute()
 	{
-		bool result = false;
 		using (InputDialog dialog = new InputDialog())
 		{
 			dialog.Settings = this;
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				result = true;
+				return true;
 			}
 		}
-		return result;
+		return false;
 	}
 }
