@@ -633,33 +633,33 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Создать новый документ
-		ReportKind gg = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid ? ReportKind.rep_deposits : ReportKind.rep_debts;
+		ReportKind kind = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid ? ReportKind.rep_deposits : ReportKind.rep_debts;
 		// The report gets its own DataSet made from copies. Rows are taken from debtorsSource, so
 		// the current sort and filter apply, and the child rows for those copies are added with a
 		// new relation named separately from the live one.
-		var cvd = new TableExporter(GetContext().Context(), mainTitleLabel.Text);
-		DataSet ds = cvd.BuildSummaryDataSet();
-		DataTable dt = cvd.CopyRows(debtorsSource, StringTable.bih(-389122948), false, GetContext().Job().GetDataSet(), null);
+		var exporter = new TableExporter(GetContext().Context(), mainTitleLabel.Text);
+		DataSet ds = exporter.BuildSummaryDataSet();
+		DataTable dt = exporter.CopyRows(debtorsSource, StringTable.bih(-389122948), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt);
-		DataTable dt2 = cvd.CopyChildRows(dt, StringTable.bih(-389129542), GetContext().Job().GetDataSet(), StringTable.bih(-389122176), StringTable.bih(-389122141));
+		DataTable dt2 = exporter.CopyChildRows(dt, StringTable.bih(-389129542), GetContext().Job().GetDataSet(), StringTable.bih(-389122176), StringTable.bih(-389122141));
 		ds.Tables.Add(dt2);
 		var rel = new DataRelation(StringTable.bih(-389103980), ds.Tables[StringTable.bih(-389122948)].Columns[StringTable.bih(-389129542)], ds.Tables[StringTable.bih(-389122176)].Columns[StringTable.bih(-389122141)]);
 		ds.Relations.Add(rel);
-		var bs3 = new BindingSource();
-		bs3.DataSource = GetContext().Job().GetDataSet().Tables[StringTable.bih(-389095299)];
-		DataTable dt3 = cvd.CopyRows(bs3, StringTable.bih(-389095299), false, GetContext().Job().GetDataSet(), null);
+		var groupsSource = new BindingSource();
+		groupsSource.DataSource = GetContext().Job().GetDataSet().Tables[StringTable.bih(-389095299)];
+		DataTable dt3 = exporter.CopyRows(groupsSource, StringTable.bih(-389095299), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt3);
-		// The integer value of ReportKind is passed on. The cec flag sets amq and inverts amr, ams
+		// The integer value of ReportKind is passed on. The IsVerbose flag sets amq and inverts amr, ams
 		// and amt, so those options always hold opposite values.
-		DatabaseSync saVatLsOrderForm = new DatabaseSync((int)gg, ds, GetContext().Context().GetAppDirectory(), GetContext().Context().FormatDataPath(), true);
-		saVatLsOrderForm.amr(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.ams(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.amt(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.amz(true);
-		saVatLsOrderForm.ana(true);
-		saVatLsOrderForm.anb(true);
-		saVatLsOrderForm.amq(GetContext().Context().IsVerbose());
-		saVatLsOrderForm.anh();
+		DatabaseSync report = new DatabaseSync((int)kind, ds, GetContext().Context().GetAppDirectory(), GetContext().Context().FormatDataPath(), true);
+		report.amr(!GetContext().Context().IsVerbose());
+		report.ams(!GetContext().Context().IsVerbose());
+		report.amt(!GetContext().Context().IsVerbose());
+		report.amz(true);
+		report.ana(true);
+		report.anb(true);
+		report.amq(GetContext().Context().IsVerbose());
+		report.anh();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
