@@ -675,24 +675,24 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Документ создается по выбранным строкам (если таковые имеются)
-		DataRow[] dataRow_0 = null;
+		DataRow[] rows = null;
 		// When rows are selected, only they are printed. Otherwise every row in the current view
 		// of debtorsSource is printed in its displayed sort order. Hidden or filtered-out rows are
 		// never included.
 		if (mainGrid.SelectedCount > 0)
 		{
-			dataRow_0 = mainGrid.SelectedRows;
+			rows = mainGrid.SelectedRows;
 		}
 		else
 		{
-			dataRow_0 = new DataRow[debtorsSource.Count];
+			rows = new DataRow[debtorsSource.Count];
 			for (int j = 0; j < debtorsSource.Count; j++)
-				dataRow_0[j] = ((DataRowView)debtorsSource[j]).Row;
+				rows[j] = ((DataRowView)debtorsSource[j]).Row;
 		}
 
 		// Создать документ
-		var saClaim2 = new PrintJob(GetContext().Context(), dataRow_0, GetContext().Job());
-		saClaim2.Run();
+		var printJob = new PrintJob(GetContext().Context(), rows, GetContext().Job());
+		printJob.Run();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
