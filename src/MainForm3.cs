@@ -709,17 +709,17 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Заполнить данные
-		var saSendEmail = default(ProductTable);
+		var approvalTable = default(ProductTable);
 
 		// Выполнить работу
 		do
 		{
 			// Создать и вывести форму для дополнительного ввода
-			var saClaimNote = new PageRangeDialog(GetContext().Context(), DelayMode.ByDebtor);
-			if (!saClaimNote.LoadSettings())
+			var settings = new PageRangeDialog(GetContext().Context(), DelayMode.ByDebtor);
+			if (!settings.LoadSettings())
 			{
 				// Вывести сообщение об ошибке
-				GetContext().Context().ShowErrorMessage(saClaimNote.GetCachedPages(), false);
+				GetContext().Context().ShowErrorMessage(settings.GetCachedPages(), false);
 
 				// Вернуть обычный курсор
 				Cursor = Cursors.Default;
@@ -729,10 +729,10 @@ internal sealed class MainForm3 : Form
 			}
 
 			// Создать класс
-			saSendEmail = new ProductTable(GetContext().Context(), saClaimNote);
+			approvalTable = new ProductTable(GetContext().Context(), settings);
 
 			// Определить вывод данных - адрес или номер договора
-			var fld = (int)saClaimNote.GetRangeFormat() == 0 ? StringTable.bih(-389095403) : StringTable.bih(-389139165);
+			var keyColumn = settings.GetRangeFormat() == ApprovalMode.Server ? StringTable.bih(-389095403) : StringTable.bih(-389139165);
 
 			// Отправить сообщение
 			if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
@@ -744,16 +744,15 @@ internal sealed class MainForm3 : Form
 					foreach (DataRow drow in overdueGrid.SelectedRows)
 					{
 						// Отправить сообщение
-						var drow2 = drow;
-						if (!saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389095386)].ToString(), true))
+						if (!approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389095386)].ToString(), true))
 							break;
 					}
 				}
 				else
 				{
 					// Отправить сообщение
-					var drow2 = ((DataRowView)overdueSource.Current).Row;
-					saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389095386)].ToString(), true);
+					var drow = ((DataRowView)overdueSource.Current).Row;
+					approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389095386)].ToString(), true);
 				}
 			}
 			else
@@ -763,23 +762,22 @@ internal sealed class MainForm3 : Form
 					foreach (DataRow drow in mainGrid.SelectedRows)
 					{
 						// Отправить сообщение
-						var drow2 = drow;
-						if (!saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389124092)].ToString(), true))
+						if (!approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389124092)].ToString(), true))
 							break;
 					}
 				}
 				else
 				{
 					// Отправить сообщение
-					var drow2 = ((DataRowView)debtorsSource.Current).Row;
-					saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389124092)].ToString(), true);
+					var drow = ((DataRowView)debtorsSource.Current).Row;
+					approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389124092)].ToString(), true);
 				}
 			}
 
 			// Вывести результаты
-			saSendEmail.ShowEditor();
+			approvalTable.ShowEditor();
 		}
-		while (saSendEmail.GetIsModified());
+		while (approvalTable.GetIsModified());
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
