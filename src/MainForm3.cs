@@ -887,7 +887,7 @@ internal sealed class MainForm3 : Form
 		// Редактировать сообщение
 		EditDetail(false);
 	}
-	private void EditDetail(bool fg)
+	private void EditDetail(bool editNote)
 	{
 		// Запровалировать экран
 		Cursor = Cursors.WaitCursor;
@@ -896,11 +896,11 @@ internal sealed class MainForm3 : Form
 		var drow = ((DataRowView)detailsSource.Current).Row;
 
 		// Создать класс
-		var saClaim = new EmailSettingsStore(GetContext().Context());
-		if (!saClaim.LoadData())
+		var store = new EmailSettingsStore(GetContext().Context());
+		if (!store.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -910,28 +910,28 @@ internal sealed class MainForm3 : Form
 		}
 		// The store key is built from two columns of the detail row, so a note and a mark belong
 		// to that pair.
-		var txt = string.Format(StringTable.bih(-389120343), drow[StringTable.bih(-389120161)].ToString(), drow[StringTable.bih(-389120136)].ToString());
+		var key = string.Format(StringTable.bih(-389120343), drow[StringTable.bih(-389120161)].ToString(), drow[StringTable.bih(-389120136)].ToString());
 
 		// Проверить какое действие выполнить
-		if (fg)
+		if (editNote)
 		{
 			// Проверить сообщения
-			var sResults = string.Empty;
-			saClaim.TryGetAlias(txt, out sResults);
+			var noteText = string.Empty;
+			store.TryGetAlias(key, out noteText);
 
 			// Создать форму и вывести ее пользователю
-			var saClaimExtend = new NoteRecord(GetContext().Context(), sResults, drow[StringTable.bih(-389120136)].ToString());
+			var note = new NoteRecord(GetContext().Context(), noteText, drow[StringTable.bih(-389120136)].ToString());
 			// Cancelling the dialog leaves without saving, so the store and the row stay
 			// unchanged.
-			if (saClaimExtend.Execute())
+			if (note.Execute())
 			{
 				// Сохранить введенное значение
-				saClaim.SetAlias(txt, saClaimExtend.GetText());
+				store.SetAlias(key, note.GetText());
 			}
 			else
 			{
 				// Уничтожить класс
-				saClaim = default;
+				store = default;
 
 				// Вернуть обычный курсор
 				Cursor = Cursors.Default;
@@ -943,14 +943,14 @@ internal sealed class MainForm3 : Form
 		else
 		{
 			// Переключить отметку записи
-			saClaim.SetExcludedDebtor(txt, !(bool)drow[StringTable.bih(-389137611)]);
+			store.SetExcludedDebtor(key, !(bool)drow[StringTable.bih(-389137611)]);
 		}
 
 		// Сохранить изменения
-		if (!saClaim.SaveData())
+		if (!store.SaveData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -960,24 +960,24 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Обновить таблицу
-		if (fg)
+		if (editNote)
 		{
 			// The value is read back from the store rather than taken from the dialog.
 			// AcceptChanges ends the edit and commits it, so the row is not left marked as
 			// modified in the DataSet.
 			drow.BeginEdit();
-			drow[StringTable.bih(-389103053)] = saClaim.ResolveAlias(txt);
+			drow[StringTable.bih(-389103053)] = store.ResolveAlias(key);
 			drow.AcceptChanges();
 		}
 		else
 		{
 			drow.BeginEdit();
-			drow[StringTable.bih(-389137611)] = saClaim.IsExcludedDebtor(txt);
+			drow[StringTable.bih(-389137611)] = store.IsExcludedDebtor(key);
 			drow.AcceptChanges();
 		}
 
 		// Уничтожить класс
-		saClaim = default;
+		store = default;
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
@@ -1004,11 +1004,11 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Создать класс
-		var saClaim = new EmailSettingsStore(GetContext().Context());
-		if (!saClaim.LoadData())
+		var store = new EmailSettingsStore(GetContext().Context());
+		if (!store.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1018,11 +1018,11 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Удалить сообщение
-		saClaim.ValidateEmailList(drow[StringTable.bih(-389102908)].ToString());
-		if (!saClaim.SaveData())
+		store.ValidateEmailList(drow[StringTable.bih(-389102908)].ToString());
+		if (!store.SaveData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1032,7 +1032,7 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Уничтожить класс
-		saClaim = default;
+		store = default;
 
 		// Обновить данные в таблице
 		RefreshNoteFlags();
@@ -1063,25 +1063,22 @@ internal sealed class MainForm3 : Form
 	}
 	private void RefreshNoteFlags()
 	{
-		var drow = default(DataRow);
-
 		// Проверяем кол-во сообщений
-		var saClaim = new EmailSettingsStore(GetContext().Context());
-		if (!saClaim.LoadData())
+		var store = new EmailSettingsStore(GetContext().Context());
+		if (!store.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Выйти из метода
 			return;
 		}
 
 		// Добавить в таблицу отметку о сообщениях
-		foreach (DataRow drow_ in GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122948)].Rows)
+		foreach (DataRow drow in GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122948)].Rows)
 		{
-			drow = drow_;
 			drow.BeginEdit();
-			drow[StringTable.bih(-389150241)] = saClaim.ContainsIgnoredEmail(drow[StringTable.bih(-389102908)].ToString());
+			drow[StringTable.bih(-389150241)] = store.ContainsIgnoredEmail(drow[StringTable.bih(-389102908)].ToString());
 			drow.AcceptChanges();
 		}
 	}
