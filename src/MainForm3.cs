@@ -115,10 +115,10 @@ internal sealed class MainForm3 : Form
 		return context;
 	}
 
-	public void SetContext(ReportExporter dvrMain)
+	public void SetContext(ReportExporter value)
 	{
 		// Установить значения
-		context = dvrMain;
+		context = value;
 	}
 
 	public bool Initialize()
@@ -1052,10 +1052,10 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Получить сообщения и подготовить данные
-		var saClaimRemind = new CreateFileCommand(GetContext().Context());
-		saClaimRemind.CreateFile();
+		var command = new CreateFileCommand(GetContext().Context());
+		command.CreateFile();
 		// Flags are refreshed only when the file was actually created.
-		if (saClaimRemind.IsCreated())
+		if (command.IsCreated())
 			RefreshNoteFlags();
 
 		// Вернуть обычный курсор
@@ -1096,14 +1096,14 @@ internal sealed class MainForm3 : Form
 		var drow = ((DataRowView)debtorsSource.Current).Row;
 
 		// Создать форму и вывести ее пользователю
-		var saClaimNote = new RenameDialog(GetContext().Context(), drow[StringTable.bih(-389102908)].ToString(), string.Format(StringTable.bih(-389103953), drow[StringTable.bih(-389124092)].ToString()));
-		saClaimNote.SetHeader(StringTable.bih(-389103922));
+		var dialog = new RenameDialog(GetContext().Context(), drow[StringTable.bih(-389102908)].ToString(), string.Format(StringTable.bih(-389103953), drow[StringTable.bih(-389124092)].ToString()));
+		dialog.SetHeader(StringTable.bih(-389103922));
 		// The row is changed only if the dialog confirms. Flags are refreshed in both cases.
-		if (saClaimNote.Execute())
+		if (dialog.Execute())
 		{
 			// Изменить запись в таблице
 			drow.BeginEdit();
-			drow[StringTable.bih(-389102908)] = saClaimNote.GetValue();
+			drow[StringTable.bih(-389102908)] = dialog.GetValue();
 			drow.AcceptChanges();
 		}
 
@@ -1191,8 +1191,8 @@ internal sealed class MainForm3 : Form
 		var drow = ((DataRowView)detailsSource.Current).Row;
 
 		// Создать класс
-		var xEntity = new ObjectViewerLauncher(GetContext().Context(), (RecordKind)(int)drow[StringTable.bih(-389120194)], (int)drow[StringTable.bih(-389120145)], (int)drow[StringTable.bih(-389120184)], this);
-		xEntity.Launch();
+		var launcher = new ObjectViewerLauncher(GetContext().Context(), (RecordKind)(int)drow[StringTable.bih(-389120194)], (int)drow[StringTable.bih(-389120145)], (int)drow[StringTable.bih(-389120184)], this);
+		launcher.Launch();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
