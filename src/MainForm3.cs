@@ -540,9 +540,8 @@ internal sealed class MainForm3 : Form
 		}
 	}
 
-	private void MainGrid_CellMouseDoubleClick(object v0, DataGridViewCellMouseEventArgs v1)
+	private void MainGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 	{
-		var e = v1;
 		// A double-click on a column header only sorts. It must not start sending.
 		if (e.RowIndex == -1) // Выбран загаловок
 			return;
@@ -552,9 +551,8 @@ internal sealed class MainForm3 : Form
 			sendButton.PerformClick();
 	}
 
-	private void OverdueGrid_CellMouseDoubleClick(object v0, DataGridViewCellMouseEventArgs v1)
+	private void OverdueGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 	{
-		var e = v1;
 		if (e.RowIndex == -1) // Выбран загаловок
 			return;
 
@@ -585,9 +583,8 @@ internal sealed class MainForm3 : Form
 		}
 	}
 
-	private void DetailsGrid_CellMouseDoubleClick(object v0, DataGridViewCellMouseEventArgs v1)
+	private void DetailsGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 	{
-		var e = v1;
 		if (e.RowIndex == -1) // Выбран загаловок
 			return;
 
@@ -1169,10 +1166,8 @@ internal sealed class MainForm3 : Form
 	{
 		mainGrid.UnSelectAll();
 	}
-	private void Form_KeyDown(object v0, KeyEventArgs v1)
+	private void Form_KeyDown(object sender, KeyEventArgs e)
 	{
-		var e = v1;
-
 		// Проверить нажатие Enter
 		if (e.KeyValue == 13)
 			sendButton.PerformClick();
