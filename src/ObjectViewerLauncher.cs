@@ -17,11 +17,11 @@ internal sealed class ObjectViewerLauncher
 
     private IWin32Window owner;
 
-    public ObjectViewerLauncher(ImportController Program, RecordKind outputType, object objectId, int rptType, IWin32Window parentWindow)
+    public ObjectViewerLauncher(ImportController session, RecordKind kind, object objectId, int viewerId, IWin32Window parentWindow)
     {
-        Session(Program);
-        TargetKind(outputType);
-        ViewerId(rptType);
+        Session(session);
+        TargetKind(kind);
+        ViewerId(viewerId);
         ObjectKey(objectId);
         Owner(parentWindow);
     }
@@ -31,9 +31,9 @@ internal sealed class ObjectViewerLauncher
         return session;
     }
 
-    public void Session(ImportController Program)
+    public void Session(ImportController value)
     {
-        session = Program;
+        session = value;
     }
 
     public RecordKind TargetKind()
@@ -41,9 +41,9 @@ internal sealed class ObjectViewerLauncher
         return targetKind;
     }
 
-    public void TargetKind(RecordKind outputType)
+    public void TargetKind(RecordKind kind)
     {
-        targetKind = outputType;
+        targetKind = kind;
     }
 
     public int ViewerId()
@@ -51,9 +51,9 @@ internal sealed class ObjectViewerLauncher
         return viewerId;
     }
 
-    public void ViewerId(int rptType)
+    public void ViewerId(int value)
     {
-        viewerId = rptType;
+        viewerId = value;
     }
 
     public object ObjectKey()
