@@ -16,10 +16,10 @@ internal sealed class CreateFileCommand
 
     private string lockFilePath = string.Empty;
 
-    public CreateFileCommand(ImportController Program)
+    public CreateFileCommand(ImportController session)
     {
-        Session(Program);
-        lockFilePath = string.Format(StringTable.Get(-389147092), (object)Session().FormatDataName());
+        Session(session);
+        lockFilePath = string.Format(StringTable.Get(-389147092), Session().FormatDataName());
         IsCreated(false);
     }
 
@@ -28,9 +28,9 @@ internal sealed class CreateFileCommand
         return session;
     }
 
-    public void Session(ImportController Program)
+    public void Session(ImportController value)
     {
-        session = Program;
+        session = value;
     }
 
     public EmailSettingsStore Validator()
@@ -69,17 +69,16 @@ internal sealed class CreateFileCommand
     /// </summary>
     public bool CreateFile()
     {
-        bool result = false;
         if (!Validate())
         {
             Session().ShowErrorMessage(ErrorMessage(), false);
-            return result;
+            return false;
         }
 
         if (RemoveTargetFile())
         {
             Session().ShowErrorMessage(StringTable.Get(-389147085), false);
-            return result;
+            return false;
         }
 
         // CreateNew with FileShare.None throws if the file appeared after the delete check, so a
@@ -92,7 +91,7 @@ internal sealed class CreateFileCommand
                 recordListForm.RecordModel = this;
                 if (recordListForm.ShowDialog() == DialogResult.OK)
                 {
-                    result = true;
+                    return true;
                 }
             }
         }
@@ -103,23 +102,19 @@ internal sealed class CreateFileCommand
             lockStream.Dispose();
         }
 
-        return result;
+        return false;
     }
 
     public bool Validate()
     {
-        bool result = false;
         Validator(new EmailSettingsStore(Session()));
         if (!Validator().LoadData())
         {
             ErrorMessage(Validator().GetLastError());
-        }
-        else
-        {
-            result = true;
+            return false;
         }
 
-        return result;
+        return true;
     }
 
     /// <summary>
@@ -128,20 +123,18 @@ internal sealed class CreateFileCommand
     /// </summary>
     public bool RemoveTargetFile()
     {
-        bool result = false;
         if (File.Exists(lockFilePath))
         {
             try
             {
-                string pathToBePurged = lockFilePath;
-                File.Delete(pathToBePurged);
+                File.Delete(lockFilePath);
             }
             catch
             {
-                result = true;
+                return true;
             }
         }
 
-        return result;
+        return false;
     }
 }
