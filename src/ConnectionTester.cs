@@ -9,18 +9,18 @@ sealed class ConnectionTester // Содержит параметры работ�
     #region << ВЫБОРКА >>
     private ImportController globalSettings;         // глобальные настройки
     private EmailSettingsStore mailSettings;            // настройки отправки почты
-    private string mailFromAdrr;        // проверяемый адрес почты
-    private string sendBody;            // текст последней ошибки
+    private string targetAddress;        // проверяемый адрес почты
+    private string lastError;            // текст последней ошибки
     #endregion
 
     #region << КОНСТРУКТОР >>
     /// <summary>Конструктор</summary>
     /// <param name="cfg">Глобальные настройки программы</param>
-    /// <param name="_RunIn">Настройки отправки почты</param>
-    public ConnectionTester(ImportController cfg, EmailSettingsStore _RunIn)
+    /// <param name="settingsStore">Настройки отправки почты</param>
+    public ConnectionTester(ImportController cfg, EmailSettingsStore settingsStore)
     {
         this.SetConfig(cfg);
-        this.SetProfile(_RunIn);
+        this.SetProfile(settingsStore);
 
         // Runs after both setters, so the address to check always starts as an empty string.
         this.Initialize();
@@ -46,19 +46,19 @@ sealed class ConnectionTester // Содержит параметры работ�
     }
     public string GetTarget()        // проверяемый адрес почты
     {
-        return this.mailFromAdrr;
+        return this.targetAddress;
     }
     public void SetTarget(string value)
     {
-        this.mailFromAdrr = value;
+        this.targetAddress = value;
     }
     public string GetErrorMessage()            // текст последней ошибки
     {
-        return this.sendBody;
+        return this.lastError;
     }
     private void SetErrorMessage(string value)
     {
-        this.sendBody = value;
+        this.lastError = value;
     }
     #endregion 
 
@@ -68,30 +68,25 @@ sealed class ConnectionTester // Содержит параметры работ�
     /// </summary>
     public bool EditConnection()
     {
-        bool r = false;
-
         // Returns true only when the user confirms the form with OK; cancelling or closing it
         // gives false.
         if (!this.ShowEditForm())
         {
-            return r;
+            return false;
         }
 
-        r = true;
-        return r;
+        return true;
     }
 
     /// <summary>Проверяет адрес и сохраняет настройки почты. Возвращает TRUE при успехе.
     /// </summary>
     public bool TestConnection()
     {
-        bool r = false;
-
         // A refused address list stops here with the store's error, before anything is saved.
         if (!this.GetProfile().ValidateEmailList(this.GetTarget()))
         {
             this.SetErrorMessage(this.GetProfile().GetLastError());
-            return r;
+            return false;
         }
 
         // On a failed save, the store's last error is copied here so callers can read it with
@@ -99,11 +94,10 @@ sealed class ConnectionTester // Содержит параметры работ�
         if (!this.GetProfile().SaveData())
         {
             this.SetErrorMessage(this.GetProfile().GetLastError());
-            return r;
+            return false;
         }
 
-        r = true;
-        return r;
+        return true;
     }
 
     #endregion 
@@ -114,18 +108,16 @@ sealed class ConnectionTester // Содержит параметры работ�
     /// </summary>
     private bool ShowEditForm()
     {
-        bool r = false;
-
         // The form is disposed when the using block ends, after its result has been read.
         using (EmailEntryForm form = new EmailEntryForm())
         {
             form.SetModel(this);
             if (form.ShowDialog() == DialogResult.OK)
             {
-                r = true;
+                return true;
             }
         }
-        return r;
+        return false;
     }
     #endregion
 
