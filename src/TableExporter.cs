@@ -13,10 +13,10 @@ internal sealed class TableExporter
     /// <summary>
     /// Конструктор
     /// </summary>
-    public TableExporter(ImportController cp, string cq)
+    public TableExporter(ImportController session, string reportTitle)
     {
-        Session(cp);
-        ReportTitle(cq);
+        Session(session);
+        ReportTitle(reportTitle);
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ internal sealed class TableExporter
     /// </summary>
     public DataSet BuildSummaryDataSet()
     {
-        // Builds a one-row header table from the session's run data, the year of the cfe date and
+        // Builds a one-row header table from the session's run data, the year of the GetYear date and
         // the report title.
         DataSet mdsHead = new DataSet(StringTable.bih(-389109165));
         DataTable mdtMain = new DataTable(StringTable.bih(-389137630));
@@ -82,7 +82,7 @@ internal sealed class TableExporter
     /// <summary>
     /// Метод выборки строк таблицы
     /// </summary>
-    public DataTable CopyRows(BindingSource boSource, string tableName, bool single, DataSet dSet, DataRow[] ds)
+    public DataTable CopyRows(BindingSource boSource, string tableName, bool single, DataSet dSet, DataRow[] rows)
     {
         DataTable objOutTable = null;
         // Without a DataSet, the structure comes from the binding source's table and is renamed;
@@ -99,10 +99,10 @@ internal sealed class TableExporter
         DataRow drNew, dr;
         // Precedence: an explicit row list first, then the current row when single is set,
         // otherwise all rows in the current view order and filter.
-        if (ds != null)
+        if (rows != null)
         {
             int ind;
-            foreach (DataRow r in ds)
+            foreach (DataRow r in rows)
             {
                 // Rows are located by their Guid key in the binding source; rows not visible there
                 // are skipped without notice.
