@@ -39,18 +39,17 @@ internal sealed class EmailEntryForm : Form
 
     bool ValidateInput()
     {
-        bool result = false;
         // Blank or whitespace-only input stops here with a message, before the format check runs.
         if (string.IsNullOrEmpty(emailTextBox.Text.Trim()))
         {
             GetModel().GetConfig().ShowInfoMessage(StringTable.Get(-389147604), false);
-            return result;
+            return false;
         }
         string error = string.Empty;
         if (!Helpers.GridHelpers.ValidateEmail(emailTextBox.Text, out error))
         {
             GetModel().GetConfig().ShowInfoMessage(error, false);
-            return result;
+            return false;
         }
         // The target is set before the test, so a failed test still leaves the model holding the
         // new address.
@@ -58,10 +57,9 @@ internal sealed class EmailEntryForm : Form
         if (!GetModel().TestConnection())
         {
             GetModel().GetConfig().ShowErrorMessage(GetModel().GetErrorMessage(), false);
-            return result;
+            return false;
         }
-        result = true;
-        return result;
+        return true;
     }
 
     private void OnCancelClick(object sender, EventArgs e)

@@ -68,20 +68,18 @@ internal sealed class InputDialog : System.Windows.Forms.Form
     /// </summary>
     private bool ValidateAndSave()
     {
-        bool result = false;
         if (!string.IsNullOrEmpty(valueTextBox.Text.Trim()))
         {
             string error = string.Empty;
             if (!Helpers.GridHelpers.ValidateEmail(valueTextBox.Text, out error))
             {
                 Settings.GetController().ShowInfoMessage(error, false);
-                return result;
+                return false;
             }
         }
 
         Settings.SetValue(valueTextBox.Text);
-        result = true;
-        return result;
+        return true;
     }
 
     private void CancelButton_Click(object sender, System.EventArgs e)
