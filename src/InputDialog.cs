@@ -170,11 +170,7 @@ internal sealed class InputDialog : System.Windows.Forms.Form
         valuePage.SuspendLayout();
         hintPanel.SuspendLayout();
         this.SuspendLayout();
-        System.Windows.Forms.ToolStripItemCollection items = toolStrip.Items;
-        System.Windows.Forms.ToolStripItem[] buttons = new System.Windows.Forms.ToolStripItem[2];
-        buttons[0] = okButton;
-        buttons[1] = cancelButton;
-        items.AddRange(buttons);
+        toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { okButton, cancelButton });
         toolStrip.Location = new System.Drawing.Point(0, 0);
         toolStrip.Name = StringTable.bih(-389131146);
         toolStrip.ShowItemToolTips = false;
