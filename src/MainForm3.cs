@@ -429,14 +429,14 @@ internal sealed class MainForm3 : Form
 	{
 		// Report, send and print are enabled only while the active list has at least one row. With
 		// an empty result all three are disabled.
-		bool rtn = true;
+		bool enabled = true;
 		if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
-			rtn = overdueSource.Count > 0;
+			enabled = overdueSource.Count > 0;
 		else
-			rtn = debtorsSource.Count > 0;
-		reportButton.Enabled = rtn;
-		sendButton.Enabled = rtn;
-		printButton.Enabled = rtn;
+			enabled = debtorsSource.Count > 0;
+		reportButton.Enabled = enabled;
+		sendButton.Enabled = enabled;
+		printButton.Enabled = enabled;
 	}
 
 	protected void PaintMainGridIcons(object v0, DataGridViewCellPaintingEventArgs v1)
@@ -1132,12 +1132,12 @@ internal sealed class MainForm3 : Form
 		else
 		{
 			// Создать класс
-			var se = new ProcessStartInfo();
-			se.UseShellExecute = true;
-			se.FileName = drow[StringTable.bih(-389113637)].ToString();
+			var startInfo = new ProcessStartInfo();
+			startInfo.UseShellExecute = true;
+			startInfo.FileName = drow[StringTable.bih(-389113637)].ToString();
 			try
 			{
-				Process.Start(se);
+				Process.Start(startInfo);
 			}
 			catch (Exception ex)
 			{
