@@ -68,20 +68,18 @@ internal sealed class InputDialog : System.Windows.Forms.Form
     /// </summary>
     private bool ValidateAndSave()
     {
-        bool result = false;
         if (!string.IsNullOrEmpty(valueTextBox.Text.Trim()))
         {
             string error = string.Empty;
             if (!Helpers.GridHelpers.ValidateEmail(valueTextBox.Text, out error))
             {
                 Settings.GetController().ShowInfoMessage(error, false);
-                return result;
+                return false;
             }
         }
 
         Settings.SetValue(valueTextBox.Text);
-        result = true;
-        return result;
+        return true;
     }
 
     private void CancelButton_Click(object sender, System.EventArgs e)
@@ -172,11 +170,7 @@ internal sealed class InputDialog : System.Windows.Forms.Form
         valuePage.SuspendLayout();
         hintPanel.SuspendLayout();
         this.SuspendLayout();
-        System.Windows.Forms.ToolStripItemCollection items = toolStrip.Items;
-        System.Windows.Forms.ToolStripItem[] buttons = new System.Windows.Forms.ToolStripItem[2];
-        buttons[0] = okButton;
-        buttons[1] = cancelButton;
-        items.AddRange(buttons);
+        toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { okButton, cancelButton });
         toolStrip.Location = new System.Drawing.Point(0, 0);
         toolStrip.Name = StringTable.bih(-389131146);
         toolStrip.ShowItemToolTips = false;

@@ -115,10 +115,10 @@ internal sealed class MainForm3 : Form
 		return context;
 	}
 
-	public void SetContext(ReportExporter dvrMain)
+	public void SetContext(ReportExporter value)
 	{
 		// Установить значения
-		context = dvrMain;
+		context = value;
 	}
 
 	public bool Initialize()
@@ -429,14 +429,14 @@ internal sealed class MainForm3 : Form
 	{
 		// Report, send and print are enabled only while the active list has at least one row. With
 		// an empty result all three are disabled.
-		bool rtn = true;
+		bool enabled = true;
 		if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
-			rtn = overdueSource.Count > 0;
+			enabled = overdueSource.Count > 0;
 		else
-			rtn = debtorsSource.Count > 0;
-		reportButton.Enabled = rtn;
-		sendButton.Enabled = rtn;
-		printButton.Enabled = rtn;
+			enabled = debtorsSource.Count > 0;
+		reportButton.Enabled = enabled;
+		sendButton.Enabled = enabled;
+		printButton.Enabled = enabled;
 	}
 
 	protected void PaintMainGridIcons(object v0, DataGridViewCellPaintingEventArgs v1)
@@ -540,9 +540,8 @@ internal sealed class MainForm3 : Form
 		}
 	}
 
-	private void MainGrid_CellMouseDoubleClick(object v0, DataGridViewCellMouseEventArgs v1)
+	private void MainGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 	{
-		var e = v1;
 		// A double-click on a column header only sorts. It must not start sending.
 		if (e.RowIndex == -1) // Выбран загаловок
 			return;
@@ -552,9 +551,8 @@ internal sealed class MainForm3 : Form
 			sendButton.PerformClick();
 	}
 
-	private void OverdueGrid_CellMouseDoubleClick(object v0, DataGridViewCellMouseEventArgs v1)
+	private void OverdueGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 	{
-		var e = v1;
 		if (e.RowIndex == -1) // Выбран загаловок
 			return;
 
@@ -585,9 +583,8 @@ internal sealed class MainForm3 : Form
 		}
 	}
 
-	private void DetailsGrid_CellMouseDoubleClick(object v0, DataGridViewCellMouseEventArgs v1)
+	private void DetailsGrid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 	{
-		var e = v1;
 		if (e.RowIndex == -1) // Выбран загаловок
 			return;
 
@@ -633,33 +630,33 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Создать новый документ
-		ReportKind gg = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid ? ReportKind.rep_deposits : ReportKind.rep_debts;
+		ReportKind kind = GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid ? ReportKind.rep_deposits : ReportKind.rep_debts;
 		// The report gets its own DataSet made from copies. Rows are taken from debtorsSource, so
 		// the current sort and filter apply, and the child rows for those copies are added with a
 		// new relation named separately from the live one.
-		var cvd = new TableExporter(GetContext().Context(), mainTitleLabel.Text);
-		DataSet ds = cvd.BuildSummaryDataSet();
-		DataTable dt = cvd.CopyRows(debtorsSource, StringTable.bih(-389122948), false, GetContext().Job().GetDataSet(), null);
+		var exporter = new TableExporter(GetContext().Context(), mainTitleLabel.Text);
+		DataSet ds = exporter.BuildSummaryDataSet();
+		DataTable dt = exporter.CopyRows(debtorsSource, StringTable.bih(-389122948), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt);
-		DataTable dt2 = cvd.CopyChildRows(dt, StringTable.bih(-389129542), GetContext().Job().GetDataSet(), StringTable.bih(-389122176), StringTable.bih(-389122141));
+		DataTable dt2 = exporter.CopyChildRows(dt, StringTable.bih(-389129542), GetContext().Job().GetDataSet(), StringTable.bih(-389122176), StringTable.bih(-389122141));
 		ds.Tables.Add(dt2);
 		var rel = new DataRelation(StringTable.bih(-389103980), ds.Tables[StringTable.bih(-389122948)].Columns[StringTable.bih(-389129542)], ds.Tables[StringTable.bih(-389122176)].Columns[StringTable.bih(-389122141)]);
 		ds.Relations.Add(rel);
-		var bs3 = new BindingSource();
-		bs3.DataSource = GetContext().Job().GetDataSet().Tables[StringTable.bih(-389095299)];
-		DataTable dt3 = cvd.CopyRows(bs3, StringTable.bih(-389095299), false, GetContext().Job().GetDataSet(), null);
+		var groupsSource = new BindingSource();
+		groupsSource.DataSource = GetContext().Job().GetDataSet().Tables[StringTable.bih(-389095299)];
+		DataTable dt3 = exporter.CopyRows(groupsSource, StringTable.bih(-389095299), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt3);
-		// The integer value of ReportKind is passed on. The cec flag sets amq and inverts amr, ams
+		// The integer value of ReportKind is passed on. The IsVerbose flag sets amq and inverts amr, ams
 		// and amt, so those options always hold opposite values.
-		DatabaseSync saVatLsOrderForm = new DatabaseSync((int)gg, ds, GetContext().Context().GetAppDirectory(), GetContext().Context().FormatDataPath(), true);
-		saVatLsOrderForm.amr(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.ams(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.amt(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.amz(true);
-		saVatLsOrderForm.ana(true);
-		saVatLsOrderForm.anb(true);
-		saVatLsOrderForm.amq(GetContext().Context().IsVerbose());
-		saVatLsOrderForm.anh();
+		DatabaseSync report = new DatabaseSync((int)kind, ds, GetContext().Context().GetAppDirectory(), GetContext().Context().FormatDataPath(), true);
+		report.amr(!GetContext().Context().IsVerbose());
+		report.ams(!GetContext().Context().IsVerbose());
+		report.amt(!GetContext().Context().IsVerbose());
+		report.amz(true);
+		report.ana(true);
+		report.anb(true);
+		report.amq(GetContext().Context().IsVerbose());
+		report.anh();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
@@ -675,24 +672,24 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Документ создается по выбранным строкам (если таковые имеются)
-		DataRow[] dataRow_0 = null;
+		DataRow[] rows = null;
 		// When rows are selected, only they are printed. Otherwise every row in the current view
 		// of debtorsSource is printed in its displayed sort order. Hidden or filtered-out rows are
 		// never included.
 		if (mainGrid.SelectedCount > 0)
 		{
-			dataRow_0 = mainGrid.SelectedRows;
+			rows = mainGrid.SelectedRows;
 		}
 		else
 		{
-			dataRow_0 = new DataRow[debtorsSource.Count];
+			rows = new DataRow[debtorsSource.Count];
 			for (int j = 0; j < debtorsSource.Count; j++)
-				dataRow_0[j] = ((DataRowView)debtorsSource[j]).Row;
+				rows[j] = ((DataRowView)debtorsSource[j]).Row;
 		}
 
 		// Создать документ
-		var saClaim2 = new PrintJob(GetContext().Context(), dataRow_0, GetContext().Job());
-		saClaim2.Run();
+		var printJob = new PrintJob(GetContext().Context(), rows, GetContext().Job());
+		printJob.Run();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
@@ -709,17 +706,17 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Заполнить данные
-		var saSendEmail = default(ProductTable);
+		var approvalTable = default(ProductTable);
 
 		// Выполнить работу
 		do
 		{
 			// Создать и вывести форму для дополнительного ввода
-			var saClaimNote = new PageRangeDialog(GetContext().Context(), DelayMode.ByDebtor);
-			if (!saClaimNote.LoadSettings())
+			var settings = new PageRangeDialog(GetContext().Context(), DelayMode.ByDebtor);
+			if (!settings.LoadSettings())
 			{
 				// Вывести сообщение об ошибке
-				GetContext().Context().ShowErrorMessage(saClaimNote.GetCachedPages(), false);
+				GetContext().Context().ShowErrorMessage(settings.GetCachedPages(), false);
 
 				// Вернуть обычный курсор
 				Cursor = Cursors.Default;
@@ -729,10 +726,10 @@ internal sealed class MainForm3 : Form
 			}
 
 			// Создать класс
-			saSendEmail = new ProductTable(GetContext().Context(), saClaimNote);
+			approvalTable = new ProductTable(GetContext().Context(), settings);
 
 			// Определить вывод данных - адрес или номер договора
-			var fld = (int)saClaimNote.GetRangeFormat() == 0 ? StringTable.bih(-389095403) : StringTable.bih(-389139165);
+			var keyColumn = settings.GetRangeFormat() == ApprovalMode.Server ? StringTable.bih(-389095403) : StringTable.bih(-389139165);
 
 			// Отправить сообщение
 			if (GetContext().Job().GetSettings().GetMode() == DelayMode.ByDebtor)
@@ -744,16 +741,15 @@ internal sealed class MainForm3 : Form
 					foreach (DataRow drow in overdueGrid.SelectedRows)
 					{
 						// Отправить сообщение
-						var drow2 = drow;
-						if (!saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389095386)].ToString(), true))
+						if (!approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389095386)].ToString(), true))
 							break;
 					}
 				}
 				else
 				{
 					// Отправить сообщение
-					var drow2 = ((DataRowView)overdueSource.Current).Row;
-					saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389095386)].ToString(), true);
+					var drow = ((DataRowView)overdueSource.Current).Row;
+					approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389095386)].ToString(), true);
 				}
 			}
 			else
@@ -763,23 +759,22 @@ internal sealed class MainForm3 : Form
 					foreach (DataRow drow in mainGrid.SelectedRows)
 					{
 						// Отправить сообщение
-						var drow2 = drow;
-						if (!saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389124092)].ToString(), true))
+						if (!approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389124092)].ToString(), true))
 							break;
 					}
 				}
 				else
 				{
 					// Отправить сообщение
-					var drow2 = ((DataRowView)debtorsSource.Current).Row;
-					saSendEmail.AddItem(drow2[fld].ToString(), drow2[StringTable.bih(-389124092)].ToString(), true);
+					var drow = ((DataRowView)debtorsSource.Current).Row;
+					approvalTable.AddItem(drow[keyColumn].ToString(), drow[StringTable.bih(-389124092)].ToString(), true);
 				}
 			}
 
 			// Вывести результаты
-			saSendEmail.ShowEditor();
+			approvalTable.ShowEditor();
 		}
-		while (saSendEmail.GetIsModified());
+		while (approvalTable.GetIsModified());
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
@@ -889,7 +884,7 @@ internal sealed class MainForm3 : Form
 		// Редактировать сообщение
 		EditDetail(false);
 	}
-	private void EditDetail(bool fg)
+	private void EditDetail(bool editNote)
 	{
 		// Запровалировать экран
 		Cursor = Cursors.WaitCursor;
@@ -898,11 +893,11 @@ internal sealed class MainForm3 : Form
 		var drow = ((DataRowView)detailsSource.Current).Row;
 
 		// Создать класс
-		var saClaim = new EmailSettingsStore(GetContext().Context());
-		if (!saClaim.LoadData())
+		var store = new EmailSettingsStore(GetContext().Context());
+		if (!store.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -912,28 +907,28 @@ internal sealed class MainForm3 : Form
 		}
 		// The store key is built from two columns of the detail row, so a note and a mark belong
 		// to that pair.
-		var txt = string.Format(StringTable.bih(-389120343), drow[StringTable.bih(-389120161)].ToString(), drow[StringTable.bih(-389120136)].ToString());
+		var key = string.Format(StringTable.bih(-389120343), drow[StringTable.bih(-389120161)].ToString(), drow[StringTable.bih(-389120136)].ToString());
 
 		// Проверить какое действие выполнить
-		if (fg)
+		if (editNote)
 		{
 			// Проверить сообщения
-			var sResults = string.Empty;
-			saClaim.TryGetAlias(txt, out sResults);
+			var noteText = string.Empty;
+			store.TryGetAlias(key, out noteText);
 
 			// Создать форму и вывести ее пользователю
-			var saClaimExtend = new NoteRecord(GetContext().Context(), sResults, drow[StringTable.bih(-389120136)].ToString());
+			var note = new NoteRecord(GetContext().Context(), noteText, drow[StringTable.bih(-389120136)].ToString());
 			// Cancelling the dialog leaves without saving, so the store and the row stay
 			// unchanged.
-			if (saClaimExtend.bwh())
+			if (note.Execute())
 			{
 				// Сохранить введенное значение
-				saClaim.SetAlias(txt, saClaimExtend.GetText());
+				store.SetAlias(key, note.GetText());
 			}
 			else
 			{
 				// Уничтожить класс
-				saClaim = default;
+				store = default;
 
 				// Вернуть обычный курсор
 				Cursor = Cursors.Default;
@@ -945,14 +940,14 @@ internal sealed class MainForm3 : Form
 		else
 		{
 			// Переключить отметку записи
-			saClaim.SetExcludedDebtor(txt, !(bool)drow[StringTable.bih(-389137611)]);
+			store.SetExcludedDebtor(key, !(bool)drow[StringTable.bih(-389137611)]);
 		}
 
 		// Сохранить изменения
-		if (!saClaim.SaveData())
+		if (!store.SaveData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -962,24 +957,24 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Обновить таблицу
-		if (fg)
+		if (editNote)
 		{
 			// The value is read back from the store rather than taken from the dialog.
 			// AcceptChanges ends the edit and commits it, so the row is not left marked as
 			// modified in the DataSet.
 			drow.BeginEdit();
-			drow[StringTable.bih(-389103053)] = saClaim.ResolveAlias(txt);
+			drow[StringTable.bih(-389103053)] = store.ResolveAlias(key);
 			drow.AcceptChanges();
 		}
 		else
 		{
 			drow.BeginEdit();
-			drow[StringTable.bih(-389137611)] = saClaim.IsExcludedDebtor(txt);
+			drow[StringTable.bih(-389137611)] = store.IsExcludedDebtor(key);
 			drow.AcceptChanges();
 		}
 
 		// Уничтожить класс
-		saClaim = default;
+		store = default;
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
@@ -1006,11 +1001,11 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Создать класс
-		var saClaim = new EmailSettingsStore(GetContext().Context());
-		if (!saClaim.LoadData())
+		var store = new EmailSettingsStore(GetContext().Context());
+		if (!store.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1020,11 +1015,11 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Удалить сообщение
-		saClaim.ValidateEmailList(drow[StringTable.bih(-389102908)].ToString());
-		if (!saClaim.SaveData())
+		store.ValidateEmailList(drow[StringTable.bih(-389102908)].ToString());
+		if (!store.SaveData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Вернуть обычный курсор
 			Cursor = Cursors.Default;
@@ -1034,7 +1029,7 @@ internal sealed class MainForm3 : Form
 		}
 
 		// Уничтожить класс
-		saClaim = default;
+		store = default;
 
 		// Обновить данные в таблице
 		RefreshNoteFlags();
@@ -1054,10 +1049,10 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.WaitCursor;
 
 		// Получить сообщения и подготовить данные
-		var saClaimRemind = new CreateFileCommand(GetContext().Context());
-		saClaimRemind.CreateFile();
+		var command = new CreateFileCommand(GetContext().Context());
+		command.CreateFile();
 		// Flags are refreshed only when the file was actually created.
-		if (saClaimRemind.IsCreated())
+		if (command.IsCreated())
 			RefreshNoteFlags();
 
 		// Вернуть обычный курсор
@@ -1065,25 +1060,22 @@ internal sealed class MainForm3 : Form
 	}
 	private void RefreshNoteFlags()
 	{
-		var drow = default(DataRow);
-
 		// Проверяем кол-во сообщений
-		var saClaim = new EmailSettingsStore(GetContext().Context());
-		if (!saClaim.LoadData())
+		var store = new EmailSettingsStore(GetContext().Context());
+		if (!store.LoadData())
 		{
 			// Вывести сообщение об ошибке
-			GetContext().Context().ShowErrorMessage(saClaim.GetLastError(), false);
+			GetContext().Context().ShowErrorMessage(store.GetLastError(), false);
 
 			// Выйти из метода
 			return;
 		}
 
 		// Добавить в таблицу отметку о сообщениях
-		foreach (DataRow drow_ in GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122948)].Rows)
+		foreach (DataRow drow in GetContext().Job().GetDataSet().Tables[StringTable.bih(-389122948)].Rows)
 		{
-			drow = drow_;
 			drow.BeginEdit();
-			drow[StringTable.bih(-389150241)] = saClaim.ContainsIgnoredEmail(drow[StringTable.bih(-389102908)].ToString());
+			drow[StringTable.bih(-389150241)] = store.ContainsIgnoredEmail(drow[StringTable.bih(-389102908)].ToString());
 			drow.AcceptChanges();
 		}
 	}
@@ -1101,14 +1093,14 @@ internal sealed class MainForm3 : Form
 		var drow = ((DataRowView)debtorsSource.Current).Row;
 
 		// Создать форму и вывести ее пользователю
-		var saClaimNote = new RenameDialog(GetContext().Context(), drow[StringTable.bih(-389102908)].ToString(), string.Format(StringTable.bih(-389103953), drow[StringTable.bih(-389124092)].ToString()));
-		saClaimNote.SetHeader(StringTable.bih(-389103922));
+		var dialog = new RenameDialog(GetContext().Context(), drow[StringTable.bih(-389102908)].ToString(), string.Format(StringTable.bih(-389103953), drow[StringTable.bih(-389124092)].ToString()));
+		dialog.SetHeader(StringTable.bih(-389103922));
 		// The row is changed only if the dialog confirms. Flags are refreshed in both cases.
-		if (saClaimNote.Execute())
+		if (dialog.Execute())
 		{
 			// Изменить запись в таблице
 			drow.BeginEdit();
-			drow[StringTable.bih(-389102908)] = saClaimNote.GetValue();
+			drow[StringTable.bih(-389102908)] = dialog.GetValue();
 			drow.AcceptChanges();
 		}
 
@@ -1140,12 +1132,12 @@ internal sealed class MainForm3 : Form
 		else
 		{
 			// Создать класс
-			var se = new ProcessStartInfo();
-			se.UseShellExecute = true;
-			se.FileName = drow[StringTable.bih(-389113637)].ToString();
+			var startInfo = new ProcessStartInfo();
+			startInfo.UseShellExecute = true;
+			startInfo.FileName = drow[StringTable.bih(-389113637)].ToString();
 			try
 			{
-				Process.Start(se);
+				Process.Start(startInfo);
 			}
 			catch (Exception ex)
 			{
@@ -1174,10 +1166,8 @@ internal sealed class MainForm3 : Form
 	{
 		mainGrid.UnSelectAll();
 	}
-	private void Form_KeyDown(object v0, KeyEventArgs v1)
+	private void Form_KeyDown(object sender, KeyEventArgs e)
 	{
-		var e = v1;
-
 		// Проверить нажатие Enter
 		if (e.KeyValue == 13)
 			sendButton.PerformClick();
@@ -1196,8 +1186,8 @@ internal sealed class MainForm3 : Form
 		var drow = ((DataRowView)detailsSource.Current).Row;
 
 		// Создать класс
-		var xEntity = new ObjectViewerLauncher(GetContext().Context(), (RecordKind)(int)drow[StringTable.bih(-389120194)], (int)drow[StringTable.bih(-389120145)], (int)drow[StringTable.bih(-389120184)], this);
-		xEntity.Launch();
+		var launcher = new ObjectViewerLauncher(GetContext().Context(), (RecordKind)(int)drow[StringTable.bih(-389120194)], (int)drow[StringTable.bih(-389120145)], (int)drow[StringTable.bih(-389120184)], this);
+		launcher.Launch();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
