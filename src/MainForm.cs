@@ -269,9 +269,9 @@ internal sealed class MainForm : Form
     {
         Cursor = Cursors.WaitCursor;
 
-        // The wait cursor is reset only if bze returns normally. An exception would leave it set.
-        var oSP2010 = new aw(moMNP.Session());
-        oSP2010.bze();
+        // The wait cursor is reset only if Open returns normally. An exception would leave it set.
+        var templateFolder = new TemplateFolder(moMNP.Session());
+        templateFolder.Open();
 
         Cursor = Cursors.Default;
     }

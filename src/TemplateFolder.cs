@@ -5,16 +5,16 @@ using System.Diagnostics;
 /// The template workspace: opens the program's template folder, where the reports and the reminder
 /// mails look for their templates (ImportController.GetDatabaseFilePath), in the shell.
 /// </summary>
-internal class aw
+internal class TemplateFolder
 {
 	private ImportController context;
 
-	public aw(ImportController context)
+	public TemplateFolder(ImportController context)
 	{
 		this.context = context;
 	}
 
-	public void bze()
+	public void Open()
 	{
 		try
 		{
