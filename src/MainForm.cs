@@ -420,8 +420,8 @@ internal sealed class MainForm : Form
         }
 
         var oSS = new ReportOptions(moMNP.Session());
-        // The mailer runs only when bzl succeeds. Otherwise the method just resets the cursor.
-        if (oSS.bzl())
+        // The mailer runs only when ShowEditor succeeds. Otherwise the method just resets the cursor.
+        if (oSS.ShowEditor())
         {
             // SelectedIndex + 1 gives ReportType 1 or 2, the same mapping the other template
             // actions use.
