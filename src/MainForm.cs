@@ -186,7 +186,7 @@ internal sealed class MainForm : Form
         // explicitly, at the end.
         mlNacitaniFormulare = true;
 
-        // When cfo() is 0 no configuration is set, so the template buttons stay hidden and the
+        // When Revision() is 0 no configuration is set, so the template buttons stay hidden and the
         // settings link is shown in their place.
         SetTemplatesVisible(
             moMNP.Session().GetLicenseChecker().Revision() != 0);
@@ -218,7 +218,7 @@ internal sealed class MainForm : Form
     /// </summary>
     private void ShowTemplateState()
     {
-        // When cfo() is 0 there is no stored name to show, so a fixed text is shown instead.
+        // When Revision() is 0 there is no stored name to show, so a fixed text is shown instead.
         lblAktualniNastaveni.Text = moMNP.Session().GetLicenseChecker().Revision() != 0 ? moMNP.Session().GetLicenseChecker().Title() : StringTable.bih(-389124628);
 
         // Mode 1 shows the device name label, and mode 2 shows the print button in the same spot.
@@ -308,8 +308,8 @@ internal sealed class MainForm : Form
     /// </summary>
     private void ApplyDefaultSettings()
     {
-        // The order matters. cfh runs before the values are read from cef, and cfg runs last,
-        // after cei has been filled.
+        // The order matters. BeginAccess runs before the values are read from GetRunData(), and
+        // EndAccess runs last, after GetLicenseChecker() has been filled.
         moMNP.Session().GetRunData().BeginAccess();
         // The user ID goes into Revision, so a non-zero Revision marks the settings as made; the
         // login is the one the unattended run logs in with.
@@ -317,7 +317,7 @@ internal sealed class MainForm : Form
         moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetLoginName());
         moMNP.Session().GetLicenseChecker().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
 
-        // A failed cfq only produces a warning. cfg and the refresh still run afterwards.
+        // A failed SaveSettings only produces a warning. EndAccess and the refresh still run afterwards.
         if (!moMNP.Session().GetLicenseChecker().SaveSettings())
         {
             moMNP.Session()
