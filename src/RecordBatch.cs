@@ -65,17 +65,17 @@ internal sealed class RecordBatch
     /// <summary>
     /// Метод добавления новой строки
     /// </summary>
-    public void AddRecord(RecordKind _type, int rank, string raceName, int person, string fio, string raceType, DateTime raceDate)
+    public void AddRecord(RecordKind kind, int year, string series, int documentId, string documentNumber, string recipient, DateTime sentDate)
     {
         DataRow dr = ResultTable().NewRow();
         dr[StringTable.bih(-389129542)] = Guid.NewGuid();
-        dr[StringTable.bih(-389120194)] = (int)_type;
-        dr[StringTable.bih(-389120184)] = rank;
-        dr[StringTable.bih(-389120161)] = raceName;
-        dr[StringTable.bih(-389120145)] = person;
-        dr[StringTable.bih(-389120136)] = fio;
-        dr[StringTable.bih(-389120371)] = raceType;
-        dr[StringTable.bih(-389120354)] = raceDate;
+        dr[StringTable.bih(-389120194)] = (int)kind;
+        dr[StringTable.bih(-389120184)] = year;
+        dr[StringTable.bih(-389120161)] = series;
+        dr[StringTable.bih(-389120145)] = documentId;
+        dr[StringTable.bih(-389120136)] = documentNumber;
+        dr[StringTable.bih(-389120371)] = recipient;
+        dr[StringTable.bih(-389120354)] = sentDate;
         ResultTable().Rows.Add(dr);
     }
 
@@ -101,7 +101,7 @@ internal sealed class RecordBatch
             }
         }
         bool mnIsErr = false;
-        string mnRace = String.Empty;
+        string mnNoteKey = String.Empty;
         string mnText = String.Empty;
         if (isMonS3)
         {
@@ -114,11 +114,11 @@ internal sealed class RecordBatch
             dr = drow;
             if (isOutArch)
             {
-                // The note is keyed by the race name combined with the person's name, so the same
-                // person in the same race builds up a single note.
-                mnRace = String.Format(StringTable.bih(-389120343), dr[StringTable.bih(-389120161)].ToString(), dr[StringTable.bih(-389120136)].ToString());
+                // The note is keyed by the series combined with the document number, so the same
+                // document builds up a single note.
+                mnNoteKey = String.Format(StringTable.bih(-389120343), dr[StringTable.bih(-389120161)].ToString(), dr[StringTable.bih(-389120136)].ToString());
                 mnText = String.Empty;
-                mnAch.TryGetAlias(mnRace, out mnText);
+                mnAch.TryGetAlias(mnNoteKey, out mnText);
                 if (!String.IsNullOrEmpty(mnText))
                 {
                     // An existing note gets a line break, then the new entry; a missing note
@@ -126,7 +126,7 @@ internal sealed class RecordBatch
                     mnText += Environment.NewLine;
                 }
                 mnText += String.Format(StringTable.bih(-389120321), ((DateTime)dr[StringTable.bih(-389120354)]).ToShortDateString(), ((DateTime)dr[StringTable.bih(-389120354)]).ToShortTimeString(), dr[StringTable.bih(-389120371)].ToString());
-                if (!mnAch.SetAlias(mnRace, mnText))
+                if (!mnAch.SetAlias(mnNoteKey, mnText))
                 {
                     messages.AppendLine(mnAch.GetLastError());
                     mnIsErr = true;
@@ -161,10 +161,10 @@ internal sealed class RecordBatch
                 filter[0] = String.Format(StringTable.bih(-389120455), ((int)dr[StringTable.bih(-389120184)]));
                 filter[1] = String.Format(StringTable.bih(-389120796), ((int)dr[StringTable.bih(-389120145)]));
                 MonS3APIDataWhereList mnWhere = MonS3DataHelper.QueryBuilder.ayl(filter);
-                // The row is matched by both rank and person; when no row is found, this record
+                // The row is matched by both year and document ID; when no row is found, this record
                 // writes no date.
-                MonS3APIDataSelectResult mnRaceCount = MonS3DataHelper.GetFirstRow(Session().GetRunData().GetAgenda(), mnTableName, mnWhere, null, null, 0, -1);
-                if (mnRaceCount != null)
+                MonS3APIDataSelectResult mnRow = MonS3DataHelper.GetFirstRow(Session().GetRunData().GetAgenda(), mnTableName, mnWhere, null, null, 0, -1);
+                if (mnRow != null)
                 {
                     string mnColNumName = String.Empty;
                     // Fills the first empty slot of three date columns. For example, if slots 1
@@ -175,7 +175,7 @@ internal sealed class RecordBatch
                         mnColNumName = String.Format(StringTable.bih(-389120438), mnColName, (i == 3 ? StringTable.bih(-389120421) : i.ToString()));
                         // An empty date reads as 1 January of year 1, which is how an unused slot
                         // is recognised.
-                        if (mnRaceCount.GetColByName(mnColNumName).AsDate == new DateTime(1, 1, 1) || i == 3)
+                        if (mnRow.GetColByName(mnColNumName).AsDate == new DateTime(1, 1, 1) || i == 3)
                         {
                             MonS3APIDataValueList mnList = new MonS3APIDataValueList();
                             mnList.AddValue(mnColNumName, MonS3APIValue.CreateDate(((DateTime)dr[StringTable.bih(-389120354)]).Date));
