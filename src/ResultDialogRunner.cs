@@ -6,9 +6,9 @@ internal sealed class ResultDialogRunner
 
     private string statusText;
 
-    public ResultDialogRunner(ImportController Program)
+    public ResultDialogRunner(ImportController context)
     {
-        Session(Program);
+        Session(context);
     }
 
     public ImportController Session()
@@ -16,9 +16,9 @@ internal sealed class ResultDialogRunner
         return session;
     }
 
-    public void Session(ImportController Program)
+    public void Session(ImportController value)
     {
-        session = Program;
+        session = value;
     }
 
     public string StatusText()

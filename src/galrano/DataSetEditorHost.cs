@@ -12,9 +12,9 @@ namespace galrano
     private DataSet dataSet;
     private string label;
 
-    public DataSetEditorHost(ImportController caseInfo, DataSet ds)
+    public DataSetEditorHost(ImportController source, DataSet ds)
     {
-      this.SetSource(caseInfo);
+      this.SetSource(source);
       this.SetDataSet(ds);
     }
 
