@@ -26,7 +26,7 @@ using lcdgv;
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager _t1 = new ComponentResourceManager(typeof(RecordBrowserForm));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(RecordBrowserForm));
             this.toolStrip1 = new ToolStrip();
             this.bbtCancel = new ToolStripButton();
             this.bbtOutDelete = new ToolStripButton();
@@ -77,28 +77,28 @@ using lcdgv;
 
 
             bbtCancel.AutoToolTip = false;
-            bbtCancel.Image = (Image)((_t1.GetObject("bbtCancel.Image")));
+            bbtCancel.Image = (Image)((resources.GetObject("bbtCancel.Image")));
             bbtCancel.ImageTransparentColor = System.Drawing.Color.Magenta;
             bbtCancel.Name = "bbtCancel";
             bbtCancel.Size = new System.Drawing.Size(57, 22);
             bbtCancel.Text = "Назад";
             bbtCancel.Click += new System.EventHandler(bCancel_Click);
 
-            bbtOutDelete.Image = (Image)((_t1.GetObject("bbtOutDelete.Image")));
+            bbtOutDelete.Image = (Image)((resources.GetObject("bbtOutDelete.Image")));
             bbtOutDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
             bbtOutDelete.Name = "bbtOutDelete";
             bbtOutDelete.Size = new System.Drawing.Size(166, 22);
             bbtOutDelete.Text = "(Р) Удалить из ведомости";
             bbtOutDelete.Click += new EventHandler(bbtOutDelete_Click);
 
-            bbtOutModify.Image = (Image)((_t1.GetObject("bbtOutModify.Image")));
+            bbtOutModify.Image = (Image)((resources.GetObject("bbtOutModify.Image")));
             bbtOutModify.ImageTransparentColor = System.Drawing.Color.Magenta;
             bbtOutModify.Name = "bbtOutModify";
             bbtOutModify.Size = new System.Drawing.Size(102, 22);
             bbtOutModify.Text = "(Р) Изменить №";
             bbtOutModify.Click += new EventHandler(bbtOutModify_Click);
             
-            bbtOutPrint.Image = (Image)((_t1.GetObject("bbtOutPrint.Image")));
+            bbtOutPrint.Image = (Image)((resources.GetObject("bbtOutPrint.Image")));
             bbtOutPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
             bbtOutPrint.Name = "bbtOutPrint";
             bbtOutPrint.Size = new System.Drawing.Size(164, 22);
@@ -152,7 +152,7 @@ using lcdgv;
             this.lcdgv_charge.AllowSortColumns = true;
             this.lcdgv_charge.AllowSpaceBarKeyForSelectRows = false;
             this.lcdgv_charge.AllowUserEditCells = false;
-            this.lcdgv_charge.AlwaysVisibleColNames = ((System.Collections.Generic.List<string>)(_t1.GetObject("lcdgv_charge.AlwaysVisibleColNames")));
+            this.lcdgv_charge.AlwaysVisibleColNames = ((System.Collections.Generic.List<string>)(resources.GetObject("lcdgv_charge.AlwaysVisibleColNames")));
             this.lcdgv_charge.CustomBackColorSelection = System.Drawing.SystemColors.AppWorkspace;
             this.lcdgv_charge.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lcdgv_charge.FirstVisibleDisplayIndexForMoveCursor = 0;
@@ -215,7 +215,7 @@ using lcdgv;
             // pictureBox1
             // 
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Left;
-            this.pictureBox1.Image = ((System.Drawing.Image)(_t1.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
             this.pictureBox1.Location = new System.Drawing.Point(0, 0);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Padding = new System.Windows.Forms.Padding(3, 10, 0, 0);
@@ -255,7 +255,7 @@ using lcdgv;
             this.LGrid.AllowSortColumns = true;
             this.LGrid.AllowSpaceBarKeyForSelectRows = false;
             this.LGrid.AllowUserEditCells = false;
-            this.LGrid.AlwaysVisibleColNames = ((System.Collections.Generic.List<string>)(_t1.GetObject("LGrid.AlwaysVisibleColNames")));
+            this.LGrid.AlwaysVisibleColNames = ((System.Collections.Generic.List<string>)(resources.GetObject("LGrid.AlwaysVisibleColNames")));
             this.LGrid.CustomBackColorSelection = System.Drawing.SystemColors.AppWorkspace;
             this.LGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.LGrid.FirstVisibleDisplayIndexForMoveCursor = 0;
@@ -289,7 +289,7 @@ using lcdgv;
             // 
             // pbT_tgmslq_Choice
             // 
-            this.pbT_tgmslq_Choice.Image = ((System.Drawing.Image)(_t1.GetObject("pbT_tgmslq_Choice.Image")));
+            this.pbT_tgmslq_Choice.Image = ((System.Drawing.Image)(resources.GetObject("pbT_tgmslq_Choice.Image")));
             this.pbT_tgmslq_Choice.Location = new System.Drawing.Point(3, 9);
             this.pbT_tgmslq_Choice.Name = "pbT_tgmslq_Choice";
             this.pbT_tgmslq_Choice.Size = new System.Drawing.Size(16, 16);
@@ -352,7 +352,7 @@ using lcdgv;
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 9F);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Icon = ((System.Drawing.Icon)(_t1.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "RecordBrowserForm";
