@@ -67,7 +67,6 @@ internal sealed class EmailSettingsStore
     // load this object from it's predefined path
     public bool LoadData()
     {
-        bool result = false;
         // A missing file is not an error: the empty tables from construction are kept and true is
         // returned.
         if (File.Exists(GetContext().FormatDataName()))
@@ -83,7 +82,7 @@ internal sealed class EmailSettingsStore
             catch (Exception ex)
             {
                 SetLastError(string.Format(StringTable.Get(-389137493), ex.Message));
-                return result;
+                return false;
             }
             // After a read the table fields are pointed at the loaded tables; if the file lacks
             // one of them, that field becomes null.
@@ -92,14 +91,12 @@ internal sealed class EmailSettingsStore
             excludedDebtorTable = GetDataSet().Tables[StringTable.Get(-389137611)];
             aliasTable = GetDataSet().Tables[StringTable.Get(-389137599)];
         }
-        result = true;
-        return result;
+        return true;
     }
 
     // save this object to it's predefined path
     public bool SaveData()
     {
-        bool result = false;
         try
         {
             GetDataSet().WriteXml(GetContext().FormatDataName(), XmlWriteMode.WriteSchema);
@@ -108,22 +105,19 @@ internal sealed class EmailSettingsStore
         {
             string message = string.Format(StringTable.Get(-389137578), ex.Message);
             SetLastError(message);
-            return result;
+            return false;
         }
-        result = true;
-        return result;
+        return true;
     }
 
     public bool ResolveAlias(string email)
     {
         string alias;
-        bool found = TryGetAlias(email, out alias);
-        return found;
+        return TryGetAlias(email, out alias);
     }
 
     public bool TryGetAlias(string email, out string alias)
     {
-        bool result = false;
         alias = string.Empty;
         // Keys are stored lowercased, so the lookup address is lowercased too; only the first
         // match is used.
@@ -131,9 +125,9 @@ internal sealed class EmailSettingsStore
         if (rows.Length > 0)
         {
             alias = rows[0][StringTable.Get(-389137692)].ToString();
-            result = true;
+            return true;
         }
-        return result;
+        return false;
     }
 
     public bool SetAlias(string email, string alias)
@@ -174,7 +168,6 @@ internal sealed class EmailSettingsStore
 
     public bool IsIgnoredEmail(string email)
     {
-        bool result = false;
         // Matching happens in two passes: first on the part of the address from the located marker
         // onward, then on the whole address with one substring removed and the rest lowercased.
         string normalized = email.Replace(StringTable.Get(-389129751), string.Empty).ToLower();
@@ -185,39 +178,33 @@ internal sealed class EmailSettingsStore
             // case.
             if (ignoredEmailTable.Select(string.Format(StringTable.Get(-389137916), EscapeFilterValue(address))).Length > 0)
             {
-                result = true;
-                return result;
+                return true;
             }
         }
         if (ignoredEmailTable.Select(string.Format(StringTable.Get(-389137916), EscapeFilterValue(normalized))).Length > 0)
         {
-            result = true;
-            return result;
+            return true;
         }
-        return result;
+        return false;
     }
 
     public bool ContainsIgnoredEmail(string emails)
     {
-        bool result = false;
         // Splits on semicolons; empty parts from doubled or trailing separators are skipped.
         string[] parts = emails.Split(';');
         foreach (string part in parts)
         {
             if (!string.IsNullOrEmpty(part) && IsIgnoredEmail(part))
             {
-                result = true;
-                return result;
+                return true;
             }
         }
-        return result;
+        return false;
     }
 
     public bool ValidateEmailList(string emails)
     {
-        bool result = false;
         string[] parts = emails.Split(';');
-        bool failed;
         foreach (string part in parts)
         {
             string error = string.Empty;
@@ -225,42 +212,35 @@ internal sealed class EmailSettingsStore
             // the method returns false only when an add fails.
             if (Helpers.GridHelpers.ValidateEmail(part, out error) && !AddIgnoredEmail(part))
             {
-                failed = result;
-                return failed;
+                return false;
             }
         }
-        result = true;
-        return result;
+        return true;
     }
 
     public bool RemoveIgnoredEmail(string email)
     {
-        bool result = false;
         string normalized = email.Replace(StringTable.Get(-389129751), string.Empty).ToLower();
         DataRow[] rows = ignoredEmailTable.Select(string.Format(StringTable.Get(-389137916), EscapeFilterValue(normalized)));
         if (rows.Length > 0)
         {
             ignoredEmailTable.Rows.Remove(rows[0]);
             ignoredEmailTable.AcceptChanges();
-            result = true;
-            return result;
+            return true;
         }
         // Removing an address that is not stored still counts as success.
-        result = true;
-        return result;
+        return true;
     }
 
     public bool IsExcludedDebtor(string debtor)
     {
-        bool result = false;
         string key = debtor.ToLower();
         DataRow[] rows = excludedDebtorTable.Select(string.Format(StringTable.Get(-389137916), EscapeFilterValue(key)));
         if (rows.Length > 0)
         {
-            result = true;
-            return result;
+            return true;
         }
-        return result;
+        return false;
     }
 
     public bool SetExcludedDebtor(string debtor, bool excluded)
