@@ -597,16 +597,15 @@ internal sealed class PrintJob
 
 	private bool ShowSettingsForm()
 	{
-		bool result = false;
 		using (var form = new SettingsForm3())
 		{
 			form.Profile = this;
 			if (form.ShowDialog() == DialogResult.OK)
 			{
-				result = true;
+				return true;
 			}
 		}
-		return result;
+		return false;
 	}
 
 	/// <summary>

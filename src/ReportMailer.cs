@@ -76,7 +76,6 @@ internal sealed class ReportMailer
     // create the parameter file for the report application, run it and check its result
     public bool SendByEmail()
     {
-        bool result = false;
         string fileFormat = StringTable.Get(-389120932);
         string tempPath = GetContext().GetTempFilePath();
         Guid fileId = Guid.NewGuid();
@@ -156,7 +155,7 @@ internal sealed class ReportMailer
         catch (Exception ex)
         {
             SetErrorMessage(ex.Message);
-            return result;
+            return false;
         }
         // The file is reopened to read what the application wrote back; a missing success flag
         // counts as failure.
@@ -166,7 +165,7 @@ internal sealed class ReportMailer
             SetErrorMessage(settings.GetValue(StringTable.Get(-389149846), StringTable.Get(-389066118), string.Empty));
             settings.Release();
             settings = null;
-            return result;
+            return false;
         }
         // For this mode a successful run is still treated as a failure when the returned text,
         // lowercased, contains a marker string.
@@ -175,11 +174,10 @@ internal sealed class ReportMailer
             SetErrorMessage(StringTable.Get(-389065292));
             settings.Release();
             settings = null;
-            return result;
+            return false;
         }
         settings.Release();
         settings = null;
-        result = true;
-        return result;
+        return true;
     }
 }

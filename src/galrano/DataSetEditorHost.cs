@@ -53,15 +53,14 @@ namespace galrano
     /// </summary>
     public bool TryEdit()
     {
-      bool result = false;
       using (RecordBrowserForm recordBrowserForm = new RecordBrowserForm())
       {
         // The form receives this host itself, not just the data set.
         recordBrowserForm.Repository(this);
         if (recordBrowserForm.ShowDialog() == DialogResult.OK)
-          result = true;
+          return true;
       }
-      return result;
+      return false;
     }
   }
 }
