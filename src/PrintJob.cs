@@ -14,7 +14,7 @@ internal sealed class PrintJob
 
 	private System.Data.DataRow[] rows;
 
-	private ReceivablesLedger settings;
+	private ReceivablesLedger ledger;
 
 	private System.ComponentModel.BackgroundWorker worker;
 
@@ -58,7 +58,7 @@ internal sealed class PrintJob
 	{
 		this.SetContext(context);
 		this.SetRows(rows);
-		this.SetSettings(ledger);
+		this.SetLedger(ledger);
 		this.SetIsInteractive(false);
 		this.Initialize();
 	}
@@ -83,14 +83,14 @@ internal sealed class PrintJob
 		this.rows = @value;
 	}
 
-	public ReceivablesLedger GetSettings()
+	public ReceivablesLedger GetLedger()
 	{
-		return this.settings;
+		return this.ledger;
 	}
 
-	public void SetSettings(ReceivablesLedger @value)
+	public void SetLedger(ReceivablesLedger @value)
 	{
-		this.settings = @value;
+		this.ledger = @value;
 	}
 
 	public System.ComponentModel.BackgroundWorker GetWorker()
@@ -471,7 +471,7 @@ internal sealed class PrintJob
 					{
 						// Indexing [0] assumes the detail still exists in the ledger data set; an
 						// empty Select result throws here, in the middle of the run.
-						sourceRow = this.GetSettings().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389128690), ((System.Guid)detail[StringTable.bih(-389129542)]).ToString()))[0];
+						sourceRow = this.GetLedger().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389128690), ((System.Guid)detail[StringTable.bih(-389129542)]).ToString()))[0];
 						sourceRow.BeginEdit();
 						sourceRow[StringTable.bih(-389103053)] = true;
 						// AcceptChanges marks the flag as the original value, so the ledger table
@@ -636,7 +636,7 @@ internal sealed class PrintJob
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102063));
 		// A minimum date stands for no date set, so today's date is written instead.
-		node.InnerText = System.Xml.XmlConvert.ToString(this.GetSettings().GetSettings().GetEndDate() == System.DateTime.MinValue ? System.DateTime.Now.Date : this.GetSettings().GetSettings().GetEndDate(), System.Xml.XmlDateTimeSerializationMode.Unspecified);
+		node.InnerText = System.Xml.XmlConvert.ToString(this.GetLedger().GetSettings().GetEndDate() == System.DateTime.MinValue ? System.DateTime.Now.Date : this.GetLedger().GetSettings().GetEndDate(), System.Xml.XmlDateTimeSerializationMode.Unspecified);
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102034));
 		node.InnerText = this.GetContext().GetRunData().GetCurrencyName();
@@ -792,7 +792,7 @@ internal sealed class PrintJob
 			if (!(bool)source[StringTable.bih(-389088068)])
 			{
 				addresses = string.Empty;
-				if (this.GetSettings().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())).Length >= 1)
+				if (this.GetLedger().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())).Length >= 1)
 				{
 					if (string.IsNullOrEmpty(source[StringTable.bih(-389102908)].ToString().Trim()))
 					{
@@ -843,7 +843,7 @@ internal sealed class PrintJob
 						header[StringTable.bih(-389102908)] = addresses;
 						headerTable.Rows.Add(header);
 						// Write children.
-						foreach (System.Data.DataRow sourceDetail in this.GetSettings().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())))
+						foreach (System.Data.DataRow sourceDetail in this.GetLedger().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())))
 						{
 							detailRow = detailTable.NewRow();
 							foreach (System.Data.DataColumn column in detailTable.Columns)
@@ -908,9 +908,9 @@ internal sealed class PrintJob
 	{
 		this.SetWarnings(new System.Text.StringBuilder());
 		this.SetHasWarnings(false);
-		if (this.GetSettings() != null)
+		if (this.GetLedger() != null)
 		{
-			this.SetDataSet(this.GetSettings().GetDataSet().Clone());
+			this.SetDataSet(this.GetLedger().GetDataSet().Clone());
 		}
 	}
 }
