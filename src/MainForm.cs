@@ -714,9 +714,7 @@ internal sealed class MainForm : Form
         panelAktualniNastaveniSablon.SuspendLayout();
         panelDatabazeSNastavenim.SuspendLayout();
         SuspendLayout();
-        var toolStripItemCollection1 = tlbMenu.Items;
-        ToolStripItem[] toolStripItems1 = new ToolStripItem[] {btnPovel, btnSablony, toolStripButtonSablonyDDKnihaIJD};
-        toolStripItemCollection1.AddRange(toolStripItems1);
+        tlbMenu.Items.AddRange(new ToolStripItem[] {btnPovel, btnSablony, toolStripButtonSablonyDDKnihaIJD});
         tlbMenu.Location = new System.Drawing.Point(0, 0);
         tlbMenu.Name = StringTable.bih(-389131146);
         tlbMenu.ShowItemToolTips = false;
@@ -958,9 +956,7 @@ internal sealed class MainForm : Form
         cmbSablonyDDKnihaIJD.DropDownStyle = ComboBoxStyle.DropDownList;
         cmbSablonyDDKnihaIJD.Font = new System.Drawing.Font(StringTable.bih(-389129856), 9f);
         cmbSablonyDDKnihaIJD.FormattingEnabled = true;
-        var objectCollection1 = cmbSablonyDDKnihaIJD.Items;
-        object[] objects1 = new object[] {StringTable.bih(-389148218), StringTable.bih(-389148349)};
-        objectCollection1.AddRange(objects1);
+        cmbSablonyDDKnihaIJD.Items.AddRange(new object[] {StringTable.bih(-389148218), StringTable.bih(-389148349)});
         cmbSablonyDDKnihaIJD.Location = new System.Drawing.Point(8, 24);
         cmbSablonyDDKnihaIJD.Name = StringTable.bih(-389148474);
         cmbSablonyDDKnihaIJD.Size = new System.Drawing.Size(367, 23);
