@@ -107,10 +107,10 @@ internal sealed partial class SettingsForm3 : Form
 	/// </summary>
 	private bool StoreInputs()
 	{
-		bool result = false;
 		if (string.IsNullOrEmpty(subjectTextBox.Text.Trim()))
 		{
 			Profile.GetContext().ShowInfoMessage(StringTable.Get(-389090684), false);
+			return false;
 		}
 		else
 		{
@@ -121,9 +121,8 @@ internal sealed partial class SettingsForm3 : Form
 			Profile.SetIncludeSummary(offlineModeCheckBox.Checked);
 			Profile.SetHasPendingRows(internetModeCheckBox.Checked);
 			Profile.GetContext().GetImporter().SetValue(StringTable.Get(-389087696), SettingKind.Boolean, AdvancedMode);
-			result = true;
+			return true;
 		}
-		return result;
 	}
 
 	private void RefreshState()
@@ -345,8 +344,7 @@ internal sealed partial class SettingsForm3 : Form
 		}
 		else
 		{
-			bool hasFailed = ((PrintJob)e.Result).GetHasFailed();
-			if (hasFailed == true)
+			if (((PrintJob)e.Result).GetHasFailed())
 			{
 				// Once the user has asked to learn the result later through the link, a failure
 				// reported by the job raises no dialog here. It also leaves failed false, so the
