@@ -612,7 +612,7 @@ internal sealed class PrintJob
 	/// Builds one XML document per customer: a header block with run data and a date, the customer
 	/// row, one element per matching detail row, and the customer row again at the end.
 	/// </summary>
-	private System.Xml.XmlDocument BuildDocument(System.Data.DataRow @value)
+	private System.Xml.XmlDocument BuildDocument(System.Data.DataRow customer)
 	{
 		System.Xml.XmlNode node;
 		System.Xml.XmlDocument document = new System.Xml.XmlDocument();
@@ -642,9 +642,9 @@ internal sealed class PrintJob
 		node.InnerText = this.GetContext().GetRunData().GetCurrencyName();
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102011));
-		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
+		node.InnerXml = Helpers.GridHelpers.RowToXml(customer);
 		root.AppendChild(node);
-		foreach (System.Data.DataRow detail in this.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389103068), @value[StringTable.bih(-389129542)].ToString())))
+		foreach (System.Data.DataRow detail in this.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389103068), customer[StringTable.bih(-389129542)].ToString())))
 		{
 			node = document.CreateElement(StringTable.bih(-389102006));
 			node.InnerXml = Helpers.GridHelpers.RowToXml(detail);
@@ -652,7 +652,7 @@ internal sealed class PrintJob
 			Helpers.GridHelpers.jh(node, detail);
 		}
 		node = document.CreateElement(StringTable.bih(-389101987));
-		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
+		node.InnerXml = Helpers.GridHelpers.RowToXml(customer);
 		root.AppendChild(node);
 		return document;
 	}
@@ -661,9 +661,9 @@ internal sealed class PrintJob
 	/// Placeholders are filled from nodes of the document built by BuildDocument; a missing node
 	/// makes SelectSingleNode return null and the property access throw.
 	/// </summary>
-	private string ReplacePlaceholders(string @value, string body, System.Xml.XmlDocument document, bool includeBody)
+	private string ReplacePlaceholders(string template, string body, System.Xml.XmlDocument document, bool includeBody)
 	{
-		string text = @value;
+		string text = template;
 		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389101982), document.SelectSingleNode(StringTable.bih(-389101956)).InnerText);
 		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088878), document.SelectSingleNode(StringTable.bih(-389088852)).InnerText);
 		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088831), System.Xml.XmlConvert.ToDateTime(document.SelectSingleNode(StringTable.bih(-389088809)).InnerText, System.Xml.XmlDateTimeSerializationMode.Unspecified).ToShortDateString());
@@ -678,7 +678,7 @@ internal sealed class PrintJob
 	/// Saves the document to a uniquely named temp file, then runs the first template to get the
 	/// body and, if enabled, the second template to produce the attachment file.
 	/// </summary>
-	private bool TransformDocument(System.Xml.XmlDocument @value, out string attachmentPath, out string body)
+	private bool TransformDocument(System.Xml.XmlDocument document, out string attachmentPath, out string body)
 	{
 		attachmentPath = string.Empty;
 		body = string.Empty;
@@ -691,7 +691,7 @@ internal sealed class PrintJob
 		this.GetContext().GetMessages().Add(fileName);
 		try
 		{
-			@value.Save(fileName);
+			document.Save(fileName);
 		}
 		catch (System.Exception ex)
 		{
