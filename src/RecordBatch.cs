@@ -175,7 +175,7 @@ internal sealed class RecordBatch
                         mnColNumName = String.Format(StringTable.bih(-389120438), mnColName, (i == 3 ? StringTable.bih(-389120421) : i.ToString()));
                         // An empty date reads as 1 January of year 1, which is how an unused slot
                         // is recognised.
-                        if (mnRow.GetColByName(mnColNumName).AsDate == new DateTime(1, 1, 1) || i == 3)
+                        if (mnRow.GetColByName(mnColNumName).AsDate == DateTime.MinValue || i == 3)
                         {
                             MonS3APIDataValueList mnList = new MonS3APIDataValueList();
                             mnList.AddValue(mnColNumName, MonS3APIValue.CreateDate(((DateTime)dr[StringTable.bih(-389120354)]).Date));
