@@ -186,7 +186,7 @@ internal sealed class MainForm : Form
         // explicitly, at the end.
         mlNacitaniFormulare = true;
 
-        // When cfo() is 0 no configuration is set, so the template buttons stay hidden and the
+        // When Revision() is 0 no configuration is set, so the template buttons stay hidden and the
         // settings link is shown in their place.
         SetTemplatesVisible(
             moMNP.Session().GetLicenseChecker().Revision() != 0);
@@ -218,7 +218,7 @@ internal sealed class MainForm : Form
     /// </summary>
     private void ShowTemplateState()
     {
-        // When cfo() is 0 there is no stored name to show, so a fixed text is shown instead.
+        // When Revision() is 0 there is no stored name to show, so a fixed text is shown instead.
         lblAktualniNastaveni.Text = moMNP.Session().GetLicenseChecker().Revision() != 0 ? moMNP.Session().GetLicenseChecker().Title() : StringTable.bih(-389124628);
 
         // Mode 1 shows the device name label, and mode 2 shows the print button in the same spot.
@@ -269,9 +269,9 @@ internal sealed class MainForm : Form
     {
         Cursor = Cursors.WaitCursor;
 
-        // The wait cursor is reset only if bze returns normally. An exception would leave it set.
-        var oSP2010 = new aw(moMNP.Session());
-        oSP2010.bze();
+        // The wait cursor is reset only if Open returns normally. An exception would leave it set.
+        var templateFolder = new TemplateFolder(moMNP.Session());
+        templateFolder.Open();
 
         Cursor = Cursors.Default;
     }
@@ -308,8 +308,8 @@ internal sealed class MainForm : Form
     /// </summary>
     private void ApplyDefaultSettings()
     {
-        // The order matters. cfh runs before the values are read from cef, and cfg runs last,
-        // after cei has been filled.
+        // The order matters. BeginAccess runs before the values are read from GetRunData(), and
+        // EndAccess runs last, after GetLicenseChecker() has been filled.
         moMNP.Session().GetRunData().BeginAccess();
         // The user ID goes into Revision, so a non-zero Revision marks the settings as made; the
         // login is the one the unattended run logs in with.
@@ -317,7 +317,7 @@ internal sealed class MainForm : Form
         moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetLoginName());
         moMNP.Session().GetLicenseChecker().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
 
-        // A failed cfq only produces a warning. cfg and the refresh still run afterwards.
+        // A failed SaveSettings only produces a warning. EndAccess and the refresh still run afterwards.
         if (!moMNP.Session().GetLicenseChecker().SaveSettings())
         {
             moMNP.Session()
@@ -420,8 +420,8 @@ internal sealed class MainForm : Form
         }
 
         var oSS = new ReportOptions(moMNP.Session());
-        // The mailer runs only when bzl succeeds. Otherwise the method just resets the cursor.
-        if (oSS.bzl())
+        // The mailer runs only when ShowEditor succeeds. Otherwise the method just resets the cursor.
+        if (oSS.ShowEditor())
         {
             // SelectedIndex + 1 gives ReportType 1 or 2, the same mapping the other template
             // actions use.
@@ -714,9 +714,7 @@ internal sealed class MainForm : Form
         panelAktualniNastaveniSablon.SuspendLayout();
         panelDatabazeSNastavenim.SuspendLayout();
         SuspendLayout();
-        var toolStripItemCollection1 = tlbMenu.Items;
-        ToolStripItem[] toolStripItems1 = new ToolStripItem[] {btnPovel, btnSablony, toolStripButtonSablonyDDKnihaIJD};
-        toolStripItemCollection1.AddRange(toolStripItems1);
+        tlbMenu.Items.AddRange(new ToolStripItem[] {btnPovel, btnSablony, toolStripButtonSablonyDDKnihaIJD});
         tlbMenu.Location = new System.Drawing.Point(0, 0);
         tlbMenu.Name = StringTable.bih(-389131146);
         tlbMenu.ShowItemToolTips = false;
@@ -958,9 +956,7 @@ internal sealed class MainForm : Form
         cmbSablonyDDKnihaIJD.DropDownStyle = ComboBoxStyle.DropDownList;
         cmbSablonyDDKnihaIJD.Font = new System.Drawing.Font(StringTable.bih(-389129856), 9f);
         cmbSablonyDDKnihaIJD.FormattingEnabled = true;
-        var objectCollection1 = cmbSablonyDDKnihaIJD.Items;
-        object[] objects1 = new object[] {StringTable.bih(-389148218), StringTable.bih(-389148349)};
-        objectCollection1.AddRange(objects1);
+        cmbSablonyDDKnihaIJD.Items.AddRange(new object[] {StringTable.bih(-389148218), StringTable.bih(-389148349)});
         cmbSablonyDDKnihaIJD.Location = new System.Drawing.Point(8, 24);
         cmbSablonyDDKnihaIJD.Name = StringTable.bih(-389148474);
         cmbSablonyDDKnihaIJD.Size = new System.Drawing.Size(367, 23);

@@ -14,7 +14,7 @@ internal sealed class PrintJob
 
 	private System.Data.DataRow[] rows;
 
-	private ReceivablesLedger settings;
+	private ReceivablesLedger ledger;
 
 	private System.ComponentModel.BackgroundWorker worker;
 
@@ -58,7 +58,7 @@ internal sealed class PrintJob
 	{
 		this.SetContext(context);
 		this.SetRows(rows);
-		this.SetSettings(ledger);
+		this.SetLedger(ledger);
 		this.SetIsInteractive(false);
 		this.Initialize();
 	}
@@ -83,14 +83,14 @@ internal sealed class PrintJob
 		this.rows = @value;
 	}
 
-	public ReceivablesLedger GetSettings()
+	public ReceivablesLedger GetLedger()
 	{
-		return this.settings;
+		return this.ledger;
 	}
 
-	public void SetSettings(ReceivablesLedger @value)
+	public void SetLedger(ReceivablesLedger @value)
 	{
-		this.settings = @value;
+		this.ledger = @value;
 	}
 
 	public System.ComponentModel.BackgroundWorker GetWorker()
@@ -471,7 +471,7 @@ internal sealed class PrintJob
 					{
 						// Indexing [0] assumes the detail still exists in the ledger data set; an
 						// empty Select result throws here, in the middle of the run.
-						sourceRow = this.GetSettings().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389128690), ((System.Guid)detail[StringTable.bih(-389129542)]).ToString()))[0];
+						sourceRow = this.GetLedger().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389128690), ((System.Guid)detail[StringTable.bih(-389129542)]).ToString()))[0];
 						sourceRow.BeginEdit();
 						sourceRow[StringTable.bih(-389103053)] = true;
 						// AcceptChanges marks the flag as the original value, so the ledger table
@@ -597,23 +597,22 @@ internal sealed class PrintJob
 
 	private bool ShowSettingsForm()
 	{
-		bool result = false;
 		using (var form = new SettingsForm3())
 		{
 			form.Profile = this;
 			if (form.ShowDialog() == DialogResult.OK)
 			{
-				result = true;
+				return true;
 			}
 		}
-		return result;
+		return false;
 	}
 
 	/// <summary>
 	/// Builds one XML document per customer: a header block with run data and a date, the customer
 	/// row, one element per matching detail row, and the customer row again at the end.
 	/// </summary>
-	private System.Xml.XmlDocument BuildDocument(System.Data.DataRow @value)
+	private System.Xml.XmlDocument BuildDocument(System.Data.DataRow customer)
 	{
 		System.Xml.XmlNode node;
 		System.Xml.XmlDocument document = new System.Xml.XmlDocument();
@@ -637,15 +636,15 @@ internal sealed class PrintJob
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102063));
 		// A minimum date stands for no date set, so today's date is written instead.
-		node.InnerText = System.Xml.XmlConvert.ToString(this.GetSettings().GetSettings().GetEndDate() == System.DateTime.MinValue ? System.DateTime.Now.Date : this.GetSettings().GetSettings().GetEndDate(), System.Xml.XmlDateTimeSerializationMode.Unspecified);
+		node.InnerText = System.Xml.XmlConvert.ToString(this.GetLedger().GetSettings().GetEndDate() == System.DateTime.MinValue ? System.DateTime.Now.Date : this.GetLedger().GetSettings().GetEndDate(), System.Xml.XmlDateTimeSerializationMode.Unspecified);
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102034));
 		node.InnerText = this.GetContext().GetRunData().GetCurrencyName();
 		header.AppendChild(node);
 		node = document.CreateElement(StringTable.bih(-389102011));
-		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
+		node.InnerXml = Helpers.GridHelpers.RowToXml(customer);
 		root.AppendChild(node);
-		foreach (System.Data.DataRow detail in this.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389103068), @value[StringTable.bih(-389129542)].ToString())))
+		foreach (System.Data.DataRow detail in this.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389103068), customer[StringTable.bih(-389129542)].ToString())))
 		{
 			node = document.CreateElement(StringTable.bih(-389102006));
 			node.InnerXml = Helpers.GridHelpers.RowToXml(detail);
@@ -653,7 +652,7 @@ internal sealed class PrintJob
 			Helpers.GridHelpers.jh(node, detail);
 		}
 		node = document.CreateElement(StringTable.bih(-389101987));
-		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
+		node.InnerXml = Helpers.GridHelpers.RowToXml(customer);
 		root.AppendChild(node);
 		return document;
 	}
@@ -662,9 +661,9 @@ internal sealed class PrintJob
 	/// Placeholders are filled from nodes of the document built by BuildDocument; a missing node
 	/// makes SelectSingleNode return null and the property access throw.
 	/// </summary>
-	private string ReplacePlaceholders(string @value, string body, System.Xml.XmlDocument document, bool includeBody)
+	private string ReplacePlaceholders(string template, string body, System.Xml.XmlDocument document, bool includeBody)
 	{
-		string text = @value;
+		string text = template;
 		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389101982), document.SelectSingleNode(StringTable.bih(-389101956)).InnerText);
 		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088878), document.SelectSingleNode(StringTable.bih(-389088852)).InnerText);
 		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088831), System.Xml.XmlConvert.ToDateTime(document.SelectSingleNode(StringTable.bih(-389088809)).InnerText, System.Xml.XmlDateTimeSerializationMode.Unspecified).ToShortDateString());
@@ -679,7 +678,7 @@ internal sealed class PrintJob
 	/// Saves the document to a uniquely named temp file, then runs the first template to get the
 	/// body and, if enabled, the second template to produce the attachment file.
 	/// </summary>
-	private bool TransformDocument(System.Xml.XmlDocument @value, out string attachmentPath, out string body)
+	private bool TransformDocument(System.Xml.XmlDocument document, out string attachmentPath, out string body)
 	{
 		attachmentPath = string.Empty;
 		body = string.Empty;
@@ -692,7 +691,7 @@ internal sealed class PrintJob
 		this.GetContext().GetMessages().Add(fileName);
 		try
 		{
-			@value.Save(fileName);
+			document.Save(fileName);
 		}
 		catch (System.Exception ex)
 		{
@@ -793,7 +792,7 @@ internal sealed class PrintJob
 			if (!(bool)source[StringTable.bih(-389088068)])
 			{
 				addresses = string.Empty;
-				if (this.GetSettings().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())).Length >= 1)
+				if (this.GetLedger().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())).Length >= 1)
 				{
 					if (string.IsNullOrEmpty(source[StringTable.bih(-389102908)].ToString().Trim()))
 					{
@@ -844,7 +843,7 @@ internal sealed class PrintJob
 						header[StringTable.bih(-389102908)] = addresses;
 						headerTable.Rows.Add(header);
 						// Write children.
-						foreach (System.Data.DataRow sourceDetail in this.GetSettings().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())))
+						foreach (System.Data.DataRow sourceDetail in this.GetLedger().GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Format(StringTable.bih(-389088049), source[StringTable.bih(-389129542)].ToString())))
 						{
 							detailRow = detailTable.NewRow();
 							foreach (System.Data.DataColumn column in detailTable.Columns)
@@ -909,9 +908,9 @@ internal sealed class PrintJob
 	{
 		this.SetWarnings(new System.Text.StringBuilder());
 		this.SetHasWarnings(false);
-		if (this.GetSettings() != null)
+		if (this.GetLedger() != null)
 		{
-			this.SetDataSet(this.GetSettings().GetDataSet().Clone());
+			this.SetDataSet(this.GetLedger().GetDataSet().Clone());
 		}
 	}
 }

@@ -12,9 +12,9 @@ namespace galrano
     private DataSet dataSet;
     private string label;
 
-    public DataSetEditorHost(ImportController caseInfo, DataSet ds)
+    public DataSetEditorHost(ImportController source, DataSet ds)
     {
-      this.SetSource(caseInfo);
+      this.SetSource(source);
       this.SetDataSet(ds);
     }
 
@@ -53,15 +53,14 @@ namespace galrano
     /// </summary>
     public bool TryEdit()
     {
-      bool result = false;
       using (RecordBrowserForm recordBrowserForm = new RecordBrowserForm())
       {
         // The form receives this host itself, not just the data set.
         recordBrowserForm.Repository(this);
         if (recordBrowserForm.ShowDialog() == DialogResult.OK)
-          result = true;
+          return true;
       }
-      return result;
+      return false;
     }
   }
 }
