@@ -126,7 +126,7 @@ internal sealed class ReportMailer
             }
             // The placeholders are replaced one after another, so a replacement value that itself
             // contains a later placeholder would be replaced again.
-            text = text.Replace(StringTable.Get(-389066010), GetOptions().GetTime().ToString(StringTable.Get(-389066005)));
+            text = text.Replace(StringTable.Get(-389066010), GetOptions().GetAmount().ToString(StringTable.Get(-389066005)));
             text = text.Replace(StringTable.Get(-389065990), string.Format(StringTable.Get(-389066218), GetContext().GetAppDirectory()));
             string link = string.Format(StringTable.Get(-389066196), GetContext().GetRunData().GetAgendaKey(), (GetReportKind() == ReportType.AktualniDluzniciEmailovyReport ? StringTable.Get(-389134758) : StringTable.Get(-389093689)));
             text = text.Replace(StringTable.Get(-389066178), link);

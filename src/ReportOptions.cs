@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The choices made before the automatic run is installed: which text goes to the helper program
-/// (GetFormat) and the time put into it (GetTime), asked for in ReportOptionsForm.
+/// (GetFormat) and the time put into it (GetAmount), asked for in ReportOptionsForm.
 /// </summary>
 internal class ReportOptions
 {
@@ -12,13 +12,13 @@ internal class ReportOptions
 
 	private OutputFormat format;
 
-	private DateTime time;
+	private DateTime amount;
 
 	public ReportOptions(ImportController context)
 	{
 		this.context = context;
 		format = OutputFormat.Direktor;
-		time = DateTime.Now;
+		amount = DateTime.Now;
 	}
 
 	public OutputFormat GetFormat()
@@ -31,14 +31,14 @@ internal class ReportOptions
 		format = value;
 	}
 
-	public DateTime GetTime()
+	public DateTime GetAmount()
 	{
-		return time;
+		return amount;
 	}
 
-	public void SetTime(DateTime value)
+	public void SetAmount(DateTime value)
 	{
-		time = value;
+		amount = value;
 	}
 
 	/// <summary>
@@ -69,7 +69,7 @@ internal sealed class ReportOptionsForm : Form
 	private ToolStripButton okButton;
 	private ToolStripButton cancelButton;
 	private ComboBox formatComboBox;
-	private DateTimePicker timePicker;
+	private DateTimePicker amountPicker;
 
 	public ReportOptionsForm()
 	{
@@ -84,13 +84,13 @@ internal sealed class ReportOptionsForm : Form
 	private void ReportOptionsForm_Load(object sender, EventArgs e)
 	{
 		formatComboBox.SelectedIndex = (int)settings.GetFormat();
-		timePicker.Value = settings.GetTime();
+		amountPicker.Value = settings.GetAmount();
 	}
 
 	private void okButton_Click(object sender, EventArgs e)
 	{
 		settings.SetFormat((OutputFormat)formatComboBox.SelectedIndex);
-		settings.SetTime(timePicker.Value);
+		settings.SetAmount(amountPicker.Value);
 		DialogResult = DialogResult.OK;
 	}
 
@@ -105,7 +105,7 @@ internal sealed class ReportOptionsForm : Form
 		okButton = new ToolStripButton();
 		cancelButton = new ToolStripButton();
 		formatComboBox = new ComboBox();
-		timePicker = new DateTimePicker();
+		amountPicker = new DateTimePicker();
 		toolStrip.SuspendLayout();
 		SuspendLayout();
 		toolStrip.Items.AddRange(new ToolStripItem[] { okButton, cancelButton });
@@ -125,16 +125,16 @@ internal sealed class ReportOptionsForm : Form
 		formatComboBox.Location = new Point(12, 37);
 		formatComboBox.Size = new Size(160, 23);
 		formatComboBox.TabIndex = 0;
-		timePicker.Format = DateTimePickerFormat.Time;
-		timePicker.ShowUpDown = true;
-		timePicker.Location = new Point(184, 37);
-		timePicker.Size = new Size(104, 23);
-		timePicker.TabIndex = 1;
+		amountPicker.Format = DateTimePickerFormat.Time;
+		amountPicker.ShowUpDown = true;
+		amountPicker.Location = new Point(184, 37);
+		amountPicker.Size = new Size(104, 23);
+		amountPicker.TabIndex = 1;
 		AutoScaleDimensions = new SizeF(7f, 15f);
 		AutoScaleMode = AutoScaleMode.Font;
 		ClientSize = new Size(300, 74);
 		Controls.Add(formatComboBox);
-		Controls.Add(timePicker);
+		Controls.Add(amountPicker);
 		Controls.Add(toolStrip);
 		Font = new Font(StringTable.Get(-389129856), 9f);
 		FormBorderStyle = FormBorderStyle.FixedSingle;
