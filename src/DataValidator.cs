@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using MonS3API;
 
 /// <summary>
-/// The rights of the logged-in MonS3 user, read once by cal() while the data is connected: the
+/// The rights of the logged-in MonS3 user, read once by LoadRights() while the data is connected: the
 /// program table named by the user's configuration has one column per right, named by the right,
 /// and its first row holds each right's FileStatus as a number. A right the table does not name is
 /// Missing. The document and list rights are named by the tables they guard.
@@ -24,11 +24,10 @@ internal sealed class DataValidator
 	}
 
 	/// <summary>
-	/// False when the user's rights cannot be read; bzu() then names the reason.
+	/// False when the user's rights cannot be read; GetErrorMessage() then names the reason.
 	/// </summary>
-	public bool cal()
+	public bool LoadRights()
 	{
-		bool result = false;
 		try
 		{
 			string configName = program.GetUserInfo().ConfigName;
@@ -36,7 +35,7 @@ internal sealed class DataValidator
 			if (row == null)
 			{
 				message = configName;
-				return result;
+				return false;
 			}
 
 			foreach (MonS3APITableColumn column in program.GetTableColumns(configName))
@@ -47,14 +46,13 @@ internal sealed class DataValidator
 		catch (Exception ex)
 		{
 			message = ex.Message;
-			return result;
+			return false;
 		}
 
-		result = true;
-		return result;
+		return true;
 	}
 
-	public string bzu()
+	public string GetErrorMessage()
 	{
 		return message;
 	}
@@ -112,7 +110,7 @@ internal sealed class DataValidator
 	/// <summary>
 	/// The right to the list of excluded addresses; while it is None the list is applied.
 	/// </summary>
-	public FileStatus akt()
+	public FileStatus ExcludedAddressesStatus()
 	{
 		return GetFileStatus(StringTable.bih(-389095278));
 	}
@@ -120,22 +118,22 @@ internal sealed class DataValidator
 	/// <summary>
 	/// Full right to the liabilities; without it the ledger narrows what it reads of them.
 	/// </summary>
-	public bool cad()
+	public bool HasFullLiabilityRight()
 	{
 		return SummaryStatus() == FileStatus.Ready;
 	}
 
-	public FileStatus alb()
+	public FileStatus PrivateStatus()
 	{
 		return GetFileStatus(StringTable.bih(-389099975));
 	}
 
-	public FileStatus ala()
+	public FileStatus DepartmentStatus()
 	{
 		return GetFileStatus(StringTable.bih(-389099944));
 	}
 
-	public FileStatus akf()
+	public FileStatus ManagerBranchStatus()
 	{
 		return GetFileStatus(StringTable.bih(-389099922));
 	}
@@ -143,7 +141,7 @@ internal sealed class DataValidator
 	/// <summary>
 	/// The user's name.
 	/// </summary>
-	public string aka()
+	public string GetUserName()
 	{
 		return program.GetUserInfo().Jmeno;
 	}

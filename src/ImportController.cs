@@ -844,10 +844,10 @@ internal sealed partial class ImportController
 	{
 		bool vysledek = false;
 		SetValidator(new DataValidator(runData.GetProgram()));
-		vysledek = GetValidator().cal();
+		vysledek = GetValidator().LoadRights();
 		if (!vysledek)
 		{
-			ShowErrorMessage(string.Format(StringTable.bih(-389066488), GetValidator().bzu()), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389066488), GetValidator().GetErrorMessage()), false);
 		}
 
 		return vysledek;

@@ -295,7 +295,7 @@ internal sealed class MainForm : Form
             moMNP.Session()
                 .ShowMessage(
                     string.Format(StringTable.bih(-389127929)
-                        , moMNP.Session().GetValidator().aka()), StringTable.bih(-389131461)
+                        , moMNP.Session().GetValidator().GetUserName()), StringTable.bih(-389131461)
                     , MessageBoxButtons.YesNo, MessageBoxIcon.Question, false)
             != DialogResult.Yes)
             return;

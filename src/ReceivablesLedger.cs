@@ -401,7 +401,7 @@ internal sealed class ReceivablesLedger
     Dictionary<int, int> dictionary = new Dictionary<int, int>();
     // Excluded ids are only read when the run data value is at least the shown constant and the
     // validator returns zero; otherwise no records are excluded.
-    if (this.GetContext().GetRunData().GetVersion() >= new Decimal(20700, 0, 0, false, (byte) 3) && (int) this.GetContext().GetValidator().akt() == 0)
+    if (this.GetContext().GetRunData().GetVersion() >= new Decimal(20700, 0, 0, false, (byte) 3) && (int) this.GetContext().GetValidator().ExcludedAddressesStatus() == 0)
     {
       MonS3APIDataSelectResult excluded = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389095278), (MonS3APIDataWhereList) null, (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
       if (excluded != null)
@@ -713,7 +713,7 @@ internal sealed class ReceivablesLedger
         MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094307), (object) this.GetColumnMap().Column16, (object) this.GetState().ToString()));
     }
     // Liabilities get one more condition when the validator check returns false.
-    if (kind == RecordKind.Liability && !this.GetContext().GetValidator().cad())
+    if (kind == RecordKind.Liability && !this.GetContext().GetValidator().HasFullLiabilityRight())
     {
       where.AddOperatorAND();
       MonS3DataHelper.QueryBuilder.ayl(ref where, StringTable.bih(-389094289));

@@ -365,9 +365,9 @@ internal sealed class ReportRequest
         {
             // Access is refused only when the validator reports FileStatus.None; any other status
             // lets the load proceed.
-            case ItemKind.in_private: { denied = this.GetContext().GetValidator().alb() == FileStatus.None; break; }
-            case ItemKind.in_department: { denied = this.GetContext().GetValidator().ala() == FileStatus.None; break; }
-            case ItemKind.in_manager_branch: { denied = this.GetContext().GetValidator().akf() == FileStatus.None; break; }
+            case ItemKind.in_private: { denied = this.GetContext().GetValidator().PrivateStatus() == FileStatus.None; break; }
+            case ItemKind.in_department: { denied = this.GetContext().GetValidator().DepartmentStatus() == FileStatus.None; break; }
+            case ItemKind.in_manager_branch: { denied = this.GetContext().GetValidator().ManagerBranchStatus() == FileStatus.None; break; }
             // in_office is checked by a named entry rather than a dedicated validator method like
             // the other kinds.
             case ItemKind.in_office: { denied = this.GetContext().GetValidator().GetFileStatus(StringTable.bih(-389100047)) == FileStatus.None; break; }

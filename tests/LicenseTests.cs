@@ -209,7 +209,7 @@ public class LicenseTests : IDisposable
 		controller.GetRunData().SetDataPath(data);
 		controller.GetRunData().SetYear((MonS3APIYear)FormatterServices.GetUninitializedObject(typeof(MonS3APIYear)));
 		controller.SetValidator(new DataValidator(program));
-		Assert.True(controller.GetValidator().cal());
+		Assert.True(controller.GetValidator().LoadRights());
 		controller.SetEnvironmentTag("Name/1");
 		controller.SetPendingCount(state);
 		controller.SetStartedAt(expiry);

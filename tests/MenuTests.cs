@@ -108,7 +108,7 @@ public class MenuTests
 			lines[1] = string.Join(";", values);
 			File.WriteAllLines(rights, lines);
 			session.Controller.SetValidator(new DataValidator(session.Controller.GetRunData().GetProgram()));
-			Assert.True(session.Controller.GetValidator().cal());
+			Assert.True(session.Controller.GetValidator().LoadRights());
 			new ObjectViewerLauncher(session.Controller, RecordKind.IssuedInvoice, 8, 2025, null).Launch();
 			Assert.Contains(string.Format(StringTable.Get(-389063408), StringTable.Get(-389103521)), TestSession.Log(session));
 		}

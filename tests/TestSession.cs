@@ -71,7 +71,7 @@ internal sealed class TestSession : IDisposable
 		run.SetCompanyId(run.GetAgenda().GetAgendaInfo().IC);
 		Controller.SetImporter(new SettingsStore(Controller, StringTable.bih(-389149846)));
 		Controller.SetValidator(new DataValidator(run.GetProgram()));
-		Controller.GetValidator().cal();
+		Controller.GetValidator().LoadRights();
 	}
 
 	public ImportController Controller { get; }
