@@ -38,40 +38,40 @@ internal class DatabaseSync
 		this.flag = flag;
 	}
 
-	public void amq(bool value)
+	public void SetVerbose(bool value)
 	{
 		verbose = value;
 	}
 
-	// The report options. The callers switch amr, ams and amt off in verbose mode and amz, ana and
-	// anb always on; which option is which cannot be told from them. Here the first three hide the
-	// technical parts of the data (keys, table names, empty tables), which verbose mode shows.
-	public void amr(bool value)
+	// The report options. The callers switch the first three off in verbose mode and the last three
+	// always on. The first three hide the technical parts of the data (keys, table names, empty
+	// tables), which verbose mode shows.
+	public void SetHideKeys(bool value)
 	{
 		hideKeys = value;
 	}
 
-	public void ams(bool value)
+	public void SetHideTableNames(bool value)
 	{
 		hideTableNames = value;
 	}
 
-	public void amt(bool value)
+	public void SetHideEmptyTables(bool value)
 	{
 		hideEmptyTables = value;
 	}
 
-	public void amz(bool value)
+	public void SetNested(bool value)
 	{
 		nested = value;
 	}
 
-	public void ana(bool value)
+	public void SetPageNumbers(bool value)
 	{
 		pageNumbers = value;
 	}
 
-	public void anb(bool value)
+	public void SetLandscape(bool value)
 	{
 		landscape = value;
 	}
@@ -80,7 +80,7 @@ internal class DatabaseSync
 	/// Shows the report of the data in the report window, from which it can be printed; returns
 	/// when the window is closed.
 	/// </summary>
-	public void anh()
+	public void ShowReport()
 	{
 		ReportViewer.Report report = new ReportViewer.Report(data);
 		report.HideKeys = hideKeys;
@@ -95,12 +95,11 @@ internal class DatabaseSync
 	/// <summary>
 	/// Installs the report templates: every file the table names in its first column is copied
 	/// from the program's template folder (ImportController.GetDatabaseFilePath) into the data
-	/// folder, replacing an older copy. The first file that cannot be copied ends it; caz() says
-	/// why.
+	/// folder, replacing an older copy. The first file that cannot be copied ends it;
+	/// GetErrorMessage() says why.
 	/// </summary>
-	public bool cbf(DataTable table)
+	public bool InstallTemplates(DataTable table)
 	{
-		bool result = false;
 		try
 		{
 			System.IO.Directory.CreateDirectory(dataPath);
@@ -113,14 +112,13 @@ internal class DatabaseSync
 		catch (Exception ex)
 		{
 			errorMessage = ex.Message;
-			return result;
+			return false;
 		}
 
-		result = true;
-		return result;
+		return true;
 	}
 
-	public string caz()
+	public string GetErrorMessage()
 	{
 		return errorMessage;
 	}
@@ -128,7 +126,7 @@ internal class DatabaseSync
 	/// <summary>
 	/// Lets go of the report data; the object is not used after this.
 	/// </summary>
-	public void car()
+	public void ReleaseData()
 	{
 		data = null;
 	}

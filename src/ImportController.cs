@@ -820,17 +820,17 @@ internal sealed partial class ImportController
 			return vysledek;
 		}
 
-		DatabaseSync csabAdmin = new DatabaseSync(0, null, GetAppDirectory(), FormatDataPath(), true);
-		csabAdmin.amq(IsVerbose());
-		if (!csabAdmin.cbf(dtbSablona))
+		DatabaseSync sync = new DatabaseSync(0, null, GetAppDirectory(), FormatDataPath(), true);
+		sync.SetVerbose(IsVerbose());
+		if (!sync.InstallTemplates(dtbSablona))
 		{
-			ShowErrorMessage(string.Format(StringTable.bih(-389066343), csabAdmin.caz()), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389066343), sync.GetErrorMessage()), false);
 			// The sync object is closed on the failure path as well as the success path.
-			csabAdmin.car();
+			sync.ReleaseData();
 			return vysledek;
 		}
 
-		csabAdmin.car();
+		sync.ReleaseData();
 		cLbl = new IniFile(GetCommonDataDirectory());
 		{
 			cestaRootAcc = StringTable.bih(-389063061);

@@ -649,17 +649,17 @@ internal sealed class MainForm3 : Form
 		bs3.DataSource = GetContext().Job().GetDataSet().Tables[StringTable.bih(-389095299)];
 		DataTable dt3 = cvd.CopyRows(bs3, StringTable.bih(-389095299), false, GetContext().Job().GetDataSet(), null);
 		ds.Tables.Add(dt3);
-		// The integer value of ReportKind is passed on. The cec flag sets amq and inverts amr, ams
-		// and amt, so those options always hold opposite values.
+		// The integer value of ReportKind is passed on. IsVerbose goes to SetVerbose and, inverted, to
+		// SetHideKeys, SetHideTableNames and SetHideEmptyTables, so those always hold the opposite.
 		DatabaseSync saVatLsOrderForm = new DatabaseSync((int)gg, ds, GetContext().Context().GetAppDirectory(), GetContext().Context().FormatDataPath(), true);
-		saVatLsOrderForm.amr(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.ams(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.amt(!GetContext().Context().IsVerbose());
-		saVatLsOrderForm.amz(true);
-		saVatLsOrderForm.ana(true);
-		saVatLsOrderForm.anb(true);
-		saVatLsOrderForm.amq(GetContext().Context().IsVerbose());
-		saVatLsOrderForm.anh();
+		saVatLsOrderForm.SetHideKeys(!GetContext().Context().IsVerbose());
+		saVatLsOrderForm.SetHideTableNames(!GetContext().Context().IsVerbose());
+		saVatLsOrderForm.SetHideEmptyTables(!GetContext().Context().IsVerbose());
+		saVatLsOrderForm.SetNested(true);
+		saVatLsOrderForm.SetPageNumbers(true);
+		saVatLsOrderForm.SetLandscape(true);
+		saVatLsOrderForm.SetVerbose(GetContext().Context().IsVerbose());
+		saVatLsOrderForm.ShowReport();
 
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;

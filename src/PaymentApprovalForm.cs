@@ -440,14 +440,14 @@ internal sealed class PaymentApprovalForm : Form
     });
     dataSet.Relations.Add(relation);
     DatabaseSync reportShowDataItem = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);
-    reportShowDataItem.amr(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.ams(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.amt(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.amz(true);
-    reportShowDataItem.ana(true);
-    reportShowDataItem.anb(true);
-    reportShowDataItem.amq(this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.anh();
+    reportShowDataItem.SetHideKeys(!this.GetContext().GetContext().IsVerbose());
+    reportShowDataItem.SetHideTableNames(!this.GetContext().GetContext().IsVerbose());
+    reportShowDataItem.SetHideEmptyTables(!this.GetContext().GetContext().IsVerbose());
+    reportShowDataItem.SetNested(true);
+    reportShowDataItem.SetPageNumbers(true);
+    reportShowDataItem.SetLandscape(true);
+    reportShowDataItem.SetVerbose(this.GetContext().GetContext().IsVerbose());
+    reportShowDataItem.ShowReport();
     this.Cursor = Cursors.Default;
   }
 
