@@ -575,8 +575,8 @@ internal sealed partial class ImportController
 			// Derived from the last folder names of the two paths with a fixed substring removed.
 			// These become the agenda key and the year extension used later for SetAgenda and
 			// FindYearByExt.
-			runData.SetAgendaKey(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.GetAgendaPath())).Replace(StringTable.bih(-389147981), string.Empty));
-			runData.SetYearExt(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.GetYearPath())).Replace(StringTable.bih(-389147981), string.Empty));
+			runData.SetAgendaKey(Helpers.GridHelpers.GetLastPathElement(Helpers.GridHelpers.RemoveDirectorySeparator(runData.GetAgendaPath())).Replace(StringTable.bih(-389147981), string.Empty));
+			runData.SetYearExt(Helpers.GridHelpers.GetLastPathElement(Helpers.GridHelpers.RemoveDirectorySeparator(runData.GetYearPath())).Replace(StringTable.bih(-389147981), string.Empty));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
 				return vysledek;
@@ -963,8 +963,8 @@ internal sealed partial class ImportController
 	private string GetParentDirectory()
 	{
 		string accDB = string.Empty;
-		string cestaExecutable = Helpers.GridHelpers.jj(GetAppDirectory());
-		int poZpet = Helpers.GridHelpers.jh(cestaExecutable, StringTable.bih(-389147951));
+		string cestaExecutable = Helpers.GridHelpers.RemoveDirectorySeparator(GetAppDirectory());
+		int poZpet = FindLastFromEnd(cestaExecutable, StringTable.bih(-389147951));
 		if (poZpet == -1)
 		{
 			return accDB;
@@ -1047,7 +1047,7 @@ internal sealed partial class ImportController
 			return zpracovana;
 		}
 
-		string polZach = Helpers.GridHelpers.jj(tblNvRk.Trim());
+		string polZach = Helpers.GridHelpers.RemoveDirectorySeparator(tblNvRk.Trim());
 		a = FindLastFromEnd(polZach, StringTable.bih(-389147951));
 		if (a == -1)
 		{
@@ -1068,7 +1068,7 @@ internal sealed partial class ImportController
 			return zpracovana;
 		}
 
-		polZk = Helpers.GridHelpers.jj(polZk.Trim());
+		polZk = Helpers.GridHelpers.RemoveDirectorySeparator(polZk.Trim());
 		a = FindLastFromEnd(polZk, StringTable.bih(-389147951));
 		if (a == -1)
 		{

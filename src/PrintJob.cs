@@ -650,7 +650,7 @@ internal sealed class PrintJob
 			node = document.CreateElement(StringTable.bih(-389102006));
 			node.InnerXml = Helpers.GridHelpers.RowToXml(detail);
 			root.AppendChild(node);
-			Helpers.GridHelpers.jh(node, detail);
+			Helpers.GridHelpers.AddRowAttributes(node, detail);
 		}
 		node = document.CreateElement(StringTable.bih(-389101987));
 		node.InnerXml = Helpers.GridHelpers.RowToXml(@value);
@@ -665,12 +665,12 @@ internal sealed class PrintJob
 	private string ReplacePlaceholders(string @value, string body, System.Xml.XmlDocument document, bool includeBody)
 	{
 		string text = @value;
-		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389101982), document.SelectSingleNode(StringTable.bih(-389101956)).InnerText);
-		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088878), document.SelectSingleNode(StringTable.bih(-389088852)).InnerText);
-		text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088831), System.Xml.XmlConvert.ToDateTime(document.SelectSingleNode(StringTable.bih(-389088809)).InnerText, System.Xml.XmlDateTimeSerializationMode.Unspecified).ToShortDateString());
+		text = Helpers.GridHelpers.ReplacePlaceholder(text, StringTable.bih(-389101982), document.SelectSingleNode(StringTable.bih(-389101956)).InnerText);
+		text = Helpers.GridHelpers.ReplacePlaceholder(text, StringTable.bih(-389088878), document.SelectSingleNode(StringTable.bih(-389088852)).InnerText);
+		text = Helpers.GridHelpers.ReplacePlaceholder(text, StringTable.bih(-389088831), System.Xml.XmlConvert.ToDateTime(document.SelectSingleNode(StringTable.bih(-389088809)).InnerText, System.Xml.XmlDateTimeSerializationMode.Unspecified).ToShortDateString());
 		if (includeBody)
 		{
-			text = Helpers.GridHelpers.jh(text, StringTable.bih(-389088784), body);
+			text = Helpers.GridHelpers.ReplacePlaceholder(text, StringTable.bih(-389088784), body);
 		}
 		return text;
 	}
@@ -894,9 +894,9 @@ internal sealed class PrintJob
 				@value[StringTable.bih(-389087363)] = System.Math.Round((decimal)(int)@value[StringTable.bih(-389087606)] / (int)@value[StringTable.bih(-389087390)], 2);
 			}
 			@value[StringTable.bih(-389087579)] = (decimal)@value[StringTable.bih(-389087579)] + (decimal)detail[StringTable.bih(-389087552)];
-			@value[StringTable.bih(-389135120)] = Helpers.GridHelpers.bvh(@value[StringTable.bih(-389135120)].ToString(), detail[StringTable.bih(-389087523)].ToString());
-			@value[StringTable.bih(-389135134)] = Helpers.GridHelpers.bvh(@value[StringTable.bih(-389135134)].ToString(), detail[StringTable.bih(-389087507)].ToString());
-			@value[StringTable.bih(-389135360)] = Helpers.GridHelpers.bvh(@value[StringTable.bih(-389135360)].ToString(), detail[StringTable.bih(-389087501)].ToString());
+			@value[StringTable.bih(-389135120)] = Helpers.GridHelpers.MergeIntoList(@value[StringTable.bih(-389135120)].ToString(), detail[StringTable.bih(-389087523)].ToString());
+			@value[StringTable.bih(-389135134)] = Helpers.GridHelpers.MergeIntoList(@value[StringTable.bih(-389135134)].ToString(), detail[StringTable.bih(-389087507)].ToString());
+			@value[StringTable.bih(-389135360)] = Helpers.GridHelpers.MergeIntoList(@value[StringTable.bih(-389135360)].ToString(), detail[StringTable.bih(-389087501)].ToString());
 			@value.AcceptChanges();
 		}
 	}

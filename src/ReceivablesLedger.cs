@@ -1233,9 +1233,9 @@ internal sealed class ReceivablesLedger
     debtorRow[StringTable.bih(-389087579)] = (object) ((Decimal) debtorRow[StringTable.bih(-389087579)] + amount);
     // The three text lists are merged through the helper with the document's Column08, Column09
     // and Column07 values.
-    debtorRow[StringTable.bih(-389135120)] = (object) Helpers.GridHelpers.bvh(debtorRow[StringTable.bih(-389135120)].ToString(), record.GetColByName(this.GetColumnMap().Column08).AsString);
-    debtorRow[StringTable.bih(-389135134)] = (object) Helpers.GridHelpers.bvh(debtorRow[StringTable.bih(-389135134)].ToString(), record.GetColByName(this.GetColumnMap().Column09).AsString);
-    debtorRow[StringTable.bih(-389135360)] = (object) Helpers.GridHelpers.bvh(debtorRow[StringTable.bih(-389135360)].ToString(), record.GetColByName(this.GetColumnMap().Column07).AsString);
+    debtorRow[StringTable.bih(-389135120)] = (object) Helpers.GridHelpers.MergeIntoList(debtorRow[StringTable.bih(-389135120)].ToString(), record.GetColByName(this.GetColumnMap().Column08).AsString);
+    debtorRow[StringTable.bih(-389135134)] = (object) Helpers.GridHelpers.MergeIntoList(debtorRow[StringTable.bih(-389135134)].ToString(), record.GetColByName(this.GetColumnMap().Column09).AsString);
+    debtorRow[StringTable.bih(-389135360)] = (object) Helpers.GridHelpers.MergeIntoList(debtorRow[StringTable.bih(-389135360)].ToString(), record.GetColByName(this.GetColumnMap().Column07).AsString);
     debtorRow.AcceptChanges();
     return debtorRow;
   }

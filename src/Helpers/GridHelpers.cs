@@ -29,7 +29,7 @@ namespace Helpers
 		/// <summary>
 		/// The path without its trailing separators.
 		/// </summary>
-		public static string jj(string path)
+		public static string RemoveDirectorySeparator(string path)
 		{
 			return path.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 		}
@@ -37,21 +37,12 @@ namespace Helpers
 		/// <summary>
 		/// The last element of the path.
 		/// </summary>
-		public static string jm(string path)
+		public static string GetLastPathElement(string path)
 		{
 			return Path.GetFileName(path);
 		}
 
-		/// <summary>
-		/// How many characters follow the last occurrence of what, or -1 when it does not occur.
-		/// </summary>
-		public static int jh(string text, string what)
-		{
-			int index = text.LastIndexOf(what, StringComparison.Ordinal);
-			return index < 0 ? -1 : text.Length - index - what.Length;
-		}
-
-		public static string jh(string text, string placeholder, string value)
+		public static string ReplacePlaceholder(string text, string placeholder, string value)
 		{
 			return text.Replace(placeholder, value);
 		}
@@ -59,7 +50,7 @@ namespace Helpers
 		/// <summary>
 		/// Merges a value into a comma separated list of distinct values.
 		/// </summary>
-		public static string bvh(string list, string value)
+		public static string MergeIntoList(string list, string value)
 		{
 			if (string.IsNullOrEmpty(value) || Array.IndexOf(list.Split(new string[] { ", " }, StringSplitOptions.None), value) >= 0)
 			{
@@ -117,7 +108,7 @@ namespace Helpers
 		/// Adds the row's values as the user sees them (current culture) as attributes of the node,
 		/// next to the XML forms that RowToXml wrote.
 		/// </summary>
-		public static void jh(XmlNode node, DataRow row)
+		public static void AddRowAttributes(XmlNode node, DataRow row)
 		{
 			foreach (DataColumn column in row.Table.Columns)
 			{
@@ -128,10 +119,10 @@ namespace Helpers
 		}
 
 		/// <summary>
-		/// Restores a layout written by jh(DataGridView): order, width and visibility per column.
+		/// Restores a layout written by GetColumnLayout: order, width and visibility per column.
 		/// Columns the layout does not name keep theirs.
 		/// </summary>
-		public static void jh(DataGridView grid, string layout)
+		public static void SetColumnLayout(DataGridView grid, string layout)
 		{
 			foreach (string item in layout.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 			{
@@ -146,7 +137,7 @@ namespace Helpers
 			}
 		}
 
-		public static string jh(DataGridView grid)
+		public static string GetColumnLayout(DataGridView grid)
 		{
 			List<string> items = new List<string>();
 			foreach (DataGridViewColumn column in grid.Columns)
