@@ -23,7 +23,7 @@ internal sealed class AgendaQuery
 	/// <summary>
 	/// A section or key the table does not have, or no row for the year, gives the default.
 	/// </summary>
-	public string aax(string section, string key, string defaultValue)
+	public string ReadValue(string section, string key, string defaultValue)
 	{
 		MonS3APITableColumnList columns = agenda.GetTableColumns(name);
 		if (columns.GetByName(section) == null || columns.GetByName(key) == null)

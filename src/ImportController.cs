@@ -725,14 +725,14 @@ internal sealed partial class ImportController
 		}
 
 		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), runData.GetYear().Year);
-		runData.SetCurrencyName(agendaQuery.aax(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
+		runData.SetCurrencyName(agendaQuery.ReadValue(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
 		runData.SetYearOpen(IsYearOpen(runData.GetYear().Year));
 		runData.SetCompanyName(runData.GetAgenda().GetAgendaInfo().Name);
 		runData.SetCompanyId(runData.GetAgenda().GetAgendaInfo().IC);
 		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064107), 0);
-		runData.SetUserName(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389102908), string.Empty));
-		polKeStazeni = agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389064069), string.Empty);
-		runData.SetWorkstation(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389063256), string.Empty));
+		runData.SetUserName(agendaQuery.ReadValue(StringTable.bih(-389064102), StringTable.bih(-389102908), string.Empty));
+		polKeStazeni = agendaQuery.ReadValue(StringTable.bih(-389064102), StringTable.bih(-389064069), string.Empty);
+		runData.SetWorkstation(agendaQuery.ReadValue(StringTable.bih(-389064102), StringTable.bih(-389063256), string.Empty));
 		// When the extra value is present, the stored value is rebuilt as a combination of both.
 		// Otherwise it stays as read.
 		if (!string.IsNullOrEmpty(polKeStazeni))
@@ -857,7 +857,7 @@ internal sealed partial class ImportController
 	{
 		bool vysledek = false;
 		AgendaQuery roRok = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), rok);
-		if (roRok.aax(StringTable.bih(-389064157), StringTable.bih(-389066405), string.Empty) == StringTable.bih(-389066616))
+		if (roRok.ReadValue(StringTable.bih(-389064157), StringTable.bih(-389066405), string.Empty) == StringTable.bih(-389066616))
 		{
 			vysledek = true;
 		}

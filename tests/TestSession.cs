@@ -66,7 +66,7 @@ internal sealed class TestSession : IDisposable
 		}
 
 		run.SetYearExt(run.GetYear().Ext);
-		run.SetCurrencyName(new AgendaQuery(run.GetAgenda(), StringTable.bih(-389064167), run.GetYear().Year).aax(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
+		run.SetCurrencyName(new AgendaQuery(run.GetAgenda(), StringTable.bih(-389064167), run.GetYear().Year).ReadValue(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
 		run.SetCompanyName(run.GetAgenda().GetAgendaInfo().Name);
 		run.SetCompanyId(run.GetAgenda().GetAgendaInfo().IC);
 		Controller.SetImporter(new SettingsStore(Controller, StringTable.bih(-389149846)));
