@@ -230,15 +230,15 @@ internal static class MonS3DataHelper
 	/// </summary>
 	internal static class QueryBuilder
 	{
-		public static MonS3APIDataWhereList ayl(params string[] conditions)
+		public static MonS3APIDataWhereList BuildWhere(params string[] conditions)
 		{
 			MonS3APIDataWhereList whereList = new MonS3APIDataWhereList();
-			ayl(ref whereList, conditions);
+			AppendWhere(ref whereList, conditions);
 			return whereList;
 		}
 
 		// No operator is put before the first condition; a caller appending to a list adds its own.
-		public static void ayl(ref MonS3APIDataWhereList whereList, params string[] conditions)
+		public static void AppendWhere(ref MonS3APIDataWhereList whereList, params string[] conditions)
 		{
 			for (int i = 0; i < conditions.Length; i++)
 			{
@@ -251,7 +251,7 @@ internal static class MonS3DataHelper
 		}
 
 		// A date literal of the API's conditions.
-		public static string aym(DateTime date)
+		public static string FormatDate(DateTime date)
 		{
 			return date.ToString("'#'MM'/'dd'/'yyyy'#'", System.Globalization.CultureInfo.InvariantCulture);
 		}

@@ -184,7 +184,7 @@ internal sealed class PageLoader
             string tableName = StringTable.bih(-389120811);
             string[] conditions = new string[1];
             conditions[0] = string.Format(StringTable.bih(-389120796), number);
-            row = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.ayl(conditions), null, null, 0, -1);
+            row = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.BuildWhere(conditions), null, null, 0, -1);
             if (row == null)
             {
                 result = true;
@@ -210,7 +210,7 @@ internal sealed class PageLoader
             // Single quotes are doubled so a name containing an apostrophe stays inside the quoted
             // literal of the condition.
             conditions[0] = string.Format(StringTable.bih(-389120778), value.Replace("'", "''"));
-            row = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.ayl(conditions), null, null, 0, -1);
+            row = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.BuildWhere(conditions), null, null, 0, -1);
             if (row != null)
             {
                 // Every matching row is appended, so several records with the same name give
@@ -386,7 +386,7 @@ internal sealed class PageLoader
         string[] conditions = new string[2];
         conditions[0] = string.Format(StringTable.bih(-389120052), row.GetColByName(StringTable.bih(-389120037)).AsInt);
         conditions[1] = string.Format(StringTable.bih(-389120017), row.GetColByName(StringTable.bih(-389120251)).AsInt);
-        MonS3API.MonS3APIDataSelectResult related = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.ayl(conditions), null, null, 0, -1);
+        MonS3API.MonS3APIDataSelectResult related = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.BuildWhere(conditions), null, null, 0, -1);
         if (related != null)
         {
             value = related.GetColByName(StringTable.bih(-389120087)).AsString;
@@ -423,7 +423,7 @@ internal sealed class PageLoader
         string tableName = StringTable.bih(-389120067);
         string[] conditions = new string[1];
         conditions[0] = string.Format(StringTable.bih(-389120052));
-        MonS3API.MonS3APIDataSelectResult related = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.ayl(conditions), null, null, 0, -1);
+        MonS3API.MonS3APIDataSelectResult related = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.BuildWhere(conditions), null, null, 0, -1);
         if (related != null)
         {
             do

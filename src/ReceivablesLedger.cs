@@ -424,7 +424,7 @@ internal sealed class ReceivablesLedger
     while (true)
     {
       ++pageNo;
-      records = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389120811), MonS3DataHelper.QueryBuilder.ayl(StringTable.bih(-389095248)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, offset, pageSize);
+      records = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389120811), MonS3DataHelper.QueryBuilder.BuildWhere(StringTable.bih(-389095248)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, offset, pageSize);
       if (records == null)
         break;
       int count = records.Count;
@@ -689,18 +689,18 @@ internal sealed class ReceivablesLedger
       this.GetWorker().ReportProgress(0, (object) string.Format(StringTable.bih(-389094207), (object) description, (object) year.Year));
     // The filter limits the query to the given year and to rows with Column01 set, and then to
     // documents whose Column04 date lies within the chosen date range.
-    MonS3APIDataWhereList where = MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120455), (object) year.Year), string.Format(StringTable.bih(-389094174), (object) this.GetColumnMap().Column01));
+    MonS3APIDataWhereList where = MonS3DataHelper.QueryBuilder.BuildWhere(string.Format(StringTable.bih(-389120455), (object) year.Year), string.Format(StringTable.bih(-389094174), (object) this.GetColumnMap().Column01));
     where.AddOperatorAND();
     where.AddBracketStart();
-    MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094158), (object) this.GetColumnMap().Column04, (object) MonS3DataHelper.QueryBuilder.aym(this.GetSettings().GetMinDate())), string.Format(StringTable.bih(-389094397), (object) this.GetColumnMap().Column04, (object) MonS3DataHelper.QueryBuilder.aym(this.GetSettings().GetMaxDate())));
+    MonS3DataHelper.QueryBuilder.AppendWhere(ref where, string.Format(StringTable.bih(-389094158), (object) this.GetColumnMap().Column04, (object) MonS3DataHelper.QueryBuilder.FormatDate(this.GetSettings().GetMinDate())), string.Format(StringTable.bih(-389094397), (object) this.GetColumnMap().Column04, (object) MonS3DataHelper.QueryBuilder.FormatDate(this.GetSettings().GetMaxDate())));
     where.AddBracketEnd();
     where.AddOperatorAND();
-    MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094372), (object) this.GetColumnMap().Column05), string.Format(StringTable.bih(-389094354), (object) this.GetColumnMap().Column06));
+    MonS3DataHelper.QueryBuilder.AppendWhere(ref where, string.Format(StringTable.bih(-389094372), (object) this.GetColumnMap().Column05), string.Format(StringTable.bih(-389094354), (object) this.GetColumnMap().Column06));
     // The extra condition is added only for the two invoice kinds.
     if (kind == RecordKind.IssuedInvoice || kind == RecordKind.ReceivedInvoice)
     {
       where.AddOperatorAND();
-      MonS3DataHelper.QueryBuilder.ayl(ref where, StringTable.bih(-389094340));
+      MonS3DataHelper.QueryBuilder.AppendWhere(ref where, StringTable.bih(-389094340));
     }
     // With a state set, the query is limited to one partner: by number in Column10 when the range
     // format is zero, otherwise by the text in Column16.
@@ -708,15 +708,15 @@ internal sealed class ReceivablesLedger
     {
       where.AddOperatorAND();
       if ((int) this.GetSettings().GetRangeFormat() == 0)
-        MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094323), (object) this.GetColumnMap().Column10, (object) (int) this.GetState()));
+        MonS3DataHelper.QueryBuilder.AppendWhere(ref where, string.Format(StringTable.bih(-389094323), (object) this.GetColumnMap().Column10, (object) (int) this.GetState()));
       else
-        MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094307), (object) this.GetColumnMap().Column16, (object) this.GetState().ToString()));
+        MonS3DataHelper.QueryBuilder.AppendWhere(ref where, string.Format(StringTable.bih(-389094307), (object) this.GetColumnMap().Column16, (object) this.GetState().ToString()));
     }
     // Liabilities get one more condition when the validator check returns false.
     if (kind == RecordKind.Liability && !this.GetContext().GetValidator().HasFullLiabilityRight())
     {
       where.AddOperatorAND();
-      MonS3DataHelper.QueryBuilder.ayl(ref where, StringTable.bih(-389094289));
+      MonS3DataHelper.QueryBuilder.AppendWhere(ref where, StringTable.bih(-389094289));
     }
     MonS3APIDataSelectResult records = (MonS3APIDataSelectResult) null;
     int pageSize = 10000;
@@ -993,7 +993,7 @@ internal sealed class ReceivablesLedger
     DateTime dateTime = DateTime.MinValue;
     // Nothing here sets cancel to true, so callers only get false.
     cancel = false;
-    MonS3APIDataWhereList where = MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389093564), (object) agenda), string.Format(StringTable.bih(-389093540), (object) documentId), string.Format(StringTable.bih(-389093525), (object) yearNumber), StringTable.bih(-389093756));
+    MonS3APIDataWhereList where = MonS3DataHelper.QueryBuilder.BuildWhere(string.Format(StringTable.bih(-389093564), (object) agenda), string.Format(StringTable.bih(-389093540), (object) documentId), string.Format(StringTable.bih(-389093525), (object) yearNumber), StringTable.bih(-389093756));
     MonS3APIDataSortList sort = new MonS3APIDataSortList();
     sort.AddSort(StringTable.bih(-389093742), MonS3APIDataSortType.DESC);
     MonS3APIDataSelectResult payment = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389093726), where, (MonS3APIDataWhatList) null, sort, 0, -1);
@@ -1019,7 +1019,7 @@ internal sealed class ReceivablesLedger
     }
     else
       return dateTime;
-    MonS3APIDataSelectResult document = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120796), (object) payment.GetColByName(StringTable.bih(-389093849)).AsInt)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
+    MonS3APIDataSelectResult document = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, MonS3DataHelper.QueryBuilder.BuildWhere(string.Format(StringTable.bih(-389120796), (object) payment.GetColByName(StringTable.bih(-389093849)).AsInt)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
     if (document != null)
       dateTime = document.GetColByName(dateColumn).AsDate;
     return dateTime;
@@ -1143,7 +1143,7 @@ internal sealed class ReceivablesLedger
         {
           // Names are looked up in the current year only, so a key missing there keeps the empty
           // name.
-          lookup = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, MonS3DataHelper.QueryBuilder.ayl(string.Format(StringTable.bih(-389120455), (object) this.GetContext().GetRunData().GetYear().Year), string.Format(StringTable.bih(-389113535), (object) key)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
+          lookup = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), agendaName, MonS3DataHelper.QueryBuilder.BuildWhere(string.Format(StringTable.bih(-389120455), (object) this.GetContext().GetRunData().GetYear().Year), string.Format(StringTable.bih(-389113535), (object) key)), (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
           if (lookup != null)
             row[StringTable.bih(-389099686)] = (object) string.Format(StringTable.bih(-389096679), (object) key, (object) lookup.GetColByName(StringTable.bih(-389099686)).AsString);
         }

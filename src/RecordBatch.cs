@@ -160,7 +160,7 @@ internal sealed class RecordBatch
                 String[] filter = new String[2];
                 filter[0] = String.Format(StringTable.bih(-389120455), ((int)dr[StringTable.bih(-389120184)]));
                 filter[1] = String.Format(StringTable.bih(-389120796), ((int)dr[StringTable.bih(-389120145)]));
-                MonS3APIDataWhereList mnWhere = MonS3DataHelper.QueryBuilder.ayl(filter);
+                MonS3APIDataWhereList mnWhere = MonS3DataHelper.QueryBuilder.BuildWhere(filter);
                 // The row is matched by both rank and person; when no row is found, this record
                 // writes no date.
                 MonS3APIDataSelectResult mnRaceCount = MonS3DataHelper.GetFirstRow(Session().GetRunData().GetAgenda(), mnTableName, mnWhere, null, null, 0, -1);

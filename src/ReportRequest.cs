@@ -452,26 +452,26 @@ internal sealed class ReportRequest
                     listName = StringTable.bih(-389099975);
                     // The filter embeds the run year, so private, department and manager-branch
                     // records are limited to the selected year.
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_department:
                 {
                     listName = StringTable.bih(-389099944);
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_manager_branch:
                 {
                     listName = StringTable.bih(-389099922);
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_office:
                 {
                     listName = StringTable.bih(-389099908);
                     // in_office uses a single fixed condition with no year in it.
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { StringTable.bih(-389103230) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { StringTable.bih(-389103230) });
                     break;
                 }
         }
