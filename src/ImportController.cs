@@ -1120,7 +1120,7 @@ internal sealed partial class ImportController
 
 		private string loginName;
 
-		private string userName;
+		private string configName;
 
 		private string versionText;
 
@@ -1140,13 +1140,13 @@ internal sealed partial class ImportController
 
 		private string companyId;
 
-		private string agendaName;
+		private string companyName;
 
-		private string settingValue;
+		private string userName;
 
-		private string combinedValue;
+		private string workstation;
 
-		private string optionValue;
+		private string currencyName;
 
 		private MonS3APIDataMain dataMain;
 
@@ -1191,12 +1191,12 @@ internal sealed partial class ImportController
 
 		public string GetConfigName()
 		{
-			return userName;
+			return configName;
 		}
 
 		public void SetConfigName(string value)
 		{
-			userName = value;
+			configName = value;
 		}
 
 		public string GetVersionText()
@@ -1286,42 +1286,42 @@ internal sealed partial class ImportController
 
 		public string GetCompanyName()
 		{
-			return agendaName;
+			return companyName;
 		}
 
 		public void SetCompanyName(string value)
 		{
-			agendaName = value;
+			companyName = value;
 		}
 
 		public string GetUserName()
 		{
-			return settingValue;
+			return userName;
 		}
 
 		public void SetUserName(string value)
 		{
-			settingValue = value;
+			userName = value;
 		}
 
 		public string GetWorkstation()
 		{
-			return combinedValue;
+			return workstation;
 		}
 
 		public void SetWorkstation(string value)
 		{
-			combinedValue = value;
+			workstation = value;
 		}
 
 		public string GetCurrencyName()
 		{
-			return optionValue;
+			return currencyName;
 		}
 
 		public void SetCurrencyName(string value)
 		{
-			optionValue = value;
+			currencyName = value;
 		}
 
 		public MonS3APIDataMain GetLibrary()
