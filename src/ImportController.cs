@@ -76,8 +76,8 @@ internal sealed partial class ImportController
 
 	public string GetAppDirectory()
 	{
-		string boh = AppDomain.CurrentDomain.BaseDirectory;
-		return Helpers.GridHelpers.AppendDirectorySeparator(boh);
+		string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+		return Helpers.GridHelpers.AppendDirectorySeparator(baseDirectory);
 	}
 
 	public string GetTempFilePath()
@@ -352,9 +352,9 @@ internal sealed partial class ImportController
 	/// is not covered, and the user's answer is returned. The flag forces logging even when not
 	/// interactive, but only if a logger already exists.
 	/// </summary>
-	public DialogResult ShowMessage(string text, string popisek, MessageBoxButtons tlacitka, MessageBoxIcon ikona, bool zmenitTextyVog)
+	public DialogResult ShowMessage(string text, string popisek, MessageBoxButtons tlacitka, MessageBoxIcon ikona, bool forceLog)
 	{
-		if (IsInteractive() || zmenitTextyVog)
+		if (IsInteractive() || forceLog)
 		{
 			if (GetLogger() != null)
 			{
@@ -372,15 +372,15 @@ internal sealed partial class ImportController
 		return odpoved;
 	}
 
-	public DialogResult ShowInfoMessage(string text, bool zmenitTextyVog)
+	public DialogResult ShowInfoMessage(string text, bool forceLog)
 	{
-		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389128450), MessageBoxButtons.OK, MessageBoxIcon.Information, zmenitTextyVog);
+		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389128450), MessageBoxButtons.OK, MessageBoxIcon.Information, forceLog);
 		return odpoved;
 	}
 
-	public DialogResult ShowErrorMessage(string text, bool zmenitTextyVog)
+	public DialogResult ShowErrorMessage(string text, bool forceLog)
 	{
-		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389130198), MessageBoxButtons.OK, MessageBoxIcon.Error, zmenitTextyVog);
+		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389130198), MessageBoxButtons.OK, MessageBoxIcon.Error, forceLog);
 		return odpoved;
 	}
 
@@ -482,14 +482,14 @@ internal sealed partial class ImportController
 		if (IsInteractive())
 		{
 			runData.SetProgramPath(GetParentDirectory());
-			string xLHasPath = runData.GetProgramPath() + StringTable.bih(-389111203);
-			if (!File.Exists(xLHasPath))
+			string iniPath = runData.GetProgramPath() + StringTable.bih(-389111203);
+			if (!File.Exists(iniPath))
 			{
-				ShowErrorMessage(string.Format(StringTable.bih(-389111187), xLHasPath), false);
+				ShowErrorMessage(string.Format(StringTable.bih(-389111187), iniPath), false);
 				return vysledek;
 			}
 
-			IniFile obj = new IniFile(xLHasPath);
+			IniFile obj = new IniFile(iniPath);
 			runData.SetDataPath(Helpers.GridHelpers.AppendDirectorySeparator(obj.ReadValue(StringTable.bih(-389110387), StringTable.bih(-389110371), string.Empty)));
 			IniFile obj2 = new IniFile(runData.GetDataPath() + StringTable.bih(-389110356));
 			runData.SetVersionText(obj2.ReadValue(StringTable.bih(-389137904), StringTable.bih(-389110349), StringTable.bih(-389129735)));
@@ -690,7 +690,7 @@ internal sealed partial class ImportController
 		runData.SetSafeUserName(MaskDigits(runData.GetConfigName(), '_'));
 		if (IsInteractive())
 		{
-			runData.SetYear((MonS3APIYear)null);
+			runData.SetYear(null);
 			// Picks the first year whose DateFrom..DateTo range contains today's date, bounds
 			// included. If none matches, the session stops.
 			foreach (MonS3APIYear binRok in MonS3DataHelper.FilterYearsFrom(runData.GetAgenda(), false, DateTime.MinValue))
@@ -962,16 +962,16 @@ internal sealed partial class ImportController
 
 	private string GetParentDirectory()
 	{
-		string accDB = string.Empty;
+		string parentDirectory = string.Empty;
 		string cestaExecutable = Helpers.GridHelpers.RemoveDirectorySeparator(GetAppDirectory());
 		int poZpet = FindLastFromEnd(cestaExecutable, StringTable.bih(-389147951));
 		if (poZpet == -1)
 		{
-			return accDB;
+			return parentDirectory;
 		}
 
-		accDB = Helpers.GridHelpers.AppendDirectorySeparator(cestaExecutable.Substring(0, cestaExecutable.Length - poZpet));
-		return accDB;
+		parentDirectory = Helpers.GridHelpers.AppendDirectorySeparator(cestaExecutable.Substring(0, cestaExecutable.Length - poZpet));
+		return parentDirectory;
 	}
 
 	/// <summary>
