@@ -32,7 +32,7 @@ internal sealed partial class ImportController
 
 	private SettingsStore importer;
 
-	private ConfigStore licenseChecker;
+	private ConfigStore configStore;
 
 	private string environmentTag;
 
@@ -255,14 +255,14 @@ internal sealed partial class ImportController
 		importer = value;
 	}
 
-	public ConfigStore GetLicenseChecker()
+	public ConfigStore GetConfigStore()
 	{
-		return licenseChecker;
+		return configStore;
 	}
 
-	public void SetLicenseChecker(ConfigStore value)
+	public void SetConfigStore(ConfigStore value)
 	{
-		licenseChecker = value;
+		configStore = value;
 	}
 
 	public string GetEnvironmentTag()
@@ -613,16 +613,16 @@ internal sealed partial class ImportController
 			return vysledek;
 		}
 
-		SetLicenseChecker(new ConfigStore(this));
-		if (!GetLicenseChecker().LoadSettings())
+		SetConfigStore(new ConfigStore(this));
+		if (!GetConfigStore().LoadSettings())
 		{
-			ShowErrorMessage(GetLicenseChecker().ErrorMessage(), false);
+			ShowErrorMessage(GetConfigStore().ErrorMessage(), false);
 			return vysledek;
 		}
 
 		if (IsInteractive())
 		{
-			runData.SetLoginName(GetLicenseChecker().FilePath());
+			runData.SetLoginName(GetConfigStore().FilePath());
 		}
 
 		try
@@ -651,7 +651,7 @@ internal sealed partial class ImportController
 			return vysledek;
 		}
 
-		// Login uses the value from the command line, or in interactive mode the licence checker's
+		// Login uses the value from the command line, or in interactive mode the configuration's
 		// file path set just above. The interactive message gets extra text appended.
 		if (!runData.GetProgram().Login(runData.GetLoginName()))
 		{

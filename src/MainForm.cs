@@ -189,7 +189,7 @@ internal sealed class MainForm : Form
         // When cfo() is 0 no configuration is set, so the template buttons stay hidden and the
         // settings link is shown in their place.
         SetTemplatesVisible(
-            moMNP.Session().GetLicenseChecker().Revision() != 0);
+            moMNP.Session().GetConfigStore().Revision() != 0);
 
         // moMNPI must exist before ShowTemplateState and the combo handler run, because both call
         // GetDevice on it.
@@ -219,7 +219,7 @@ internal sealed class MainForm : Form
     private void ShowTemplateState()
     {
         // When cfo() is 0 there is no stored name to show, so a fixed text is shown instead.
-        lblAktualniNastaveni.Text = moMNP.Session().GetLicenseChecker().Revision() != 0 ? moMNP.Session().GetLicenseChecker().Title() : StringTable.bih(-389124628);
+        lblAktualniNastaveni.Text = moMNP.Session().GetConfigStore().Revision() != 0 ? moMNP.Session().GetConfigStore().Title() : StringTable.bih(-389124628);
 
         // Mode 1 shows the device name label, and mode 2 shows the print button in the same spot.
         // Exactly one of the two is visible at a time.
@@ -313,16 +313,16 @@ internal sealed class MainForm : Form
         moMNP.Session().GetRunData().BeginAccess();
         // The user ID goes into Revision, so a non-zero Revision marks the settings as made; the
         // login is the one the unattended run logs in with.
-        moMNP.Session().GetLicenseChecker().Revision(Convert.ToInt32(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID));
-        moMNP.Session().GetLicenseChecker().FilePath(moMNP.Session().GetRunData().GetLoginName());
-        moMNP.Session().GetLicenseChecker().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
+        moMNP.Session().GetConfigStore().Revision(Convert.ToInt32(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID));
+        moMNP.Session().GetConfigStore().FilePath(moMNP.Session().GetRunData().GetLoginName());
+        moMNP.Session().GetConfigStore().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
 
         // A failed cfq only produces a warning. cfg and the refresh still run afterwards.
-        if (!moMNP.Session().GetLicenseChecker().SaveSettings())
+        if (!moMNP.Session().GetConfigStore().SaveSettings())
         {
             moMNP.Session()
                 .ShowErrorMessage(
-                    moMNP.Session().GetLicenseChecker().ErrorMessage(), false);
+                    moMNP.Session().GetConfigStore().ErrorMessage(), false);
         }
 
         moMNP.Session().GetRunData().EndAccess();
@@ -414,7 +414,7 @@ internal sealed class MainForm : Form
 
         // With no configuration set, defaults are applied first, so installing never runs against
         // an empty configuration.
-        if (moMNP.Session().GetLicenseChecker().Revision() == 0)
+        if (moMNP.Session().GetConfigStore().Revision() == 0)
         {
             ApplyDefaultSettings();
         }

@@ -20,10 +20,10 @@ public class AutomaticTests
 		{
 			Assert.Equal(StringTable.Get(-389124628), ShowDialog(session, form => Invoke(form, "ApplyDefaultSettings")));
 
-			session.Controller.SetLicenseChecker(new ConfigStore(session.Controller));
-			Assert.True(session.Controller.GetLicenseChecker().LoadSettings());
-			Assert.Equal("novak", session.Controller.GetLicenseChecker().FilePath());
-			Assert.Equal(1, session.Controller.GetLicenseChecker().Revision());
+			session.Controller.SetConfigStore(new ConfigStore(session.Controller));
+			Assert.True(session.Controller.GetConfigStore().LoadSettings());
+			Assert.Equal("novak", session.Controller.GetConfigStore().FilePath());
+			Assert.Equal(1, session.Controller.GetConfigStore().Revision());
 			Assert.Equal("Jan Novák", ShowDialog(session, form => { }));
 		}
 	}
@@ -80,8 +80,8 @@ public class AutomaticTests
 	{
 		TestSession session = new TestSession();
 		new PageRangeDialog(session.Controller, DelayMode.Unpaid).SaveSettings();
-		session.Controller.SetLicenseChecker(new ConfigStore(session.Controller));
-		session.Controller.GetLicenseChecker().LoadSettings();
+		session.Controller.SetConfigStore(new ConfigStore(session.Controller));
+		session.Controller.GetConfigStore().LoadSettings();
 		File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SchedulerHelper.exe"), StringTable.Get(-389066146));
 		return session;
 	}
