@@ -62,18 +62,18 @@ internal static class MonS3DataHelper
 		}
 		else
 		{
-			foreach (MonS3APIDataWhat item2 in whatList)
+			foreach (MonS3APIDataWhat what in whatList)
 			{
-				list.Add(item2.Value);
+				list.Add(what.Value);
 			}
 		}
-		foreach (string item3 in list)
+		foreach (string columnName in list)
 		{
 			// Every requested name must exist in the table definition; the column type decides the
 			// .NET type of the table column.
-			MonS3APITableColumn byName = tableColumns.GetByName(item3);
-			string text = byName.Name;
-			string text2 = byName.Name;
+			MonS3APITableColumn tableColumn = tableColumns.GetByName(columnName);
+			string text = tableColumn.Name;
+			string text2 = tableColumn.Name;
 			// A source column whose upper-cased name equals the key column name would clash with
 			// it, so it is stored under a different column name while its caption keeps the name
 			// used to read it from the result.
@@ -82,7 +82,7 @@ internal static class MonS3DataHelper
 				text = StringTable.bih(-389121084);
 				text2 = StringTable.bih(-389129542);
 			}
-			switch (byName.DataType)
+			switch (tableColumn.DataType)
 			{
 			case MonS3APIColumnDataType.mos3api_bool:
 				dataTable.Columns.Add(text, typeof(bool)).Caption = text2;
