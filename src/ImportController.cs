@@ -386,8 +386,6 @@ internal sealed partial class ImportController
 
 	public bool EnsureDirectory(string cesta)
 	{
-		bool vysledek;
-
 		if (!Directory.Exists(cesta))
 		{
 			try
@@ -397,13 +395,11 @@ internal sealed partial class ImportController
 			catch (Exception ex)
 			{
 				ShowErrorMessage(string.Format(StringTable.bih(-389110974), cesta, ex.Message), false);
-				vysledek = false;
-				return vysledek;
+				return false;
 			}
 		}
 
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	/// <summary>
@@ -919,12 +915,9 @@ internal sealed partial class ImportController
 		}
 
 		char znak = default;
-		string tmpMap3 = cislo;
-		for (int tmpCyklus3 = 0; tmpCyklus3 < tmpMap3.Length; tmpCyklus3++)
+		for (int i = 0; i < cislo.Length; i++)
 		{
-
-			char tmpAssignFrom3 = tmpMap3[tmpCyklus3];
-			znak = tmpAssignFrom3;
+			znak = cislo[i];
 			switch (znak)
 			{
 				case ' ':
@@ -983,19 +976,18 @@ internal sealed partial class ImportController
 	private bool TryGetCommandLineValue(string s3KeyStart, string s3Parameters, out string s3Value)
 	{
 		int a = default;
-		bool vysledek = false;
 		s3Value = string.Empty;
 		a = s3Parameters.ToUpper().IndexOf(string.Format(StringTable.bih(-389066608), s3KeyStart));
 		if (a < 0)
 		{
-			return vysledek;
+			return false;
 		}
 
 		string S3val1 = s3Parameters.Substring(a + s3KeyStart.Length + 2);
 		a = S3val1.ToUpper().IndexOf(string.Format(StringTable.bih(-389066588), s3KeyStart));
 		if (a < 0)
 		{
-			return vysledek;
+			return false;
 		}
 
 		S3val1 = S3val1.Substring(0, a);
@@ -1008,8 +1000,7 @@ internal sealed partial class ImportController
 			s3Value = S3val1;
 		}
 
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	/// <summary>
