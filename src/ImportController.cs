@@ -776,11 +776,10 @@ internal sealed partial class ImportController
 	/// </summary>
 	public bool UpdateDatabase()
 	{
-		bool vysledek = false;
 		if (!File.Exists(GetVersionFilePath()))
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389062930), GetVersionFilePath()), false);
-			return vysledek;
+			return false;
 		}
 
 		string verzeLbl = string.Empty;
@@ -793,8 +792,7 @@ internal sealed partial class ImportController
 			polVerze = cLbl.ReadValue(cestaRootAcc, StringTable.bih(-389063047), string.Empty);
 			if (verzeLbl == polVerze)
 			{
-				vysledek = true;
-				return vysledek;
+				return true;
 			}
 		}
 
@@ -802,7 +800,7 @@ internal sealed partial class ImportController
 		if (!File.Exists(strCesta))
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389062930), strCesta), false);
-			return vysledek;
+			return false;
 		}
 
 		DataTable dtbSablona = new DataTable(StringTable.bih(-389128673));
@@ -813,7 +811,7 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389130178), strCesta, ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
 		DatabaseSync sync = new DatabaseSync(0, null, GetAppDirectory(), FormatDataPath(), true);
@@ -823,7 +821,7 @@ internal sealed partial class ImportController
 			ShowErrorMessage(string.Format(StringTable.bih(-389066343), sync.GetErrorMessage()), false);
 			// The sync object is closed on the failure path as well as the success path.
 			sync.ReleaseData();
-			return vysledek;
+			return false;
 		}
 
 		sync.ReleaseData();
@@ -832,8 +830,7 @@ internal sealed partial class ImportController
 			cestaRootAcc = StringTable.bih(-389063061);
 			cLbl.WriteValue(cestaRootAcc, StringTable.bih(-389063047), verzeLbl);
 		}
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	public bool ValidateSession()
