@@ -453,7 +453,6 @@ internal sealed partial class ImportController
 		string strIcoPomDat;
 		string polKeStazeni;
 		AgendaQuery agendaQuery;
-		bool vysledek = false;
 
 		if (File.Exists(string.Format(StringTable.bih(-389111247), GetAppDirectory())))
 		{
@@ -482,7 +481,7 @@ internal sealed partial class ImportController
 			if (!File.Exists(iniPath))
 			{
 				ShowErrorMessage(string.Format(StringTable.bih(-389111187), iniPath), false);
-				return vysledek;
+				return false;
 			}
 
 			IniFile obj = new IniFile(iniPath);
@@ -491,7 +490,7 @@ internal sealed partial class ImportController
 			runData.SetVersionText(obj2.ReadValue(StringTable.bih(-389137904), StringTable.bih(-389110349), StringTable.bih(-389129735)));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
-				return vysledek;
+				return false;
 			}
 
 			// The logger is created before the argument checks below, so their errors, shown with
@@ -505,7 +504,7 @@ internal sealed partial class ImportController
 			else
 			{
 				ShowErrorMessage(StringTable.bih(-389110301), true);
-				return vysledek;
+				return false;
 			}
 
 			SetReportType(ReportType.None);
@@ -525,7 +524,7 @@ internal sealed partial class ImportController
 			if (GetReportType() == ReportType.None)
 			{
 				ShowErrorMessage(StringTable.bih(-389110651), true);
-				return vysledek;
+				return false;
 			}
 		}
 		else
@@ -541,7 +540,7 @@ internal sealed partial class ImportController
 			if (string.IsNullOrEmpty(runData.GetYearPath()))
 			{
 				ShowErrorMessage(StringTable.bih(-389110747), false);
-				return vysledek;
+				return false;
 			}
 
 			// Both paths come from the same argument: true gives its parent folder, false goes one
@@ -575,7 +574,7 @@ internal sealed partial class ImportController
 			runData.SetYearExt(Helpers.GridHelpers.GetLastPathElement(Helpers.GridHelpers.RemoveDirectorySeparator(runData.GetYearPath())).Replace(StringTable.bih(-389147981), string.Empty));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
-				return vysledek;
+				return false;
 			}
 
 			SetLogger(new ActivityLogger(GetBackupFolder()));
@@ -599,21 +598,21 @@ internal sealed partial class ImportController
 		else
 		{
 			ShowErrorMessage(StringTable.bih(-389109786), false);
-			return vysledek;
+			return false;
 		}
 
 		// Data versions below 20 are refused before any connection is made.
 		if (runData.GetVersion() < 20m)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389109953), runData.GetVersion().ToString()), false);
-			return vysledek;
+			return false;
 		}
 
 		SetConfigStore(new ConfigStore(this));
 		if (!GetConfigStore().LoadSettings())
 		{
 			ShowErrorMessage(GetConfigStore().ErrorMessage(), false);
-			return vysledek;
+			return false;
 		}
 
 		if (IsInteractive())
@@ -630,7 +629,7 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389110153), ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
 		try
@@ -644,7 +643,7 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389064448), runData.GetDataPath(), ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
 		// Login uses the value from the command line, or in interactive mode the configuration's
@@ -658,7 +657,7 @@ internal sealed partial class ImportController
 			}
 
 			ShowErrorMessage(polAutorizace, false);
-			return vysledek;
+			return false;
 		}
 
 		try
@@ -671,7 +670,7 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389063931), runData.GetAgendaKey(), ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
 		runData.SetConfigName(runData.GetProgram().GetUserInfo().ConfigName);
@@ -704,7 +703,7 @@ internal sealed partial class ImportController
 			if (runData.GetYear() == null)
 			{
 				ShowErrorMessage(StringTable.bih(-389063828), true);
-				return vysledek;
+				return false;
 			}
 
 			runData.SetYearExt(runData.GetYear().Ext);
@@ -716,7 +715,7 @@ internal sealed partial class ImportController
 			if (runData.GetYear() == null)
 			{
 				ShowErrorMessage(StringTable.bih(-389063828), true);
-				return vysledek;
+				return false;
 			}
 		}
 
@@ -743,8 +742,7 @@ internal sealed partial class ImportController
 
 		SetImporter(new SettingsStore(this, StringTable.bih(-389149846)));
 
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	public string FormatAndLog(string text, bool messageBox)
