@@ -444,7 +444,7 @@ internal sealed partial class ImportController
 
 	/// <summary>
 	/// Builds the whole session in a fixed order: mode flags, paths and logger, data version,
-	/// licence, data connection, login, agenda, fiscal year, then agenda details. Each step relies
+	/// configuration, data connection, login, agenda, fiscal year, then agenda details. Each step relies
 	/// on values set by earlier ones. Any failure shows an error and returns false, leaving the
 	/// session half built.
 	/// </summary>
