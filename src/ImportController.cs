@@ -32,7 +32,7 @@ internal sealed partial class ImportController
 
 	private SettingsStore importer;
 
-	private ConfigStore licenseChecker;
+	private ConfigStore configStore;
 
 	private string environmentTag;
 
@@ -76,8 +76,8 @@ internal sealed partial class ImportController
 
 	public string GetAppDirectory()
 	{
-		string boh = AppDomain.CurrentDomain.BaseDirectory;
-		return Helpers.GridHelpers.AppendDirectorySeparator(boh);
+		string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+		return Helpers.GridHelpers.AppendDirectorySeparator(baseDirectory);
 	}
 
 	public string GetTempFilePath()
@@ -255,14 +255,14 @@ internal sealed partial class ImportController
 		importer = value;
 	}
 
-	public ConfigStore GetLicenseChecker()
+	public ConfigStore GetConfigStore()
 	{
-		return licenseChecker;
+		return configStore;
 	}
 
-	public void SetLicenseChecker(ConfigStore value)
+	public void SetConfigStore(ConfigStore value)
 	{
-		licenseChecker = value;
+		configStore = value;
 	}
 
 	public string GetEnvironmentTag()
@@ -352,9 +352,9 @@ internal sealed partial class ImportController
 	/// is not covered, and the user's answer is returned. The flag forces logging even when not
 	/// interactive, but only if a logger already exists.
 	/// </summary>
-	public DialogResult ShowMessage(string text, string popisek, MessageBoxButtons tlacitka, MessageBoxIcon ikona, bool zmenitTextyVog)
+	public DialogResult ShowMessage(string text, string popisek, MessageBoxButtons tlacitka, MessageBoxIcon ikona, bool forceLog)
 	{
-		if (IsInteractive() || zmenitTextyVog)
+		if (IsInteractive() || forceLog)
 		{
 			if (GetLogger() != null)
 			{
@@ -372,22 +372,20 @@ internal sealed partial class ImportController
 		return odpoved;
 	}
 
-	public DialogResult ShowInfoMessage(string text, bool zmenitTextyVog)
+	public DialogResult ShowInfoMessage(string text, bool forceLog)
 	{
-		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389128450), MessageBoxButtons.OK, MessageBoxIcon.Information, zmenitTextyVog);
+		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389128450), MessageBoxButtons.OK, MessageBoxIcon.Information, forceLog);
 		return odpoved;
 	}
 
-	public DialogResult ShowErrorMessage(string text, bool zmenitTextyVog)
+	public DialogResult ShowErrorMessage(string text, bool forceLog)
 	{
-		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389130198), MessageBoxButtons.OK, MessageBoxIcon.Error, zmenitTextyVog);
+		DialogResult odpoved = ShowMessage(text, StringTable.bih(-389130198), MessageBoxButtons.OK, MessageBoxIcon.Error, forceLog);
 		return odpoved;
 	}
 
 	public bool EnsureDirectory(string cesta)
 	{
-		bool vysledek;
-
 		if (!Directory.Exists(cesta))
 		{
 			try
@@ -397,13 +395,11 @@ internal sealed partial class ImportController
 			catch (Exception ex)
 			{
 				ShowErrorMessage(string.Format(StringTable.bih(-389110974), cesta, ex.Message), false);
-				vysledek = false;
-				return vysledek;
+				return false;
 			}
 		}
 
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	/// <summary>
@@ -448,7 +444,7 @@ internal sealed partial class ImportController
 
 	/// <summary>
 	/// Builds the whole session in a fixed order: mode flags, paths and logger, data version,
-	/// licence, data connection, login, agenda, fiscal year, then agenda details. Each step relies
+	/// configuration, data connection, login, agenda, fiscal year, then agenda details. Each step relies
 	/// on values set by earlier ones. Any failure shows an error and returns false, leaving the
 	/// session half built.
 	/// </summary>
@@ -457,7 +453,6 @@ internal sealed partial class ImportController
 		string strIcoPomDat;
 		string polKeStazeni;
 		AgendaQuery agendaQuery;
-		bool vysledek = false;
 
 		if (File.Exists(string.Format(StringTable.bih(-389111247), GetAppDirectory())))
 		{
@@ -482,20 +477,20 @@ internal sealed partial class ImportController
 		if (IsInteractive())
 		{
 			runData.SetProgramPath(GetParentDirectory());
-			string xLHasPath = runData.GetProgramPath() + StringTable.bih(-389111203);
-			if (!File.Exists(xLHasPath))
+			string iniPath = runData.GetProgramPath() + StringTable.bih(-389111203);
+			if (!File.Exists(iniPath))
 			{
-				ShowErrorMessage(string.Format(StringTable.bih(-389111187), xLHasPath), false);
-				return vysledek;
+				ShowErrorMessage(string.Format(StringTable.bih(-389111187), iniPath), false);
+				return false;
 			}
 
-			IniFile obj = new IniFile(xLHasPath);
+			IniFile obj = new IniFile(iniPath);
 			runData.SetDataPath(Helpers.GridHelpers.AppendDirectorySeparator(obj.ReadValue(StringTable.bih(-389110387), StringTable.bih(-389110371), string.Empty)));
 			IniFile obj2 = new IniFile(runData.GetDataPath() + StringTable.bih(-389110356));
 			runData.SetVersionText(obj2.ReadValue(StringTable.bih(-389137904), StringTable.bih(-389110349), StringTable.bih(-389129735)));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
-				return vysledek;
+				return false;
 			}
 
 			// The logger is created before the argument checks below, so their errors, shown with
@@ -509,7 +504,7 @@ internal sealed partial class ImportController
 			else
 			{
 				ShowErrorMessage(StringTable.bih(-389110301), true);
-				return vysledek;
+				return false;
 			}
 
 			SetReportType(ReportType.None);
@@ -529,7 +524,7 @@ internal sealed partial class ImportController
 			if (GetReportType() == ReportType.None)
 			{
 				ShowErrorMessage(StringTable.bih(-389110651), true);
-				return vysledek;
+				return false;
 			}
 		}
 		else
@@ -545,7 +540,7 @@ internal sealed partial class ImportController
 			if (string.IsNullOrEmpty(runData.GetYearPath()))
 			{
 				ShowErrorMessage(StringTable.bih(-389110747), false);
-				return vysledek;
+				return false;
 			}
 
 			// Both paths come from the same argument: true gives its parent folder, false goes one
@@ -575,11 +570,11 @@ internal sealed partial class ImportController
 			// Derived from the last folder names of the two paths with a fixed substring removed.
 			// These become the agenda key and the year extension used later for SetAgenda and
 			// FindYearByExt.
-			runData.SetAgendaKey(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.GetAgendaPath())).Replace(StringTable.bih(-389147981), string.Empty));
-			runData.SetYearExt(Helpers.GridHelpers.jm(Helpers.GridHelpers.jj(runData.GetYearPath())).Replace(StringTable.bih(-389147981), string.Empty));
+			runData.SetAgendaKey(Helpers.GridHelpers.GetLastPathElement(Helpers.GridHelpers.RemoveDirectorySeparator(runData.GetAgendaPath())).Replace(StringTable.bih(-389147981), string.Empty));
+			runData.SetYearExt(Helpers.GridHelpers.GetLastPathElement(Helpers.GridHelpers.RemoveDirectorySeparator(runData.GetYearPath())).Replace(StringTable.bih(-389147981), string.Empty));
 			if (!EnsureDirectory(GetBackupFolder()))
 			{
-				return vysledek;
+				return false;
 			}
 
 			SetLogger(new ActivityLogger(GetBackupFolder()));
@@ -603,26 +598,26 @@ internal sealed partial class ImportController
 		else
 		{
 			ShowErrorMessage(StringTable.bih(-389109786), false);
-			return vysledek;
+			return false;
 		}
 
 		// Data versions below 20 are refused before any connection is made.
 		if (runData.GetVersion() < 20m)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389109953), runData.GetVersion().ToString()), false);
-			return vysledek;
+			return false;
 		}
 
-		SetLicenseChecker(new ConfigStore(this));
-		if (!GetLicenseChecker().LoadSettings())
+		SetConfigStore(new ConfigStore(this));
+		if (!GetConfigStore().LoadSettings())
 		{
-			ShowErrorMessage(GetLicenseChecker().ErrorMessage(), false);
-			return vysledek;
+			ShowErrorMessage(GetConfigStore().ErrorMessage(), false);
+			return false;
 		}
 
 		if (IsInteractive())
 		{
-			runData.SetLoginName(GetLicenseChecker().FilePath());
+			runData.SetLoginName(GetConfigStore().FilePath());
 		}
 
 		try
@@ -634,7 +629,7 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389110153), ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
 		try
@@ -648,10 +643,10 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389064448), runData.GetDataPath(), ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
-		// Login uses the value from the command line, or in interactive mode the licence checker's
+		// Login uses the value from the command line, or in interactive mode the configuration's
 		// file path set just above. The interactive message gets extra text appended.
 		if (!runData.GetProgram().Login(runData.GetLoginName()))
 		{
@@ -662,7 +657,7 @@ internal sealed partial class ImportController
 			}
 
 			ShowErrorMessage(polAutorizace, false);
-			return vysledek;
+			return false;
 		}
 
 		try
@@ -675,7 +670,7 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389063931), runData.GetAgendaKey(), ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
 		runData.SetConfigName(runData.GetProgram().GetUserInfo().ConfigName);
@@ -690,7 +685,7 @@ internal sealed partial class ImportController
 		runData.SetSafeUserName(MaskDigits(runData.GetConfigName(), '_'));
 		if (IsInteractive())
 		{
-			runData.SetYear((MonS3APIYear)null);
+			runData.SetYear(null);
 			// Picks the first year whose DateFrom..DateTo range contains today's date, bounds
 			// included. If none matches, the session stops.
 			foreach (MonS3APIYear binRok in MonS3DataHelper.FilterYearsFrom(runData.GetAgenda(), false, DateTime.MinValue))
@@ -708,7 +703,7 @@ internal sealed partial class ImportController
 			if (runData.GetYear() == null)
 			{
 				ShowErrorMessage(StringTable.bih(-389063828), true);
-				return vysledek;
+				return false;
 			}
 
 			runData.SetYearExt(runData.GetYear().Ext);
@@ -720,19 +715,19 @@ internal sealed partial class ImportController
 			if (runData.GetYear() == null)
 			{
 				ShowErrorMessage(StringTable.bih(-389063828), true);
-				return vysledek;
+				return false;
 			}
 		}
 
 		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), runData.GetYear().Year);
-		runData.SetCurrencyName(agendaQuery.aax(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
+		runData.SetCurrencyName(agendaQuery.ReadValue(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
 		runData.SetYearOpen(IsYearOpen(runData.GetYear().Year));
 		runData.SetCompanyName(runData.GetAgenda().GetAgendaInfo().Name);
 		runData.SetCompanyId(runData.GetAgenda().GetAgendaInfo().IC);
 		agendaQuery = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064107), 0);
-		runData.SetUserName(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389102908), string.Empty));
-		polKeStazeni = agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389064069), string.Empty);
-		runData.SetWorkstation(agendaQuery.aax(StringTable.bih(-389064102), StringTable.bih(-389063256), string.Empty));
+		runData.SetUserName(agendaQuery.ReadValue(StringTable.bih(-389064102), StringTable.bih(-389102908), string.Empty));
+		polKeStazeni = agendaQuery.ReadValue(StringTable.bih(-389064102), StringTable.bih(-389064069), string.Empty);
+		runData.SetWorkstation(agendaQuery.ReadValue(StringTable.bih(-389064102), StringTable.bih(-389063256), string.Empty));
 		// When the extra value is present, the stored value is rebuilt as a combination of both.
 		// Otherwise it stays as read.
 		if (!string.IsNullOrEmpty(polKeStazeni))
@@ -747,8 +742,7 @@ internal sealed partial class ImportController
 
 		SetImporter(new SettingsStore(this, StringTable.bih(-389149846)));
 
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	public string FormatAndLog(string text, bool messageBox)
@@ -780,11 +774,10 @@ internal sealed partial class ImportController
 	/// </summary>
 	public bool UpdateDatabase()
 	{
-		bool vysledek = false;
 		if (!File.Exists(GetVersionFilePath()))
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389062930), GetVersionFilePath()), false);
-			return vysledek;
+			return false;
 		}
 
 		string verzeLbl = string.Empty;
@@ -797,8 +790,7 @@ internal sealed partial class ImportController
 			polVerze = cLbl.ReadValue(cestaRootAcc, StringTable.bih(-389063047), string.Empty);
 			if (verzeLbl == polVerze)
 			{
-				vysledek = true;
-				return vysledek;
+				return true;
 			}
 		}
 
@@ -806,7 +798,7 @@ internal sealed partial class ImportController
 		if (!File.Exists(strCesta))
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389062930), strCesta), false);
-			return vysledek;
+			return false;
 		}
 
 		DataTable dtbSablona = new DataTable(StringTable.bih(-389128673));
@@ -817,37 +809,36 @@ internal sealed partial class ImportController
 		catch (Exception ex)
 		{
 			ShowErrorMessage(string.Format(StringTable.bih(-389130178), strCesta, ex.Message), false);
-			return vysledek;
+			return false;
 		}
 
-		DatabaseSync csabAdmin = new DatabaseSync(0, null, GetAppDirectory(), FormatDataPath(), true);
-		csabAdmin.amq(IsVerbose());
-		if (!csabAdmin.cbf(dtbSablona))
+		DatabaseSync sync = new DatabaseSync(0, null, GetAppDirectory(), FormatDataPath(), true);
+		sync.SetVerbose(IsVerbose());
+		if (!sync.InstallTemplates(dtbSablona))
 		{
-			ShowErrorMessage(string.Format(StringTable.bih(-389066343), csabAdmin.caz()), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389066343), sync.GetErrorMessage()), false);
 			// The sync object is closed on the failure path as well as the success path.
-			csabAdmin.car();
-			return vysledek;
+			sync.ReleaseData();
+			return false;
 		}
 
-		csabAdmin.car();
+		sync.ReleaseData();
 		cLbl = new IniFile(GetCommonDataDirectory());
 		{
 			cestaRootAcc = StringTable.bih(-389063061);
 			cLbl.WriteValue(cestaRootAcc, StringTable.bih(-389063047), verzeLbl);
 		}
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	public bool ValidateSession()
 	{
 		bool vysledek = false;
 		SetValidator(new DataValidator(runData.GetProgram()));
-		vysledek = GetValidator().cal();
+		vysledek = GetValidator().LoadRights();
 		if (!vysledek)
 		{
-			ShowErrorMessage(string.Format(StringTable.bih(-389066488), GetValidator().bzu()), false);
+			ShowErrorMessage(string.Format(StringTable.bih(-389066488), GetValidator().GetErrorMessage()), false);
 		}
 
 		return vysledek;
@@ -857,7 +848,7 @@ internal sealed partial class ImportController
 	{
 		bool vysledek = false;
 		AgendaQuery roRok = new AgendaQuery(runData.GetAgenda(), StringTable.bih(-389064167), rok);
-		if (roRok.aax(StringTable.bih(-389064157), StringTable.bih(-389066405), string.Empty) == StringTable.bih(-389066616))
+		if (roRok.ReadValue(StringTable.bih(-389064157), StringTable.bih(-389066405), string.Empty) == StringTable.bih(-389066616))
 		{
 			vysledek = true;
 		}
@@ -919,12 +910,9 @@ internal sealed partial class ImportController
 		}
 
 		char znak = default;
-		string tmpMap3 = cislo;
-		for (int tmpCyklus3 = 0; tmpCyklus3 < tmpMap3.Length; tmpCyklus3++)
+		for (int i = 0; i < cislo.Length; i++)
 		{
-
-			char tmpAssignFrom3 = tmpMap3[tmpCyklus3];
-			znak = tmpAssignFrom3;
+			znak = cislo[i];
 			switch (znak)
 			{
 				case ' ':
@@ -962,16 +950,16 @@ internal sealed partial class ImportController
 
 	private string GetParentDirectory()
 	{
-		string accDB = string.Empty;
-		string cestaExecutable = Helpers.GridHelpers.jj(GetAppDirectory());
-		int poZpet = Helpers.GridHelpers.jh(cestaExecutable, StringTable.bih(-389147951));
+		string parentDirectory = string.Empty;
+		string cestaExecutable = Helpers.GridHelpers.RemoveDirectorySeparator(GetAppDirectory());
+		int poZpet = FindLastFromEnd(cestaExecutable, StringTable.bih(-389147951));
 		if (poZpet == -1)
 		{
-			return accDB;
+			return parentDirectory;
 		}
 
-		accDB = Helpers.GridHelpers.AppendDirectorySeparator(cestaExecutable.Substring(0, cestaExecutable.Length - poZpet));
-		return accDB;
+		parentDirectory = Helpers.GridHelpers.AppendDirectorySeparator(cestaExecutable.Substring(0, cestaExecutable.Length - poZpet));
+		return parentDirectory;
 	}
 
 	/// <summary>
@@ -983,19 +971,18 @@ internal sealed partial class ImportController
 	private bool TryGetCommandLineValue(string s3KeyStart, string s3Parameters, out string s3Value)
 	{
 		int a = default;
-		bool vysledek = false;
 		s3Value = string.Empty;
 		a = s3Parameters.ToUpper().IndexOf(string.Format(StringTable.bih(-389066608), s3KeyStart));
 		if (a < 0)
 		{
-			return vysledek;
+			return false;
 		}
 
 		string S3val1 = s3Parameters.Substring(a + s3KeyStart.Length + 2);
 		a = S3val1.ToUpper().IndexOf(string.Format(StringTable.bih(-389066588), s3KeyStart));
 		if (a < 0)
 		{
-			return vysledek;
+			return false;
 		}
 
 		S3val1 = S3val1.Substring(0, a);
@@ -1008,8 +995,7 @@ internal sealed partial class ImportController
 			s3Value = S3val1;
 		}
 
-		vysledek = true;
-		return vysledek;
+		return true;
 	}
 
 	/// <summary>
@@ -1047,7 +1033,7 @@ internal sealed partial class ImportController
 			return zpracovana;
 		}
 
-		string polZach = Helpers.GridHelpers.jj(tblNvRk.Trim());
+		string polZach = Helpers.GridHelpers.RemoveDirectorySeparator(tblNvRk.Trim());
 		a = FindLastFromEnd(polZach, StringTable.bih(-389147951));
 		if (a == -1)
 		{
@@ -1068,7 +1054,7 @@ internal sealed partial class ImportController
 			return zpracovana;
 		}
 
-		polZk = Helpers.GridHelpers.jj(polZk.Trim());
+		polZk = Helpers.GridHelpers.RemoveDirectorySeparator(polZk.Trim());
 		a = FindLastFromEnd(polZk, StringTable.bih(-389147951));
 		if (a == -1)
 		{
@@ -1120,7 +1106,7 @@ internal sealed partial class ImportController
 
 		private string loginName;
 
-		private string userName;
+		private string configName;
 
 		private string versionText;
 
@@ -1140,13 +1126,13 @@ internal sealed partial class ImportController
 
 		private string companyId;
 
-		private string agendaName;
+		private string companyName;
 
-		private string settingValue;
+		private string userName;
 
-		private string combinedValue;
+		private string workstation;
 
-		private string optionValue;
+		private string currencyName;
 
 		private MonS3APIDataMain dataMain;
 
@@ -1191,12 +1177,12 @@ internal sealed partial class ImportController
 
 		public string GetConfigName()
 		{
-			return userName;
+			return configName;
 		}
 
 		public void SetConfigName(string value)
 		{
-			userName = value;
+			configName = value;
 		}
 
 		public string GetVersionText()
@@ -1286,42 +1272,42 @@ internal sealed partial class ImportController
 
 		public string GetCompanyName()
 		{
-			return agendaName;
+			return companyName;
 		}
 
 		public void SetCompanyName(string value)
 		{
-			agendaName = value;
+			companyName = value;
 		}
 
 		public string GetUserName()
 		{
-			return settingValue;
+			return userName;
 		}
 
 		public void SetUserName(string value)
 		{
-			settingValue = value;
+			userName = value;
 		}
 
 		public string GetWorkstation()
 		{
-			return combinedValue;
+			return workstation;
 		}
 
 		public void SetWorkstation(string value)
 		{
-			combinedValue = value;
+			workstation = value;
 		}
 
 		public string GetCurrencyName()
 		{
-			return optionValue;
+			return currencyName;
 		}
 
 		public void SetCurrencyName(string value)
 		{
-			optionValue = value;
+			currencyName = value;
 		}
 
 		public MonS3APIDataMain GetLibrary()

@@ -365,9 +365,9 @@ internal sealed class ReportRequest
         {
             // Access is refused only when the validator reports FileStatus.None; any other status
             // lets the load proceed.
-            case ItemKind.in_private: { denied = this.GetContext().GetValidator().alb() == FileStatus.None; break; }
-            case ItemKind.in_department: { denied = this.GetContext().GetValidator().ala() == FileStatus.None; break; }
-            case ItemKind.in_manager_branch: { denied = this.GetContext().GetValidator().akf() == FileStatus.None; break; }
+            case ItemKind.in_private: { denied = this.GetContext().GetValidator().PrivateStatus() == FileStatus.None; break; }
+            case ItemKind.in_department: { denied = this.GetContext().GetValidator().DepartmentStatus() == FileStatus.None; break; }
+            case ItemKind.in_manager_branch: { denied = this.GetContext().GetValidator().ManagerBranchStatus() == FileStatus.None; break; }
             // in_office is checked by a named entry rather than a dedicated validator method like
             // the other kinds.
             case ItemKind.in_office: { denied = this.GetContext().GetValidator().GetFileStatus(StringTable.bih(-389100047)) == FileStatus.None; break; }
@@ -452,26 +452,26 @@ internal sealed class ReportRequest
                     listName = StringTable.bih(-389099975);
                     // The filter embeds the run year, so private, department and manager-branch
                     // records are limited to the selected year.
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_department:
                 {
                     listName = StringTable.bih(-389099944);
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_manager_branch:
                 {
                     listName = StringTable.bih(-389099922);
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { string.Format(StringTable.bih(-389120455), this.GetContext().GetRunData().GetYear().Year), StringTable.bih(-389099954) });
                     break;
                 }
             case ItemKind.in_office:
                 {
                     listName = StringTable.bih(-389099908);
                     // in_office uses a single fixed condition with no year in it.
-                    filter = MonS3DataHelper.QueryBuilder.ayl(new string[] { StringTable.bih(-389103230) });
+                    filter = MonS3DataHelper.QueryBuilder.BuildWhere(new string[] { StringTable.bih(-389103230) });
                     break;
                 }
         }
