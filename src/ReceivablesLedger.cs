@@ -396,12 +396,11 @@ internal sealed class ReceivablesLedger
 
   public bool LoadDebtorRecords()
   {
-    bool result = false;
     DataTable table = this.GetDataSet().Tables[StringTable.bih(-389095289)];
     Dictionary<int, int> dictionary = new Dictionary<int, int>();
     // Excluded ids are only read when the run data value is at least the shown constant and the
-    // validator returns zero; otherwise no records are excluded.
-    if (this.GetContext().GetRunData().GetVersion() >= new Decimal(20700, 0, 0, false, (byte) 3) && (int) this.GetContext().GetValidator().akt() == 0)
+    // validator returns None; otherwise no records are excluded.
+    if (this.GetContext().GetRunData().GetVersion() >= 20.700m && this.GetContext().GetValidator().akt() == FileStatus.None)
     {
       MonS3APIDataSelectResult excluded = MonS3DataHelper.GetFirstRow((MonS3APIDataBase) this.GetContext().GetRunData().GetAgenda(), StringTable.bih(-389095278), (MonS3APIDataWhereList) null, (MonS3APIDataWhatList) null, (MonS3APIDataSortList) null, 0, -1);
       if (excluded != null)
@@ -416,7 +415,7 @@ internal sealed class ReceivablesLedger
         while (excluded.Next());
       }
     }
-    MonS3APIDataSelectResult records = (MonS3APIDataSelectResult) null;
+    MonS3APIDataSelectResult records = null;
     int pageSize = 10000;
     int offset = 0;
     int pageNo = 0;
@@ -438,7 +437,7 @@ internal sealed class ReceivablesLedger
           this.GetWorker().ReportProgress(0, (object) string.Format(StringTable.bih(-389095220), pageNo > 1 ? (object) string.Format(StringTable.bih(-389095419), (object) pageNo) : (object) string.Empty, (object) this.GetPercent(count, index)));
         // Returns false as soon as IsRunning reports true, leaving rows added so far in the table.
         if (this.GetContext().IsRunning())
-          return result;
+          return false;
         int id = records.GetColByName(StringTable.bih(-389120037)).AsInt;
         // Ids from the exclusion list never reach the table.
         if (!dictionary.ContainsKey(id))
@@ -459,8 +458,7 @@ internal sealed class ReceivablesLedger
       while (records.Next());
       offset += pageSize;
     }
-    result = true;
-    return result;
+    return true;
   }
 
   /// <summary>
@@ -500,18 +498,17 @@ internal sealed class ReceivablesLedger
 
   private bool Calculate()
   {
-    bool result = false;
     // Indexes are rebuilt before the first stop check so the filter lookups see current settings.
     this.GetSettings().RebuildIndexes();
     if (this.GetContext().IsRunning())
-      return result;
+      return false;
     this.emailSettings = new EmailSettingsStore(this.GetContext());
     // When the email settings cannot be loaded, the calculation stops with the store's error
     // message.
     if (!this.emailSettings.LoadData())
     {
       this.SetErrorMessage(this.emailSettings.GetLastError());
-      return result;
+      return false;
     }
     this.pageLoader = new PageLoader(this.GetContext(), this.GetSettings());
     List<MonS3APIYear> years = this.GetYears();
@@ -520,13 +517,13 @@ internal sealed class ReceivablesLedger
     foreach (MonS3APIYear year in years.OrderByDescending(item => item.Year).ToList())
     {
       if (this.GetContext().IsRunning())
-        return result;
+        return false;
       if (!this.ProcessAgenda(RecordKind.IssuedInvoice, year))
-        return result;
+        return false;
       if (!this.ProcessAgenda(RecordKind.ReceivedInvoice, year))
-        return result;
+        return false;
       if (!this.ProcessAgenda(RecordKind.Receivable, year))
-        return result;
+        return false;
       if (!this.ProcessAgenda(RecordKind.Liability, year))
         return false;
     }
@@ -543,7 +540,7 @@ internal sealed class ReceivablesLedger
     // amount.
     this.CompleteGroups();
     if (this.GetContext().IsRunning())
-      return result;
+      return false;
     return true;
   }
 
@@ -707,7 +704,7 @@ internal sealed class ReceivablesLedger
     if (this.GetState() != null)
     {
       where.AddOperatorAND();
-      if ((int) this.GetSettings().GetRangeFormat() == 0)
+      if (this.GetSettings().GetRangeFormat() == ApprovalMode.Server)
         MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094323), (object) this.GetColumnMap().Column10, (object) (int) this.GetState()));
       else
         MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094307), (object) this.GetColumnMap().Column16, (object) this.GetState().ToString()));
@@ -718,7 +715,7 @@ internal sealed class ReceivablesLedger
       where.AddOperatorAND();
       MonS3DataHelper.QueryBuilder.ayl(ref where, StringTable.bih(-389094289));
     }
-    MonS3APIDataSelectResult records = (MonS3APIDataSelectResult) null;
+    MonS3APIDataSelectResult records = null;
     int pageSize = 10000;
     int offset = 0;
     int pageNo = 0;
@@ -750,10 +747,9 @@ internal sealed class ReceivablesLedger
 
   private bool ProcessDocument(MonS3APIDataSelectResult record, RecordKind kind, MonS3APIYear year)
   {
-    bool flag = false;
     // A document rejected by the filters returns true: only a true return lets the scan continue.
     if (!this.PassesFilters(record, kind))
-      return !flag;
+      return true;
     // A non-empty value in Column11 marks a document kept in another currency, so amounts come
     // from Column15 and Column23 instead of Column14 and Column24.
     bool hasCurrency = !string.IsNullOrEmpty(record.GetColByName(this.GetColumnMap().Column11).AsString);
@@ -778,13 +774,13 @@ internal sealed class ReceivablesLedger
     // Documents with a zero total are skipped but still count as processed, so the scan does not
     // stop.
     if (total == new Decimal(0))
-      return !flag;
+      return true;
     // For issued invoices and receivables only positive totals are kept. A credit document has its
     // unpaid and remaining amounts negated so it reduces the partner totals.
     if (kind == RecordKind.IssuedInvoice || kind == RecordKind.Receivable)
     {
       if (total < new Decimal(0))
-        return !flag;
+        return true;
       if (isCredit)
       {
         unpaid *= new Decimal(-1);
@@ -794,7 +790,7 @@ internal sealed class ReceivablesLedger
     else
     {
       if (total > new Decimal(0))
-        return !flag;
+        return true;
       if (isCredit)
       {
         total *= new Decimal(-1);
@@ -817,7 +813,7 @@ internal sealed class ReceivablesLedger
       DateTime foundDate = this.FindPaymentDate(this.GetColumnMap().Column25, record.GetColByName(this.GetColumnMap().Column02).AsInt, year.Year, out cancel);
       // A cancelled lookup skips the document but still reports success, so the scan goes on.
       if (cancel)
-        return !flag;
+        return true;
       // DateTime.MinValue means no payment date was found, so the document stays unpaid with its
       // remaining amount.
       if (foundDate != DateTime.MinValue)
@@ -857,23 +853,23 @@ internal sealed class ReceivablesLedger
     if (this.GetSettings().GetMode() == DelayMode.Unpaid)
     {
       if (isPaid)
-        return !flag;
+        return true;
       if (!this.GetSettings().GetPreview() && delay == 0)
-        return !flag;
+        return true;
     }
     else if (this.GetSettings().GetMode() == DelayMode.Overdue)
     {
       if (isPaid && delay == 0)
-        return !flag;
+        return true;
       if (!isPaid && delay == 0)
-        return !flag;
+        return true;
     }
     // The debtor row receives the real delay, not the delay after the tolerance, so debtor maxima
     // and averages can be higher than the status counts suggest.
     DataRow debtorRow = this.AddToDebtor(record, kind, year, actualDelay, remaining);
     // A document with no debtor row is skipped but the scan continues.
     if (debtorRow == null)
-      return !flag;
+      return true;
     DataTable dataTable = this.GetDataSet().Tables[StringTable.bih(-389122176)];
     DataRow row = dataTable.NewRow();
     row[StringTable.bih(-389129542)] = (object) System.Guid.NewGuid();
@@ -979,8 +975,7 @@ internal sealed class ReceivablesLedger
     // The group link is written after Rows.Add, and AcceptChanges then marks the row unchanged.
     row[StringTable.bih(-389093579)] = this.AddToGroup(row, remaining)[StringTable.bih(-389129542)];
     row.AcceptChanges();
-    flag = true;
-    return flag;
+    return true;
   }
 
   /// <summary>
@@ -1031,7 +1026,7 @@ internal sealed class ReceivablesLedger
   /// </summary>
   private DataRow AddToGroup(DataRow documentRow, Decimal amount)
   {
-    DataRow row = (DataRow) null;
+    DataRow row = null;
     string key = string.Empty;
     switch (this.GetSettings().GetOutput())
     {
@@ -1086,7 +1081,7 @@ internal sealed class ReceivablesLedger
     string agendaName = string.Empty;
     string emptyLabel = string.Empty;
     DataTable dataTable = this.GetDataSet().Tables[StringTable.bih(-389095299)];
-    MonS3APIDataSelectResult lookup = (MonS3APIDataSelectResult) null;
+    MonS3APIDataSelectResult lookup = null;
     switch (this.GetSettings().GetOutput())
     {
       case FileMode2.Centre:
@@ -1163,11 +1158,11 @@ internal sealed class ReceivablesLedger
   /// </summary>
   private DataRow AddToDebtor(MonS3APIDataSelectResult record, RecordKind kind, MonS3APIYear year, int delay, Decimal amount)
   {
-    DataRow debtorRow = (DataRow) null;
+    DataRow debtorRow = null;
     string key = string.Empty;
     // A zero range format keys debtors by the number in Column10, otherwise by the text in
     // Column16. The key must match the filter used in ProcessAgenda.
-    if ((int) this.GetSettings().GetRangeFormat() == 0)
+    if (this.GetSettings().GetRangeFormat() == ApprovalMode.Server)
       key = record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString();
     else
       key = record.GetColByName(this.GetColumnMap().Column16).AsString;
@@ -1178,12 +1173,12 @@ internal sealed class ReceivablesLedger
       DataRow row = table.NewRow();
       row[StringTable.bih(-389129542)] = (object) System.Guid.NewGuid();
       row[StringTable.bih(-389113465)] = (object) key;
-      if ((int) this.GetSettings().GetRangeFormat() == 0)
+      if (this.GetSettings().GetRangeFormat() == ApprovalMode.Server)
         row[StringTable.bih(-389095403)] = (object) record.GetColByName(this.GetColumnMap().Column10).AsInt;
       else
         row[StringTable.bih(-389095403)] = (object) 0;
       row[StringTable.bih(-389139165)] = (object) record.GetColByName(this.GetColumnMap().Column16).AsString;
-      if ((int) this.GetSettings().GetRangeFormat() == 0)
+      if (this.GetSettings().GetRangeFormat() == ApprovalMode.Server)
       {
         // Partner number 0, or an empty text key, gets a fixed label instead of the document name.
         if ((int) row[StringTable.bih(-389095403)] == 0)
@@ -1203,7 +1198,7 @@ internal sealed class ReceivablesLedger
       row[StringTable.bih(-389135120)] = (object) string.Empty;
       row[StringTable.bih(-389135134)] = (object) string.Empty;
       row[StringTable.bih(-389135360)] = (object) string.Empty;
-      this.pageLoader.LoadPages((int) this.GetSettings().GetRangeFormat() != 0 ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
+      this.pageLoader.LoadPages(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
       row[StringTable.bih(-389102908)] = (object) this.pageLoader.ResultText;
       row[StringTable.bih(-389113663)] = (object) this.pageLoader.DescriptionText;
       row[StringTable.bih(-389113641)] = (object) this.pageLoader.ContactText;
@@ -1246,23 +1241,22 @@ internal sealed class ReceivablesLedger
   /// </summary>
   private bool PassesFilters(MonS3APIDataSelectResult record, RecordKind kind)
   {
-    bool flag = false;
     if (this.GetSettings().GetSkipBlank())
     {
       if (!this.GetSettings().IsPageMatch(record.GetColByName(this.GetColumnMap().Column07).AsString))
-        return flag;
+        return false;
     }
     if (this.GetSettings().GetCollate() && !this.GetSettings().IsSectionMatch(record.GetColByName(this.GetColumnMap().Column08).AsString))
-      return flag;
+      return false;
     if (this.GetSettings().GetOddOnly() && !this.GetSettings().IsPrinterMatch(record.GetColByName(this.GetColumnMap().Column09).AsString))
-      return flag;
+      return false;
     // The layout filter applies only when no single partner is chosen, and it loads partner pages
     // for each document checked.
     if (this.GetSettings().GetDuplex() && this.GetState() == null)
     {
-      this.pageLoader.LoadPages((int) this.GetSettings().GetRangeFormat() != 0 ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
+      this.pageLoader.LoadPages(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
       if (!this.GetSettings().IsLayoutMatch(this.pageLoader.FaxText))
-        return flag;
+        return false;
     }
     return true;
   }
