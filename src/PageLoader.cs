@@ -159,7 +159,6 @@ internal sealed class PageLoader
     /// </summary>
     public bool LoadPages(string value)
     {
-        bool result = false;
         ResultText = string.Empty;
         DescriptionText = string.Empty;
         ContactText = string.Empty;
@@ -170,14 +169,13 @@ internal sealed class PageLoader
         MonS3API.MonS3APIDataSelectResult row = null;
         // Format 0 treats the value as a record number. Convert.ToInt32 throws on non-numeric
         // text, and a null value yields 0, which ends the lookup.
-        if (Options.GetRangeFormat() == 0)
+        if (Options.GetRangeFormat() == ApprovalMode.Server)
         {
             // Number 0 means no record, so the outputs stay empty.
             int number = System.Convert.ToInt32(value);
             if (number == 0)
             {
-                result = true;
-                return result;
+                return true;
             }
 
             MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().GetAgenda();
@@ -187,8 +185,7 @@ internal sealed class PageLoader
             row = MonS3DataHelper.GetFirstRow(agenda, tableName, MonS3DataHelper.QueryBuilder.ayl(conditions), null, null, 0, -1);
             if (row == null)
             {
-                result = true;
-                return result;
+                return true;
             }
 
             // A number lookup takes only the first matching row, even if the query returns more.
@@ -200,8 +197,7 @@ internal sealed class PageLoader
             // lookup with empty outputs.
             if (string.IsNullOrEmpty(value.Trim()))
             {
-                result = true;
-                return result;
+                return true;
             }
 
             MonS3API.MonS3APIDataAgenda agenda = Session.GetRunData().GetAgenda();
@@ -223,8 +219,7 @@ internal sealed class PageLoader
             }
         }
 
-        result = true;
-        return result;
+        return true;
     }
 
     /// <summary>
