@@ -108,7 +108,6 @@ internal sealed class ReportExporter
     /// <param name="parent">The control on which to load the form.</param>
     public bool ShowPreview(Control parent)
     {
-        bool shown = false;
         previewForm = new MainForm3();
         previewForm.SetContext(this);
         previewForm.TopLevel = false;
@@ -120,12 +119,11 @@ internal sealed class ReportExporter
         System.Windows.Forms.Application.DoEvents();
         if (!previewForm.Initialize())
         {
-            return shown;
+            return false;
         }
         System.Windows.Forms.Application.DoEvents();
         previewForm.Show();
-        shown = true;
-        return shown;
+        return true;
     }
     public void ClosePreview()
     {
@@ -160,7 +158,6 @@ internal sealed class ReportExporter
     /// <returns>A <c>bool</c> indicating whether the operation succeeded.</returns>
     public bool RunExport()
     {
-        bool result = false;
         // Logging is optional; the logger is checked for null before each use.
         if (Context().GetLogger() != null)
         {
@@ -173,13 +170,13 @@ internal sealed class ReportExporter
         if (!TransformRows(Job().GetDataSet().Tables[StringTable.Get(-389122948)].Select(string.Empty,
         StringTable.Get(-389119195)), reportFile))
         {
-            return result;
+            return false;
         }
         AppSettings settings = new AppSettings(Context());
         if (!settings.Load())
         {
             OutputFile(settings.GetMailError());
-            return result;
+            return false;
         }
         ExportWriter writer = new ExportWriter();
         writer.SetHost(settings.GetMailServer());
@@ -195,7 +192,7 @@ internal sealed class ReportExporter
         writer.SetSubject(string.Format(StringTable.Get(-389119170), Context().GetRunData().GetCompanyName()));
         // Layout 0 sends the report as the HTML body; any other value sends a fixed text body with
         // the report attached.
-        if (Job().GetSettings().GetLayout() == 0)
+        if (Job().GetSettings().GetLayout() == PageLayout.HtmlBody)
         {
             writer.SetHtmlBody(true);
             try
@@ -219,10 +216,9 @@ internal sealed class ReportExporter
         if (!writer.Send())
         {
             OutputFile(writer.GetLastError());
-            return result;
+            return false;
         }
-        result = true;
-        return result;
+        return true;
     }
     /// <summary>
     /// Returns false and stores a message on the first step that fails: saving the XML, loading the
@@ -230,7 +226,6 @@ internal sealed class ReportExporter
     /// </summary>
     private bool TransformRows(System.Data.DataRow[] rows, string reportFile)
     {
-        bool result = false;
         System.Xml.XmlDocument document = BuildXml(rows);
         string fileFormat = StringTable.Get(-389120932);
         string tempPath = Context().GetTempFilePath();
@@ -246,7 +241,7 @@ internal sealed class ReportExporter
         catch (System.Exception ex)
         {
             OutputFile(string.Format(StringTable.Get(-389089024), sourceFile, ex.Message));
-            return result;
+            return false;
         }
         string styleName = StringTable.Get(-389119298);
         // The stylesheet is looked up in the database folder with the source file format first,
@@ -267,7 +262,7 @@ internal sealed class ReportExporter
         catch (System.Exception ex)
         {
             OutputFile(string.Format(StringTable.Get(-389089072), ex.Message));
-            return result;
+            return false;
         }
         try
         {
@@ -276,10 +271,9 @@ internal sealed class ReportExporter
         catch (System.Exception ex)
         {
             OutputFile(string.Format(StringTable.Get(-389089225), ex.Message));
-            return result;
+            return false;
         }
-        result = true;
-        return result;
+        return true;
     }
     /// <summary>
     ///     Generates the XML export.
@@ -375,7 +369,6 @@ internal sealed class ReportExporter
     /// </returns>
     private bool ApplyRules()
     {
-        bool result = false;
         if (Worker() != null)
         {
             Worker().ReportProgress(0, StringTable.Get(-389097398));
@@ -386,11 +379,11 @@ internal sealed class ReportExporter
         {
             if (!Job().LoadDebtorRecords())
             {
-                return result;
+                return false;
             }
             if (Context().IsRunning())
             {
-                return result;
+                return false;
             }
         }
         else
@@ -399,11 +392,11 @@ internal sealed class ReportExporter
             if (Job().GetHasErrors())
             {
                 OutputFile(Job().GetErrorMessage());
-                return result;
+                return false;
             }
             if (Context().IsRunning())
             {
-                return result;
+                return false;
             }
         }
         // In silent mode the tables are reset only after a successful preparation, so a failed run
@@ -412,7 +405,6 @@ internal sealed class ReportExporter
         {
             Job().ResetTables();
         }
-        result = true;
-        return result;
+        return true;
     }
 }
