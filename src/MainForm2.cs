@@ -791,13 +791,13 @@ internal sealed class MainForm2 : Form
 
         ReportExporter app = (ReportExporter)e.Result;
 
-        // IsBusy after the run marks an unfinished or failed run. The message is left out when
+        // HasFailed after the run marks an unfinished or failed run. The message is left out when
         // IsRunning was set, which is what the cancel link does.
-        if (app.IsBusy())
+        if (app.HasFailed())
         {
             if (!GetContext().IsRunning())
             {
-                GetContext().ShowErrorMessage(app.OutputFile(), false);
+                GetContext().ShowErrorMessage(app.LastMessage(), false);
             }
 
             ShowPage(mainTabPage, string.Empty, false);
@@ -1083,9 +1083,9 @@ internal sealed class MainForm2 : Form
 
         ReportExporter app = new ReportExporter(this.GetContext(), dialog, null, false);
         app.FinishRun();
-        if (app.IsBusy())
+        if (app.HasFailed())
         {
-            GetContext().ShowErrorMessage(app.OutputFile(), false);
+            GetContext().ShowErrorMessage(app.LastMessage(), false);
             CloseForm();
             return;
         }
@@ -1106,7 +1106,7 @@ internal sealed class MainForm2 : Form
         }
         else
         {
-            GetContext().ShowErrorMessage(app.OutputFile(), true);
+            GetContext().ShowErrorMessage(app.LastMessage(), true);
             CloseForm();
         }
 

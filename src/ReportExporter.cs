@@ -31,7 +31,7 @@ internal sealed class ReportExporter
     /// <summary>
     ///     Stores a value indicating that the data could not be prepared.
     /// </summary>
-    private bool busy;
+    private bool failed;
     /// <summary>
     ///     Stores a value indicating whether the tables are reset after the calculation.
     /// </summary>
@@ -39,7 +39,7 @@ internal sealed class ReportExporter
     /// <summary>
     ///     Stores the last message.
     /// </summary>
-    private string outputFile;
+    private string lastMessage;
     /// <summary>
     ///     Create a new instance of the exporter.
     /// </summary>
@@ -78,13 +78,13 @@ internal sealed class ReportExporter
     {
         worker = value;
     }
-    public bool IsBusy()
+    public bool HasFailed()
     {
-        return this.busy;
+        return this.failed;
     }
-    private void IsBusy(bool value)
+    private void HasFailed(bool value)
     {
-        busy = value;
+        failed = value;
     }
     public bool IsSilent()
     {
@@ -94,13 +94,13 @@ internal sealed class ReportExporter
     {
         silent = value;
     }
-    public string OutputFile()
+    public string LastMessage()
     {
-        return this.outputFile;
+        return this.lastMessage;
     }
-    private void OutputFile(string value)
+    private void LastMessage(string value)
     {
-        outputFile = value;
+        lastMessage = value;
     }
     /// <summary>
     ///     Loads the preview form.
@@ -141,14 +141,14 @@ internal sealed class ReportExporter
     {
         Context().SetRunning(false);
         Context().GetRunData().BeginAccess();
-        // The busy flag holds the inverse of ApplyRules, so true means the data could not be
-        // prepared, not that work is in progress.
-        IsBusy(!ApplyRules());
+        // The failed flag holds the inverse of ApplyRules, so true means the data could not be
+        // prepared.
+        HasFailed(!ApplyRules());
         // If the running flag was set again during ApplyRules, the run counts as stopped and a
         // fixed message from the string table is stored as the last message.
         if (Context().IsRunning())
         {
-            OutputFile(StringTable.Get(-389095092));
+            LastMessage(StringTable.Get(-389095092));
         }
         Context().GetRunData().EndAccess();
     }
@@ -175,7 +175,7 @@ internal sealed class ReportExporter
         AppSettings settings = new AppSettings(Context());
         if (!settings.Load())
         {
-            OutputFile(settings.GetMailError());
+            LastMessage(settings.GetMailError());
             return false;
         }
         ExportWriter writer = new ExportWriter();
@@ -204,7 +204,7 @@ internal sealed class ReportExporter
             {
                 // If the report cannot be read, the error is stored but the mail is still sent
                 // without the body; a later send failure overwrites that message.
-                OutputFile(ex.Message);
+                LastMessage(ex.Message);
             }
         }
         else
@@ -215,7 +215,7 @@ internal sealed class ReportExporter
         }
         if (!writer.Send())
         {
-            OutputFile(writer.GetLastError());
+            LastMessage(writer.GetLastError());
             return false;
         }
         return true;
@@ -240,7 +240,7 @@ internal sealed class ReportExporter
         }
         catch (System.Exception ex)
         {
-            OutputFile(string.Format(StringTable.Get(-389089024), sourceFile, ex.Message));
+            LastMessage(string.Format(StringTable.Get(-389089024), sourceFile, ex.Message));
             return false;
         }
         string styleName = StringTable.Get(-389119298);
@@ -261,7 +261,7 @@ internal sealed class ReportExporter
         }
         catch (System.Exception ex)
         {
-            OutputFile(string.Format(StringTable.Get(-389089072), ex.Message));
+            LastMessage(string.Format(StringTable.Get(-389089072), ex.Message));
             return false;
         }
         try
@@ -270,7 +270,7 @@ internal sealed class ReportExporter
         }
         catch (System.Exception ex)
         {
-            OutputFile(string.Format(StringTable.Get(-389089225), ex.Message));
+            LastMessage(string.Format(StringTable.Get(-389089225), ex.Message));
             return false;
         }
         return true;
@@ -391,7 +391,7 @@ internal sealed class ReportExporter
             Job().RunCalculation();
             if (Job().GetHasErrors())
             {
-                OutputFile(Job().GetErrorMessage());
+                LastMessage(Job().GetErrorMessage());
                 return false;
             }
             if (Context().IsRunning())

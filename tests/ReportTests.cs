@@ -47,8 +47,8 @@ public class ReportTests
 			PageRangeDialog settings = TestSession.Criteria(session, DelayMode.Unpaid);
 			ReportExporter exporter = new ReportExporter(session.Controller, settings, null, false);
 			exporter.FinishRun();
-			Assert.True(exporter.IsBusy());
-			Assert.Equal(StringTable.Get(-389137493), exporter.OutputFile());
+			Assert.True(exporter.HasFailed());
+			Assert.Equal(StringTable.Get(-389137493), exporter.LastMessage());
 		}
 	}
 
