@@ -512,28 +512,28 @@ internal sealed partial class InvoiceListControl : UserControl {
             }
             // The boxes map to status values in the order 0, 2, 1, 3, not in the order they appear
             // on screen. Keep this mapping in step with the status column if either one changes.
-            filter += String.Format(StringTable.bih(-389064876), 0);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.UhrazenoPoSplatnosti);
         }
 
         if (this.overdueCheckBox.Checked) {
             if (!String.IsNullOrEmpty(filter)) {
                 filter += StringTable.bih(-389064895);
             }
-            filter += String.Format(StringTable.bih(-389064876), 2);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.UhrazenoVeSplatnosti);
         }
 
         if (this.partialCheckBox.Checked) {
             if (!String.IsNullOrEmpty(filter)) {
                 filter += StringTable.bih(-389064895);
             }
-            filter += String.Format(StringTable.bih(-389064876), 1);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.NeuhrazenoPoSplatnosti);
         }
 
         if (this.paidCheckBox.Checked) {
             if (!String.IsNullOrEmpty(filter)) {
                 filter += StringTable.bih(-389064895);
             }
-            filter += String.Format(StringTable.bih(-389064876), 3);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.NeuhrazenoVeSplatnosti);
         }
 
         // When no check box is ticked, a fixed fallback filter replaces the empty string.

@@ -213,7 +213,7 @@ internal sealed class PaymentApprovalForm : Form
     }
     else if (((ReceivablesLedger) e.Result).GetHasErrors())
     {
-      // The ledger's message is shown only when ceo() returns false.
+      // The ledger's message is shown only when IsRunning() returns false.
       if (!this.GetContext().GetContext().IsRunning())
         this.GetContext().GetContext().ShowErrorMessage(((ReceivablesLedger) e.Result).GetErrorMessage(), false);
       this.CloseForm();
@@ -350,8 +350,8 @@ internal sealed class PaymentApprovalForm : Form
   }
 
   /// <summary>
-  /// The dialog closes only when bmi() returns true. CloseForm always sets DialogResult to Cancel,
-  /// so the caller learns of approval through SetIsModified(true).
+  /// The dialog closes only when ShowEditor() returns true. CloseForm always sets DialogResult to
+  /// Cancel, so the caller learns of approval through SetIsModified(true).
   /// </summary>
   private void Approve()
   {
@@ -407,13 +407,13 @@ internal sealed class PaymentApprovalForm : Form
       {
         // Each filter flag keeps one TYPE: unpaid keeps 0, overdue keeps 2, partial keeps 1, paid
         // keeps 3. A cleared flag drops that TYPE; other TYPE values always pass.
-        if (this.invoiceList.GetUnpaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 0)
+        if (this.invoiceList.GetUnpaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoPoSplatnosti)
         {
-          if (this.invoiceList.GetOverdueFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 2)
+          if (this.invoiceList.GetOverdueFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoVeSplatnosti)
           {
-            if (this.invoiceList.GetPartialFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 1)
+            if (this.invoiceList.GetPartialFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoPoSplatnosti)
             {
-              if (this.invoiceList.GetPaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 3)
+              if (this.invoiceList.GetPaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoVeSplatnosti)
               {
                 table.ImportRow(dataRow2);
                 // Looks up the imported copy by its GUID so the link to the parent slip can be
