@@ -30,56 +30,56 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// <summary>
     /// Je checked - po splatnosti uhrazeno.
     /// </summary>
-    public Boolean GetUnpaidFilter() {
+    public Boolean GetPaidLateFilter() {
         return (this.unpaidCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - po splatnosti uhrazeno.
     /// </summary>
-    public void SetUnpaidFilter(Boolean value) {
+    public void SetPaidLateFilter(Boolean value) {
         this.unpaidCheckBox.Checked = value;
     }
 
     /// <summary>
     /// Je checked - ve splatnosti uhrazeno.
     /// </summary>
-    public Boolean GetOverdueFilter() {
+    public Boolean GetPaidOnTimeFilter() {
         return (this.overdueCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - ve splatnosti uhrazeno.
     /// </summary>
-    public void SetOverdueFilter(Boolean value) {
+    public void SetPaidOnTimeFilter(Boolean value) {
         this.overdueCheckBox.Checked = value;
     }
 
     /// <summary>
     /// Je checked - po splatnosti neuhrazeno.
     /// </summary>
-    public Boolean GetPartialFilter() {
+    public Boolean GetUnpaidLateFilter() {
         return (this.partialCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - po splatnosti neuhrazeno.
     /// </summary>
-    public void SetPartialFilter(Boolean value) {
+    public void SetUnpaidLateFilter(Boolean value) {
         this.partialCheckBox.Checked = value;
     }
 
     /// <summary>
     /// Je checked - ve splatnosti neuhrazeno.
     /// </summary>
-    public Boolean GetPaidFilter() {
+    public Boolean GetUnpaidOnTimeFilter() {
         return (this.paidCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - ve splatnosti neuhrazeno.
     /// </summary>
-    public void SetPaidFilter(Boolean value) {
+    public void SetUnpaidOnTimeFilter(Boolean value) {
         this.paidCheckBox.Checked = value;
     }
 

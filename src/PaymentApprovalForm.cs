@@ -118,10 +118,10 @@ internal sealed class PaymentApprovalForm : Form
     this.grid.dgwMain.DataSource = (object) this.bindingSource;
     // Each filter defaults to true when no saved setting exists; Form_FormClosing writes these
     // same keys back.
-    this.invoiceList.SetUnpaidFilter((bool) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
-    this.invoiceList.SetOverdueFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPartialFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPaidFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPaidLateFilter((bool) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPaidOnTimeFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetUnpaidLateFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetUnpaidOnTimeFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
     this.invoiceList.SetSortColumn((InvoiceColumn) (int) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) InvoiceColumn.DnyPoSplatnosti));
     this.ledgers = new List<ReceivablesLedger>();
     this.StartCalculation();
@@ -337,10 +337,10 @@ internal sealed class PaymentApprovalForm : Form
       this.GetContext().GetContext().SetRunning(true);
       e.Cancel = true;
     }
-    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetUnpaidFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetOverdueFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetPartialFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetPaidFilter());
+    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetPaidLateFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetPaidOnTimeFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidLateFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidOnTimeFilter());
     this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) (int) this.invoiceList.GetSortColumn());
   }
 
@@ -405,15 +405,16 @@ internal sealed class PaymentApprovalForm : Form
       // Items come in the sort order currently chosen in the invoice list.
       foreach (DataRow dataRow2 in ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
       {
-        // Each filter flag keeps one TYPE: unpaid keeps 0, overdue keeps 2, partial keeps 1, paid
-        // keeps 3. A cleared flag drops that TYPE; other TYPE values always pass.
-        if (this.invoiceList.GetUnpaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoPoSplatnosti)
+        // Each filter flag keeps one TYPE: paid late keeps 0, paid on time keeps 2, unpaid late
+        // keeps 1, unpaid on time keeps 3. A cleared flag drops that TYPE; other TYPE values always
+        // pass.
+        if (this.invoiceList.GetPaidLateFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoPoSplatnosti)
         {
-          if (this.invoiceList.GetOverdueFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoVeSplatnosti)
+          if (this.invoiceList.GetPaidOnTimeFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoVeSplatnosti)
           {
-            if (this.invoiceList.GetPartialFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoPoSplatnosti)
+            if (this.invoiceList.GetUnpaidLateFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoPoSplatnosti)
             {
-              if (this.invoiceList.GetPaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoVeSplatnosti)
+              if (this.invoiceList.GetUnpaidOnTimeFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoVeSplatnosti)
               {
                 table.ImportRow(dataRow2);
                 // Looks up the imported copy by its GUID so the link to the parent slip can be
@@ -679,10 +680,10 @@ internal sealed class PaymentApprovalForm : Form
     this.invoiceList.Name = StringTable.bih(-389126094);
     this.invoiceList.Size = new Size(611, 606);
     this.invoiceList.TabIndex = 7;
-    this.invoiceList.SetPartialFilter(false);
-    this.invoiceList.SetPaidFilter(false);
-    this.invoiceList.SetUnpaidFilter(false);
-    this.invoiceList.SetOverdueFilter(false);
+    this.invoiceList.SetUnpaidLateFilter(false);
+    this.invoiceList.SetUnpaidOnTimeFilter(false);
+    this.invoiceList.SetPaidLateFilter(false);
+    this.invoiceList.SetPaidOnTimeFilter(false);
     this.unpaidStatusLabel.AutoSize = true;
     this.unpaidStatusLabel.Font = new Font("Verdana", 9f, FontStyle.Bold);
     this.unpaidStatusLabel.Location = new Point(11, 60);

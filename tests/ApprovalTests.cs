@@ -81,7 +81,7 @@ public class ApprovalTests
 		{
 			TestSession.AssertStops(-389064849, () => list.LoadInvoice(ledger));
 			Assert.Equal(new[] { "1", "2", "3", "4" }, new[] { "unpaidCountLabel", "overdueCountLabel", "partialCountLabel", "paidCountLabel" }.Select(name => TestSession.Field<Label>(list, name).Text));
-			TestSession.AssertStops(-389064876, () => list.SetPaidFilter(true));
+			TestSession.AssertStops(-389064876, () => list.SetUnpaidOnTimeFilter(true));
 		}
 	}
 }
