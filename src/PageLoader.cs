@@ -157,7 +157,7 @@ internal sealed class PageLoader
     /// Every output is reset first, so nothing from an earlier lookup survives. It returns true on
     /// every path, including when nothing matches. Only conversion or query errors escape.
     /// </summary>
-    public bool LoadPages(string value)
+    public bool LoadAddresses(string value)
     {
         ResultText = string.Empty;
         DescriptionText = string.Empty;

@@ -1198,7 +1198,7 @@ internal sealed class ReceivablesLedger
       row[StringTable.bih(-389135120)] = (object) string.Empty;
       row[StringTable.bih(-389135134)] = (object) string.Empty;
       row[StringTable.bih(-389135360)] = (object) string.Empty;
-      this.pageLoader.LoadPages(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
+      this.pageLoader.LoadAddresses(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
       row[StringTable.bih(-389102908)] = (object) this.pageLoader.ResultText;
       row[StringTable.bih(-389113663)] = (object) this.pageLoader.DescriptionText;
       row[StringTable.bih(-389113641)] = (object) this.pageLoader.ContactText;
@@ -1250,11 +1250,11 @@ internal sealed class ReceivablesLedger
       return false;
     if (this.GetSettings().GetOddOnly() && !this.GetSettings().IsPrinterMatch(record.GetColByName(this.GetColumnMap().Column09).AsString))
       return false;
-    // The layout filter applies only when no single partner is chosen, and it loads partner pages
+    // The layout filter applies only when no single partner is chosen, and it loads partner data
     // for each document checked.
     if (this.GetSettings().GetDuplex() && this.GetState() == null)
     {
-      this.pageLoader.LoadPages(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
+      this.pageLoader.LoadAddresses(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
       if (!this.GetSettings().IsLayoutMatch(this.pageLoader.FaxText))
         return false;
     }
