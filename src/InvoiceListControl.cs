@@ -105,7 +105,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// <summary>
     /// Načte aktuální data na dashboard.
     /// </summary>
-    public void LoadInvoice(ReceivablesLedger receivablesLedger) {
+    public void LoadLedger(ReceivablesLedger receivablesLedger) {
         ledger = receivablesLedger;
 
         userLabel.Text = String.Format(StringTable.bih(-389065508), ledger.GetContext().GetRunData().GetCurrencyName());
@@ -462,7 +462,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// </summary>
     private void UnpaidCheckedChanged(Object sender, EventArgs e) {
         // The guard matters because the Set...Filter methods can fire CheckedChanged before
-        // LoadInvoice. At that point ledger and bindingSource are both still null.
+        // LoadLedger. At that point ledger and bindingSource are both still null.
         if (ledger != null) {
             this.ApplyFilter();
         }
@@ -560,7 +560,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// Po změně řazení.
     /// </summary>
     private void SortComboBoxSelectedIndexChanged(Object sender, EventArgs e) {
-        // Same guard as for the check boxes: SetSortColumn before LoadInvoice must not reach
+        // Same guard as for the check boxes: SetSortColumn before LoadLedger must not reach
         // ApplyFilter.
         if (ledger != null) {
             this.ApplyFilter();

@@ -325,7 +325,7 @@ internal sealed class PaymentApprovalForm : Form
       this.unpaidStatusLabel.ForeColor = Color.Navy;
     if (platezhka.GetUnpaidLateCount() > 0)
       this.unpaidStatusLabel.ForeColor = Color.Red;
-    this.invoiceList.LoadInvoice(platezhka);
+    this.invoiceList.LoadLedger(platezhka);
   }
 
   private void Form_FormClosing(object sender, FormClosingEventArgs e)

@@ -79,7 +79,7 @@ public class ApprovalTests
 		ledger.SetUnpaidOnTimeCount(4);
 		using (InvoiceListControl list = new InvoiceListControl())
 		{
-			TestSession.AssertStops(-389064849, () => list.LoadInvoice(ledger));
+			TestSession.AssertStops(-389064849, () => list.LoadLedger(ledger));
 			Assert.Equal(new[] { "1", "2", "3", "4" }, new[] { "unpaidCountLabel", "overdueCountLabel", "partialCountLabel", "paidCountLabel" }.Select(name => TestSession.Field<Label>(list, name).Text));
 			TestSession.AssertStops(-389064876, () => list.SetUnpaidOnTimeFilter(true));
 		}
