@@ -440,15 +440,15 @@ internal sealed class PaymentApprovalForm : Form
       table.Columns[StringTable.bih(-389122141)]
     });
     dataSet.Relations.Add(relation);
-    DatabaseSync reportShowDataItem = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);
-    reportShowDataItem.amr(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.ams(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.amt(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.amz(true);
-    reportShowDataItem.ana(true);
-    reportShowDataItem.anb(true);
-    reportShowDataItem.amq(this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.anh();
+    DatabaseSync report = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);
+    report.amr(!this.GetContext().GetContext().IsVerbose());
+    report.ams(!this.GetContext().GetContext().IsVerbose());
+    report.amt(!this.GetContext().GetContext().IsVerbose());
+    report.amz(true);
+    report.ana(true);
+    report.anb(true);
+    report.amq(this.GetContext().GetContext().IsVerbose());
+    report.anh();
     this.Cursor = Cursors.Default;
   }
 
