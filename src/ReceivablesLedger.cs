@@ -11,7 +11,7 @@ internal sealed class ReceivablesLedger
   private PageLoader pageLoader;
   private ImportController context;
   private PageRangeDialog settings;
-  private object state;
+  private object partnerKey;
   private DataSet dataSet;
   private BackgroundWorker worker;
   private InvoiceRow columnMap;
@@ -39,11 +39,11 @@ internal sealed class ReceivablesLedger
   /// <summary>
   /// The constructor builds the tables at once, so GetDataSet is never null after construction.
   /// </summary>
-  public ReceivablesLedger(ImportController controller, PageRangeDialog dialog, object currentState, BackgroundWorker backgroundWorker)
+  public ReceivablesLedger(ImportController controller, PageRangeDialog dialog, object partnerKey, BackgroundWorker backgroundWorker)
   {
     this.SetContext(controller);
     this.SetSettings(dialog);
-    this.SetState(currentState);
+    this.SetPartnerKey(partnerKey);
     this.SetWorker(backgroundWorker);
     this.SetColumnMap(new InvoiceRow());
     this.InitializeTables();
@@ -69,14 +69,14 @@ internal sealed class ReceivablesLedger
     this.settings = value;
   }
 
-  public object GetState()
+  public object GetPartnerKey()
   {
-    return this.state;
+    return this.partnerKey;
   }
 
-  public void SetState(object value)
+  public void SetPartnerKey(object value)
   {
-    this.state = value;
+    this.partnerKey = value;
   }
 
   public DataSet GetDataSet()
@@ -397,7 +397,7 @@ internal sealed class ReceivablesLedger
   public bool LoadDebtorRecords()
   {
     DataTable table = this.GetDataSet().Tables[StringTable.bih(-389095289)];
-    Dictionary<int, int> dictionary = new Dictionary<int, int>();
+    Dictionary<int, int> excludedIds = new Dictionary<int, int>();
     // Excluded ids are only read when the run data value is at least the shown constant and the
     // validator returns None; otherwise no records are excluded.
     if (this.GetContext().GetRunData().GetVersion() >= 20.700m && this.GetContext().GetValidator().akt() == FileStatus.None)
@@ -409,8 +409,8 @@ internal sealed class ReceivablesLedger
         {
           // Ids can repeat in the source, so ContainsKey guards against the duplicate key
           // exception.
-          if (!dictionary.ContainsKey(excluded.GetColByName(StringTable.bih(-389095264)).AsInt))
-            dictionary.Add(excluded.GetColByName(StringTable.bih(-389095264)).AsInt, 0);
+          if (!excludedIds.ContainsKey(excluded.GetColByName(StringTable.bih(-389095264)).AsInt))
+            excludedIds.Add(excluded.GetColByName(StringTable.bih(-389095264)).AsInt, 0);
         }
         while (excluded.Next());
       }
@@ -440,7 +440,7 @@ internal sealed class ReceivablesLedger
           return false;
         int id = records.GetColByName(StringTable.bih(-389120037)).AsInt;
         // Ids from the exclusion list never reach the table.
-        if (!dictionary.ContainsKey(id))
+        if (!excludedIds.ContainsKey(id))
         {
           DataRow row = table.NewRow();
           row[StringTable.bih(-389129542)] = (object) System.Guid.NewGuid();
@@ -699,15 +699,15 @@ internal sealed class ReceivablesLedger
       where.AddOperatorAND();
       MonS3DataHelper.QueryBuilder.ayl(ref where, StringTable.bih(-389094340));
     }
-    // With a state set, the query is limited to one partner: by number in Column10 when the range
+    // With a key set, the query is limited to one partner: by number in Column10 when the range
     // format is zero, otherwise by the text in Column16.
-    if (this.GetState() != null)
+    if (this.GetPartnerKey() != null)
     {
       where.AddOperatorAND();
       if (this.GetSettings().GetRangeFormat() == ApprovalMode.Server)
-        MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094323), (object) this.GetColumnMap().Column10, (object) (int) this.GetState()));
+        MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094323), (object) this.GetColumnMap().Column10, (object) (int) this.GetPartnerKey()));
       else
-        MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094307), (object) this.GetColumnMap().Column16, (object) this.GetState().ToString()));
+        MonS3DataHelper.QueryBuilder.ayl(ref where, string.Format(StringTable.bih(-389094307), (object) this.GetColumnMap().Column16, (object) this.GetPartnerKey().ToString()));
     }
     // Liabilities get one more condition when the validator check returns false.
     if (kind == RecordKind.Liability && !this.GetContext().GetValidator().cad())
@@ -1252,7 +1252,7 @@ internal sealed class ReceivablesLedger
       return false;
     // The layout filter applies only when no single partner is chosen, and it loads partner data
     // for each document checked.
-    if (this.GetSettings().GetDuplex() && this.GetState() == null)
+    if (this.GetSettings().GetDuplex() && this.GetPartnerKey() == null)
     {
       this.pageLoader.LoadAddresses(this.GetSettings().GetRangeFormat() != ApprovalMode.Server ? record.GetColByName(this.GetColumnMap().Column16).AsString : record.GetColByName(this.GetColumnMap().Column10).AsInt.ToString());
       if (!this.GetSettings().IsLayoutMatch(this.pageLoader.FaxText))
