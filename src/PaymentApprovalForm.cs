@@ -155,13 +155,13 @@ internal sealed class PaymentApprovalForm : Form
     // results back to this same row.
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
     this.GetContext().GetContext().GetRunData().BeginAccess();
-    object representativeKey;
+    object partnerKey;
     if (this.GetContext().GetSource().GetRangeFormat() == ApprovalMode.Server)
-      representativeKey = (object) Convert.ToInt32(row[StringTable.bih(-389123850)].ToString());
+      partnerKey = (object) Convert.ToInt32(row[StringTable.bih(-389123850)].ToString());
     else
-      representativeKey = (object) row[StringTable.bih(-389123850)].ToString();
+      partnerKey = (object) row[StringTable.bih(-389123850)].ToString();
     this.GetContext().GetContext().SetRunning(false);
-    ReceivablesLedger platezhka = new ReceivablesLedger(this.GetContext().GetContext(), this.GetContext().GetSource(), representativeKey, this.worker);
+    ReceivablesLedger platezhka = new ReceivablesLedger(this.GetContext().GetContext(), this.GetContext().GetSource(), partnerKey, this.worker);
     this.ledgers.Add(platezhka);
     row.BeginEdit();
     // PN is the ledger's index in the ledgers list, so later code can find a row's ledger. For
@@ -391,39 +391,39 @@ internal sealed class PaymentApprovalForm : Form
     string str = "ZHPLT";
     // The master table is copied from the binding source, so it follows the grid's current order
     // and keeps each row's PN and GUID.
-    DataTable dataTable1 = exporter.CopyRows(this.bindingSource, str, false, (DataSet) null, (DataRow[]) null);
-    dataSet.Tables.Add(dataTable1);
+    DataTable masterTable = exporter.CopyRows(this.bindingSource, str, false, (DataSet) null, (DataRow[]) null);
+    dataSet.Tables.Add(masterTable);
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
     ReceivablesLedger ledger = this.ledgers[(int) row[StringTable.bih(-389124075)]];
     // Clone copies only the schema of the current ledger's main table; rows from every ledger are
     // imported into it below.
     DataTable table = ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Clone();
     dataSet.Tables.Add(table);
-    foreach (DataRow dataRow1 in (InternalDataCollectionBase) dataTable1.Rows)
+    foreach (DataRow slipRow in masterTable.Rows)
     {
-      ledger = this.ledgers[(int) dataRow1[StringTable.bih(-389124075)]];
+      ledger = this.ledgers[(int) slipRow[StringTable.bih(-389124075)]];
       // Items come in the sort order currently chosen in the invoice list.
-      foreach (DataRow dataRow2 in ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
+      foreach (DataRow itemRow in ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
       {
         // Each filter flag keeps one TYPE: paid late keeps 0, paid on time keeps 2, unpaid late
         // keeps 1, unpaid on time keeps 3. A cleared flag drops that TYPE; other TYPE values always
         // pass.
-        if (this.invoiceList.GetPaidLateFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoPoSplatnosti)
+        if (this.invoiceList.GetPaidLateFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoPoSplatnosti)
         {
-          if (this.invoiceList.GetPaidOnTimeFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoVeSplatnosti)
+          if (this.invoiceList.GetPaidOnTimeFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoVeSplatnosti)
           {
-            if (this.invoiceList.GetUnpaidLateFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoPoSplatnosti)
+            if (this.invoiceList.GetUnpaidLateFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoPoSplatnosti)
             {
-              if (this.invoiceList.GetUnpaidOnTimeFilter() || (int) dataRow2[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoVeSplatnosti)
+              if (this.invoiceList.GetUnpaidOnTimeFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoVeSplatnosti)
               {
-                table.ImportRow(dataRow2);
+                table.ImportRow(itemRow);
                 // Looks up the imported copy by its GUID so the link to the parent slip can be
                 // set; this assumes item GUIDs are unique across all ledgers.
-                DataRow dataRow3 = table.Select(string.Format("{0}='{1}'", (object) StringTable.bih(-389129542), (object) ((Guid) dataRow2[StringTable.bih(-389129542)]).ToString()))[0];
-                dataRow3.BeginEdit();
+                DataRow itemCopy = table.Select(string.Format("{0}='{1}'", (object) StringTable.bih(-389129542), (object) ((Guid) itemRow[StringTable.bih(-389129542)]).ToString()))[0];
+                itemCopy.BeginEdit();
                 // GUIDCHILD holds the parent slip's GUID and is the child key of relFull.
-                dataRow3[StringTable.bih(-389122141)] = dataRow1[StringTable.bih(-389129542)];
-                dataRow3.AcceptChanges();
+                itemCopy[StringTable.bih(-389122141)] = slipRow[StringTable.bih(-389129542)];
+                itemCopy.AcceptChanges();
               }
             }
           }
@@ -434,7 +434,7 @@ internal sealed class PaymentApprovalForm : Form
     // the constraint it creates fails.
     DataRelation relation = new DataRelation("relFull", new DataColumn[1]
     {
-      dataTable1.Columns[StringTable.bih(-389129542)]
+      masterTable.Columns[StringTable.bih(-389129542)]
     }, new DataColumn[1]
     {
       table.Columns[StringTable.bih(-389122141)]
