@@ -44,15 +44,15 @@ internal sealed class ProductTable
     /**
      * Конструктор модели таблицы позиций.
      * 
-     * @param entity Контроллер, используемый моделью.
+     * @param controller Контроллер, используемый моделью.
      * @param source Источник.
      */
-    public ProductTable(ImportController entity, PageRangeDialog source)
+    public ProductTable(ImportController controller, PageRangeDialog source)
     {
         //
         // Сохраняем контроллер, используемый моделью.
         //
-        SetContext(entity);
+        SetContext(controller);
 
         //
         // Сохраняем источник.
