@@ -30,56 +30,56 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// <summary>
     /// Je checked - po splatnosti uhrazeno.
     /// </summary>
-    public Boolean GetUnpaidFilter() {
+    public Boolean GetPaidLateFilter() {
         return (this.unpaidCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - po splatnosti uhrazeno.
     /// </summary>
-    public void SetUnpaidFilter(Boolean value) {
+    public void SetPaidLateFilter(Boolean value) {
         this.unpaidCheckBox.Checked = value;
     }
 
     /// <summary>
     /// Je checked - ve splatnosti uhrazeno.
     /// </summary>
-    public Boolean GetOverdueFilter() {
+    public Boolean GetPaidOnTimeFilter() {
         return (this.overdueCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - ve splatnosti uhrazeno.
     /// </summary>
-    public void SetOverdueFilter(Boolean value) {
+    public void SetPaidOnTimeFilter(Boolean value) {
         this.overdueCheckBox.Checked = value;
     }
 
     /// <summary>
     /// Je checked - po splatnosti neuhrazeno.
     /// </summary>
-    public Boolean GetPartialFilter() {
+    public Boolean GetUnpaidLateFilter() {
         return (this.partialCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - po splatnosti neuhrazeno.
     /// </summary>
-    public void SetPartialFilter(Boolean value) {
+    public void SetUnpaidLateFilter(Boolean value) {
         this.partialCheckBox.Checked = value;
     }
 
     /// <summary>
     /// Je checked - ve splatnosti neuhrazeno.
     /// </summary>
-    public Boolean GetPaidFilter() {
+    public Boolean GetUnpaidOnTimeFilter() {
         return (this.paidCheckBox.Checked);
     }
 
     /// <summary>
     /// Nastavt je checked - ve splatnosti neuhrazeno.
     /// </summary>
-    public void SetPaidFilter(Boolean value) {
+    public void SetUnpaidOnTimeFilter(Boolean value) {
         this.paidCheckBox.Checked = value;
     }
 
@@ -105,7 +105,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// <summary>
     /// Načte aktuální data na dashboard.
     /// </summary>
-    public void LoadInvoice(ReceivablesLedger receivablesLedger) {
+    public void LoadLedger(ReceivablesLedger receivablesLedger) {
         ledger = receivablesLedger;
 
         userLabel.Text = String.Format(StringTable.bih(-389065508), ledger.GetContext().GetRunData().GetCurrencyName());
@@ -462,7 +462,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// </summary>
     private void UnpaidCheckedChanged(Object sender, EventArgs e) {
         // The guard matters because the Set...Filter methods can fire CheckedChanged before
-        // LoadInvoice. At that point ledger and bindingSource are both still null.
+        // LoadLedger. At that point ledger and bindingSource are both still null.
         if (ledger != null) {
             this.ApplyFilter();
         }
@@ -512,28 +512,28 @@ internal sealed partial class InvoiceListControl : UserControl {
             }
             // The boxes map to status values in the order 0, 2, 1, 3, not in the order they appear
             // on screen. Keep this mapping in step with the status column if either one changes.
-            filter += String.Format(StringTable.bih(-389064876), 0);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.UhrazenoPoSplatnosti);
         }
 
         if (this.overdueCheckBox.Checked) {
             if (!String.IsNullOrEmpty(filter)) {
                 filter += StringTable.bih(-389064895);
             }
-            filter += String.Format(StringTable.bih(-389064876), 2);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.UhrazenoVeSplatnosti);
         }
 
         if (this.partialCheckBox.Checked) {
             if (!String.IsNullOrEmpty(filter)) {
                 filter += StringTable.bih(-389064895);
             }
-            filter += String.Format(StringTable.bih(-389064876), 1);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.NeuhrazenoPoSplatnosti);
         }
 
         if (this.paidCheckBox.Checked) {
             if (!String.IsNullOrEmpty(filter)) {
                 filter += StringTable.bih(-389064895);
             }
-            filter += String.Format(StringTable.bih(-389064876), 3);
+            filter += String.Format(StringTable.bih(-389064876), (Int32)PaymentStatus.NeuhrazenoVeSplatnosti);
         }
 
         // When no check box is ticked, a fixed fallback filter replaces the empty string.
@@ -560,7 +560,7 @@ internal sealed partial class InvoiceListControl : UserControl {
     /// Po změně řazení.
     /// </summary>
     private void SortComboBoxSelectedIndexChanged(Object sender, EventArgs e) {
-        // Same guard as for the check boxes: SetSortColumn before LoadInvoice must not reach
+        // Same guard as for the check boxes: SetSortColumn before LoadLedger must not reach
         // ApplyFilter.
         if (ledger != null) {
             this.ApplyFilter();

@@ -783,13 +783,13 @@ internal sealed class MainForm2 : Form
 
         ReportExporter reportExporter = (ReportExporter)e.Result;
 
-        // IsBusy after the run marks an unfinished or failed run. The message is left out when
+        // HasFailed after the run marks an unfinished or failed run. The message is left out when
         // IsRunning was set, which is what the cancel link does.
-        if (reportExporter.IsBusy())
+        if (reportExporter.HasFailed())
         {
             if (!GetContext().IsRunning())
             {
-                GetContext().ShowErrorMessage(reportExporter.OutputFile(), false);
+                GetContext().ShowErrorMessage(reportExporter.LastMessage(), false);
             }
 
             ShowPage(mainTabPage, string.Empty, false);
@@ -1075,9 +1075,9 @@ internal sealed class MainForm2 : Form
 
         ReportExporter reportExporter = new ReportExporter(this.GetContext(), dialog, null, false);
         reportExporter.FinishRun();
-        if (reportExporter.IsBusy())
+        if (reportExporter.HasFailed())
         {
-            GetContext().ShowErrorMessage(reportExporter.OutputFile(), false);
+            GetContext().ShowErrorMessage(reportExporter.LastMessage(), false);
             CloseForm();
             return;
         }
@@ -1098,7 +1098,7 @@ internal sealed class MainForm2 : Form
         }
         else
         {
-            GetContext().ShowErrorMessage(reportExporter.OutputFile(), true);
+            GetContext().ShowErrorMessage(reportExporter.LastMessage(), true);
             CloseForm();
         }
 

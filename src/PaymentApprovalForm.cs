@@ -118,10 +118,10 @@ internal sealed class PaymentApprovalForm : Form
     this.grid.dgwMain.DataSource = (object) this.bindingSource;
     // Each filter defaults to true when no saved setting exists; Form_FormClosing writes these
     // same keys back.
-    this.invoiceList.SetUnpaidFilter((bool) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
-    this.invoiceList.SetOverdueFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPartialFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPaidFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPaidLateFilter((bool) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPaidOnTimeFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetUnpaidLateFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetUnpaidOnTimeFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
     this.invoiceList.SetSortColumn((InvoiceColumn) (int) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) InvoiceColumn.DnyPoSplatnosti));
     this.ledgers = new List<ReceivablesLedger>();
     this.StartCalculation();
@@ -155,13 +155,13 @@ internal sealed class PaymentApprovalForm : Form
     // results back to this same row.
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
     this.GetContext().GetContext().GetRunData().BeginAccess();
-    object representativeKey;
+    object partnerKey;
     if (this.GetContext().GetSource().GetRangeFormat() == ApprovalMode.Server)
-      representativeKey = (object) Convert.ToInt32(row[StringTable.bih(-389123850)].ToString());
+      partnerKey = (object) Convert.ToInt32(row[StringTable.bih(-389123850)].ToString());
     else
-      representativeKey = (object) row[StringTable.bih(-389123850)].ToString();
+      partnerKey = (object) row[StringTable.bih(-389123850)].ToString();
     this.GetContext().GetContext().SetRunning(false);
-    ReceivablesLedger platezhka = new ReceivablesLedger(this.GetContext().GetContext(), this.GetContext().GetSource(), representativeKey, this.worker);
+    ReceivablesLedger platezhka = new ReceivablesLedger(this.GetContext().GetContext(), this.GetContext().GetSource(), partnerKey, this.worker);
     this.ledgers.Add(platezhka);
     row.BeginEdit();
     // PN is the ledger's index in the ledgers list, so later code can find a row's ledger. For
@@ -213,7 +213,7 @@ internal sealed class PaymentApprovalForm : Form
     }
     else if (((ReceivablesLedger) e.Result).GetHasErrors())
     {
-      // The ledger's message is shown only when ceo() returns false.
+      // The ledger's message is shown only when IsRunning() returns false.
       if (!this.GetContext().GetContext().IsRunning())
         this.GetContext().GetContext().ShowErrorMessage(((ReceivablesLedger) e.Result).GetErrorMessage(), false);
       this.CloseForm();
@@ -325,7 +325,7 @@ internal sealed class PaymentApprovalForm : Form
       this.unpaidStatusLabel.ForeColor = Color.Navy;
     if (platezhka.GetUnpaidLateCount() > 0)
       this.unpaidStatusLabel.ForeColor = Color.Red;
-    this.invoiceList.LoadInvoice(platezhka);
+    this.invoiceList.LoadLedger(platezhka);
   }
 
   private void Form_FormClosing(object sender, FormClosingEventArgs e)
@@ -337,10 +337,10 @@ internal sealed class PaymentApprovalForm : Form
       this.GetContext().GetContext().SetRunning(true);
       e.Cancel = true;
     }
-    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetUnpaidFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetOverdueFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetPartialFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetPaidFilter());
+    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetPaidLateFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetPaidOnTimeFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidLateFilter());
+    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidOnTimeFilter());
     this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) (int) this.invoiceList.GetSortColumn());
   }
 
@@ -350,8 +350,8 @@ internal sealed class PaymentApprovalForm : Form
   }
 
   /// <summary>
-  /// The dialog closes only when bmi() returns true. CloseForm always sets DialogResult to Cancel,
-  /// so the caller learns of approval through SetIsModified(true).
+  /// The dialog closes only when ShowEditor() returns true. CloseForm always sets DialogResult to
+  /// Cancel, so the caller learns of approval through SetIsModified(true).
   /// </summary>
   private void Approve()
   {
@@ -391,38 +391,39 @@ internal sealed class PaymentApprovalForm : Form
     string str = "ZHPLT";
     // The master table is copied from the binding source, so it follows the grid's current order
     // and keeps each row's PN and GUID.
-    DataTable dataTable1 = exporter.CopyRows(this.bindingSource, str, false, (DataSet) null, (DataRow[]) null);
-    dataSet.Tables.Add(dataTable1);
+    DataTable masterTable = exporter.CopyRows(this.bindingSource, str, false, (DataSet) null, (DataRow[]) null);
+    dataSet.Tables.Add(masterTable);
     DataRow row = ((DataRowView) this.bindingSource.Current).Row;
     ReceivablesLedger ledger = this.ledgers[(int) row[StringTable.bih(-389124075)]];
     // Clone copies only the schema of the current ledger's main table; rows from every ledger are
     // imported into it below.
     DataTable table = ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Clone();
     dataSet.Tables.Add(table);
-    foreach (DataRow dataRow1 in (InternalDataCollectionBase) dataTable1.Rows)
+    foreach (DataRow slipRow in masterTable.Rows)
     {
-      ledger = this.ledgers[(int) dataRow1[StringTable.bih(-389124075)]];
+      ledger = this.ledgers[(int) slipRow[StringTable.bih(-389124075)]];
       // Items come in the sort order currently chosen in the invoice list.
-      foreach (DataRow dataRow2 in ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
+      foreach (DataRow itemRow in ledger.GetDataSet().Tables[StringTable.bih(-389122176)].Select(string.Empty, this.invoiceList.GetSortExpression(this.invoiceList.GetSortColumn())))
       {
-        // Each filter flag keeps one TYPE: unpaid keeps 0, overdue keeps 2, partial keeps 1, paid
-        // keeps 3. A cleared flag drops that TYPE; other TYPE values always pass.
-        if (this.invoiceList.GetUnpaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 0)
+        // Each filter flag keeps one TYPE: paid late keeps 0, paid on time keeps 2, unpaid late
+        // keeps 1, unpaid on time keeps 3. A cleared flag drops that TYPE; other TYPE values always
+        // pass.
+        if (this.invoiceList.GetPaidLateFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoPoSplatnosti)
         {
-          if (this.invoiceList.GetOverdueFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 2)
+          if (this.invoiceList.GetPaidOnTimeFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.UhrazenoVeSplatnosti)
           {
-            if (this.invoiceList.GetPartialFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 1)
+            if (this.invoiceList.GetUnpaidLateFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoPoSplatnosti)
             {
-              if (this.invoiceList.GetPaidFilter() || (int) dataRow2[StringTable.bih(-389122154)] != 3)
+              if (this.invoiceList.GetUnpaidOnTimeFilter() || (int) itemRow[StringTable.bih(-389122154)] != (int) PaymentStatus.NeuhrazenoVeSplatnosti)
               {
-                table.ImportRow(dataRow2);
+                table.ImportRow(itemRow);
                 // Looks up the imported copy by its GUID so the link to the parent slip can be
                 // set; this assumes item GUIDs are unique across all ledgers.
-                DataRow dataRow3 = table.Select(string.Format("{0}='{1}'", (object) StringTable.bih(-389129542), (object) ((Guid) dataRow2[StringTable.bih(-389129542)]).ToString()))[0];
-                dataRow3.BeginEdit();
+                DataRow itemCopy = table.Select(string.Format("{0}='{1}'", (object) StringTable.bih(-389129542), (object) ((Guid) itemRow[StringTable.bih(-389129542)]).ToString()))[0];
+                itemCopy.BeginEdit();
                 // GUIDCHILD holds the parent slip's GUID and is the child key of relFull.
-                dataRow3[StringTable.bih(-389122141)] = dataRow1[StringTable.bih(-389129542)];
-                dataRow3.AcceptChanges();
+                itemCopy[StringTable.bih(-389122141)] = slipRow[StringTable.bih(-389129542)];
+                itemCopy.AcceptChanges();
               }
             }
           }
@@ -433,21 +434,21 @@ internal sealed class PaymentApprovalForm : Form
     // the constraint it creates fails.
     DataRelation relation = new DataRelation("relFull", new DataColumn[1]
     {
-      dataTable1.Columns[StringTable.bih(-389129542)]
+      masterTable.Columns[StringTable.bih(-389129542)]
     }, new DataColumn[1]
     {
       table.Columns[StringTable.bih(-389122141)]
     });
     dataSet.Relations.Add(relation);
-    DatabaseSync reportShowDataItem = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);
-    reportShowDataItem.SetHideKeys(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.SetHideTableNames(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.SetHideEmptyTables(!this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.SetNested(true);
-    reportShowDataItem.SetPageNumbers(true);
-    reportShowDataItem.SetLandscape(true);
-    reportShowDataItem.SetVerbose(this.GetContext().GetContext().IsVerbose());
-    reportShowDataItem.ShowReport();
+    DatabaseSync report = new DatabaseSync(3, dataSet, this.GetContext().GetContext().GetAppDirectory(), this.GetContext().GetContext().FormatDataPath(), true);
+    report.SetHideKeys(!this.GetContext().GetContext().IsVerbose());
+    report.SetHideTableNames(!this.GetContext().GetContext().IsVerbose());
+    report.SetHideEmptyTables(!this.GetContext().GetContext().IsVerbose());
+    report.SetNested(true);
+    report.SetPageNumbers(true);
+    report.SetLandscape(true);
+    report.SetVerbose(this.GetContext().GetContext().IsVerbose());
+    report.ShowReport();
     this.Cursor = Cursors.Default;
   }
 
@@ -679,10 +680,10 @@ internal sealed class PaymentApprovalForm : Form
     this.invoiceList.Name = StringTable.bih(-389126094);
     this.invoiceList.Size = new Size(611, 606);
     this.invoiceList.TabIndex = 7;
-    this.invoiceList.SetPartialFilter(false);
-    this.invoiceList.SetPaidFilter(false);
-    this.invoiceList.SetUnpaidFilter(false);
-    this.invoiceList.SetOverdueFilter(false);
+    this.invoiceList.SetUnpaidLateFilter(false);
+    this.invoiceList.SetUnpaidOnTimeFilter(false);
+    this.invoiceList.SetPaidLateFilter(false);
+    this.invoiceList.SetPaidOnTimeFilter(false);
     this.unpaidStatusLabel.AutoSize = true;
     this.unpaidStatusLabel.Font = new Font("Verdana", 9f, FontStyle.Bold);
     this.unpaidStatusLabel.Location = new Point(11, 60);

@@ -31,7 +31,7 @@ internal sealed class ReportExporter
     /// <summary>
     ///     Stores a value indicating that the data could not be prepared.
     /// </summary>
-    private bool busy;
+    private bool failed;
     /// <summary>
     ///     Stores a value indicating whether the tables are reset after the calculation.
     /// </summary>
@@ -39,7 +39,7 @@ internal sealed class ReportExporter
     /// <summary>
     ///     Stores the last message.
     /// </summary>
-    private string outputFile;
+    private string lastMessage;
     /// <summary>
     ///     Create a new instance of the exporter.
     /// </summary>
@@ -78,13 +78,13 @@ internal sealed class ReportExporter
     {
         worker = value;
     }
-    public bool IsBusy()
+    public bool HasFailed()
     {
-        return this.busy;
+        return this.failed;
     }
-    private void IsBusy(bool value)
+    private void HasFailed(bool value)
     {
-        busy = value;
+        failed = value;
     }
     public bool IsSilent()
     {
@@ -94,13 +94,13 @@ internal sealed class ReportExporter
     {
         silent = value;
     }
-    public string OutputFile()
+    public string LastMessage()
     {
-        return this.outputFile;
+        return this.lastMessage;
     }
-    private void OutputFile(string value)
+    private void LastMessage(string value)
     {
-        outputFile = value;
+        lastMessage = value;
     }
     /// <summary>
     ///     Loads the preview form.
@@ -108,7 +108,6 @@ internal sealed class ReportExporter
     /// <param name="parent">The control on which to load the form.</param>
     public bool ShowPreview(Control parent)
     {
-        bool shown = false;
         previewForm = new MainForm3();
         previewForm.SetContext(this);
         previewForm.TopLevel = false;
@@ -120,12 +119,11 @@ internal sealed class ReportExporter
         System.Windows.Forms.Application.DoEvents();
         if (!previewForm.Initialize())
         {
-            return shown;
+            return false;
         }
         System.Windows.Forms.Application.DoEvents();
         previewForm.Show();
-        shown = true;
-        return shown;
+        return true;
     }
     public void ClosePreview()
     {
@@ -143,14 +141,14 @@ internal sealed class ReportExporter
     {
         Context().SetRunning(false);
         Context().GetRunData().BeginAccess();
-        // The busy flag holds the inverse of ApplyRules, so true means the data could not be
-        // prepared, not that work is in progress.
-        IsBusy(!ApplyRules());
+        // The failed flag holds the inverse of ApplyRules, so true means the data could not be
+        // prepared.
+        HasFailed(!ApplyRules());
         // If the running flag was set again during ApplyRules, the run counts as stopped and a
         // fixed message from the string table is stored as the last message.
         if (Context().IsRunning())
         {
-            OutputFile(StringTable.Get(-389095092));
+            LastMessage(StringTable.Get(-389095092));
         }
         Context().GetRunData().EndAccess();
     }
@@ -160,7 +158,6 @@ internal sealed class ReportExporter
     /// <returns>A <c>bool</c> indicating whether the operation succeeded.</returns>
     public bool RunExport()
     {
-        bool result = false;
         // Logging is optional; the logger is checked for null before each use.
         if (Context().GetLogger() != null)
         {
@@ -173,13 +170,13 @@ internal sealed class ReportExporter
         if (!TransformRows(Job().GetDataSet().Tables[StringTable.Get(-389122948)].Select(string.Empty,
         StringTable.Get(-389119195)), reportFile))
         {
-            return result;
+            return false;
         }
         AppSettings settings = new AppSettings(Context());
         if (!settings.Load())
         {
-            OutputFile(settings.GetMailError());
-            return result;
+            LastMessage(settings.GetMailError());
+            return false;
         }
         ExportWriter writer = new ExportWriter();
         writer.SetHost(settings.GetMailServer());
@@ -195,7 +192,7 @@ internal sealed class ReportExporter
         writer.SetSubject(string.Format(StringTable.Get(-389119170), Context().GetRunData().GetCompanyName()));
         // Layout 0 sends the report as the HTML body; any other value sends a fixed text body with
         // the report attached.
-        if (Job().GetSettings().GetLayout() == 0)
+        if (Job().GetSettings().GetLayout() == PageLayout.HtmlBody)
         {
             writer.SetHtmlBody(true);
             try
@@ -207,7 +204,7 @@ internal sealed class ReportExporter
             {
                 // If the report cannot be read, the error is stored but the mail is still sent
                 // without the body; a later send failure overwrites that message.
-                OutputFile(ex.Message);
+                LastMessage(ex.Message);
             }
         }
         else
@@ -218,11 +215,10 @@ internal sealed class ReportExporter
         }
         if (!writer.Send())
         {
-            OutputFile(writer.GetLastError());
-            return result;
+            LastMessage(writer.GetLastError());
+            return false;
         }
-        result = true;
-        return result;
+        return true;
     }
     /// <summary>
     /// Returns false and stores a message on the first step that fails: saving the XML, loading the
@@ -230,7 +226,6 @@ internal sealed class ReportExporter
     /// </summary>
     private bool TransformRows(System.Data.DataRow[] rows, string reportFile)
     {
-        bool result = false;
         System.Xml.XmlDocument document = BuildXml(rows);
         string fileFormat = StringTable.Get(-389120932);
         string tempPath = Context().GetTempFilePath();
@@ -245,8 +240,8 @@ internal sealed class ReportExporter
         }
         catch (System.Exception ex)
         {
-            OutputFile(string.Format(StringTable.Get(-389089024), sourceFile, ex.Message));
-            return result;
+            LastMessage(string.Format(StringTable.Get(-389089024), sourceFile, ex.Message));
+            return false;
         }
         string styleName = StringTable.Get(-389119298);
         // The stylesheet is looked up in the database folder with the source file format first,
@@ -266,8 +261,8 @@ internal sealed class ReportExporter
         }
         catch (System.Exception ex)
         {
-            OutputFile(string.Format(StringTable.Get(-389089072), ex.Message));
-            return result;
+            LastMessage(string.Format(StringTable.Get(-389089072), ex.Message));
+            return false;
         }
         try
         {
@@ -275,11 +270,10 @@ internal sealed class ReportExporter
         }
         catch (System.Exception ex)
         {
-            OutputFile(string.Format(StringTable.Get(-389089225), ex.Message));
-            return result;
+            LastMessage(string.Format(StringTable.Get(-389089225), ex.Message));
+            return false;
         }
-        result = true;
-        return result;
+        return true;
     }
     /// <summary>
     ///     Generates the XML export.
@@ -375,7 +369,6 @@ internal sealed class ReportExporter
     /// </returns>
     private bool ApplyRules()
     {
-        bool result = false;
         if (Worker() != null)
         {
             Worker().ReportProgress(0, StringTable.Get(-389097398));
@@ -386,11 +379,11 @@ internal sealed class ReportExporter
         {
             if (!Job().LoadDebtorRecords())
             {
-                return result;
+                return false;
             }
             if (Context().IsRunning())
             {
-                return result;
+                return false;
             }
         }
         else
@@ -398,12 +391,12 @@ internal sealed class ReportExporter
             Job().RunCalculation();
             if (Job().GetHasErrors())
             {
-                OutputFile(Job().GetErrorMessage());
-                return result;
+                LastMessage(Job().GetErrorMessage());
+                return false;
             }
             if (Context().IsRunning())
             {
-                return result;
+                return false;
             }
         }
         // In silent mode the tables are reset only after a successful preparation, so a failed run
@@ -412,7 +405,6 @@ internal sealed class ReportExporter
         {
             Job().ResetTables();
         }
-        result = true;
-        return result;
+        return true;
     }
 }
