@@ -26,7 +26,7 @@ internal sealed class ReportDialog : Form
     /// <summary>
     /// Request whose table is shown; it must be set before the form loads.
     /// </summary>
-    public void acz(ReportRequest request)
+    public void SetRequest(ReportRequest request)
     {
         this.request = request;
     }

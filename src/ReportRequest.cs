@@ -404,7 +404,7 @@ internal sealed class ReportRequest
             //
             // Передаем ссылку на запрос
             //
-            dialog.acz(this);
+            dialog.SetRequest(this);
 
             //
             // Принимаем диалог

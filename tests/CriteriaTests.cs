@@ -125,7 +125,7 @@ public class CriteriaTests
 			request.SetTable(list);
 			using (ReportDialog dialog = new ReportDialog())
 			{
-				dialog.acz(request);
+				dialog.SetRequest(request);
 				dialog.Show();
 				DataGridView grid = TestSession.Field<lcdgv.LCGrid>(dialog, "listGrid").dgwMain;
 				grid.CurrentCell = grid.Rows[1].Cells[1];
