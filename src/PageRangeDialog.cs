@@ -756,13 +756,13 @@ internal sealed class PageRangeDialog
             return (bReturn);
         }
 
-        using (SettingsForm gpForm = new SettingsForm())
+        using (SettingsForm form = new SettingsForm())
         {
             // The form is given this instance and edits its fields directly. SaveSettings then
             // writes whatever the form left in them.
-            gpForm.Settings(this);
+            form.SetSettings(this);
 
-            if (gpForm.ShowDialog() == DialogResult.OK)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 if (!this.SaveSettings())
                 {

@@ -56,7 +56,7 @@ internal sealed class SettingsForm : Form
     /// <summary>
     /// The criteria must be set before the form loads.
     /// </summary>
-    public void Settings(PageRangeDialog settings)
+    public void SetSettings(PageRangeDialog settings)
     {
         this.settings = settings;
     }
