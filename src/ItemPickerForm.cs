@@ -219,8 +219,8 @@ internal sealed partial class ItemPickerForm : Form
     private void SelectFromList()
     {
         this.Cursor = Cursors.WaitCursor;
-        // The cfh call here is paired with the cfg call at the end, around the dialog; an
-        // exception thrown in between skips both the cfg call and the cursor reset.
+        // The BeginAccess call here is paired with the EndAccess call at the end, around the
+        // dialog; an exception thrown in between skips both the EndAccess call and the cursor reset.
         Context().Host.GetRunData().BeginAccess();
         ReportRequest form = new ReportRequest(Context().Host, Context().Mode, true);
         if (form.RunDialog())
