@@ -48,7 +48,7 @@ internal sealed class ConfigForm : Form
 
         bool result = false;
         string value = string.Empty;
-        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out value)) { Settings.GetCustomer().ShowInfoMessage(value, false); return result; }
+        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out value)) { Settings.GetContext().ShowInfoMessage(value, false); return result; }
         Settings.SetTitle(titleTextBox.Text);
         Settings.SetDaysOverdue((int)daysSpinner.GetValue());
         result = true;

@@ -1,29 +1,29 @@
 /// <summary>
-/// Request data for a report: a customer, a title and a number of days overdue, edited through
+/// Request data for a report: the session, a title and a number of days overdue, edited through
 /// ConfigForm.
 /// </summary>
 sealed class ReportRequest2
 {
-    private ImportController customer = null;
+    private ImportController context = null;
     private string title = null;
     private int daysOverdue = 0;
     private string note = null;
 
-    public ReportRequest2(ImportController drad, string f_ID_PARAM, int f_ID_ROC)
+    public ReportRequest2(ImportController context, string title, int daysOverdue)
     {
-        this.SetCustomer(drad);
-        this.SetTitle(f_ID_PARAM);
-        this.SetDaysOverdue(f_ID_ROC);
+        this.SetContext(context);
+        this.SetTitle(title);
+        this.SetDaysOverdue(daysOverdue);
     }
 
-    public ImportController GetCustomer()
+    public ImportController GetContext()
     {
-        return customer;
+        return context;
     }
 
-    public void SetCustomer(ImportController value)
+    public void SetContext(ImportController value)
     {
-        this.customer = value;
+        this.context = value;
     }
 
     public string GetTitle()
@@ -64,17 +64,15 @@ sealed class ReportRequest2
     /// </summary>
     public bool ShowParametersDialog()
     {
-        bool ue_vysl = false;
-
-        using (ConfigForm f_okf = new ConfigForm())
+        using (ConfigForm form = new ConfigForm())
         {
-            f_okf.Settings = this;
-            if (f_okf.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            form.Settings = this;
+            if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                ue_vysl = true;
+                return true;
             }
         }
 
-        return ue_vysl;
+        return false;
     }
 }
