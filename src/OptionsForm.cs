@@ -77,14 +77,12 @@ sealed class OptionsForm : Form
     /// </summary>
     private bool SaveOptions()
     {
-        bool ue_vysl = false;
-
         // At least one of the two outputs must be chosen; otherwise a message is shown and nothing
         // is written back, so the dialog stays open.
         if (sendToSelfCheckBox.Checked == false && includeTotalsCheckBox.Checked == false)
         {
             GetOptions().GetOwner().ShowInfoMessage(StringTable.bih(-389069964), false);
-            return ue_vysl;
+            return false;
         }
 
         GetOptions().SetSendToSelf(sendToSelfCheckBox.Checked);
@@ -97,8 +95,7 @@ sealed class OptionsForm : Form
         GetOptions().SetSubject(subjectTextBox.Text);
         GetOptions().SetIncludeArchive(includeArchiveCheckBox.Checked);
 
-        ue_vysl = true;
-        return ue_vysl;
+        return true;
     }
 
     /// <summary>
