@@ -46,13 +46,11 @@ internal sealed class ConfigForm : Form
     private bool SaveSettings()
     {
 
-        bool result = false;
         string value = string.Empty;
-        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out value)) { Settings.GetContext().ShowInfoMessage(value, false); return result; }
+        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out value)) { Settings.GetContext().ShowInfoMessage(value, false); return false; }
         Settings.SetTitle(titleTextBox.Text);
         Settings.SetDaysOverdue((int)daysSpinner.GetValue());
-        result = true;
-        return result;
+        return true;
     }
 
     private void cancelButton_Click(object sender, EventArgs e)
@@ -144,17 +142,13 @@ internal sealed class ConfigForm : Form
         daysSpinner.SetDecimalPlaces(0);
         daysSpinner.SetFormat(StringTable.Get(-389129759));
         daysSpinner.SetSeparator(StringTable.Get(-389129751));
-        CountSpinner spinnerForValue = daysSpinner;
-        int[] valueBits = new int[4] { 1, 0, 0, 0 };
-        spinnerForValue.SetValue(new decimal(valueBits));
+        daysSpinner.SetValue(1m);
         daysSpinner.Font = new Font(StringTable.Get(-389129856), 9f);
         daysSpinner.Location = new Point(124, 61);
         daysSpinner.SetMaximumText(StringTable.Get(-389117342));
         daysSpinner.SetDefaultText(StringTable.Get(-389133271));
         daysSpinner.Name = StringTable.Get(-389065352);
-        CountSpinner spinnerForMinimum = daysSpinner;
-        int[] minimumBits = new int[4] { 1, 0, 0, 0 };
-        spinnerForMinimum.SetMinimum(new decimal(minimumBits));
+        daysSpinner.SetMinimum(1m);
         daysSpinner.Size = new Size(43, 23);
         daysSpinner.TabIndex = 27;
         daysSpinner.Text = StringTable.Get(-389133271);
