@@ -16,9 +16,9 @@ internal sealed class ConfigStore
 
     private string errorMessage;
 
-    public ConfigStore(ImportController Program)
+    public ConfigStore(ImportController session)
     {
-        Session(Program);
+        Session(session);
         Revision(0);
         FilePath(string.Empty);
         Title(string.Empty);
@@ -29,9 +29,9 @@ internal sealed class ConfigStore
         return session;
     }
 
-    public void Session(ImportController Program)
+    public void Session(ImportController value)
     {
-        session = Program;
+        session = value;
     }
 
     public string FilePath()
@@ -80,27 +80,25 @@ internal sealed class ConfigStore
     /// </summary>
     public bool LoadSettings()
     {
-        bool result = false;
-        string clear = string.Empty;
+        string text = string.Empty;
         if (File.Exists(Session().FormatCompanyName()))
         {
-            if (!FileHelper.TryReadText(Session().FormatCompanyName(), out clear))
+            if (!FileHelper.TryReadText(Session().FormatCompanyName(), out text))
             {
-                ErrorMessage(string.Format(StringTable.Get(-389137882), (object)Session().FormatCompanyName()));
-                return result;
+                ErrorMessage(string.Format(StringTable.Get(-389137882), Session().FormatCompanyName()));
+                return false;
             }
         }
 
         // An empty string yields an unloaded document, so the getters below return their defaults
         // instead of throwing.
-        XmlSettings ini = new XmlSettings(clear, false);
+        XmlSettings ini = new XmlSettings(text, false);
         FilePath(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), string.Empty));
         // Convert.ToInt32 throws on non-numeric text, so a hand-edited revision like "abc" escapes
         // as an exception rather than a false result.
         Revision(ini.GetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), 0));
         Title(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), string.Empty));
-        result = true;
-        return result;
+        return true;
     }
 
     /// <summary>
@@ -119,7 +117,7 @@ internal sealed class ConfigStore
         ini.Save();
         if (!FileHelper.WriteText(Session().FormatCompanyName(), ini.Output()))
         {
-            ErrorMessage(string.Format(StringTable.Get(-389136951), (object)Session().FormatCompanyName()));
+            ErrorMessage(string.Format(StringTable.Get(-389136951), Session().FormatCompanyName()));
         }
         else
         {
