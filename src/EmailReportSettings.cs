@@ -8,10 +8,10 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class EmailReportSettings
 {
-    public EmailReportSettings(ImportController owner, string title)
+    public EmailReportSettings(ImportController owner, string settingsXml)
     {
         SetOwner(owner);
-        SetTitle(title);
+        SetSettingsXml(settingsXml);
     }
 
     ImportController owner;
@@ -25,15 +25,15 @@ internal sealed class EmailReportSettings
         owner = value;
     }
 
-    string title;
-    public string GetTitle()
+    string settingsXml;
+    public string GetSettingsXml()
     {
-        return title;
+        return settingsXml;
     }
 
-    public void SetTitle(string value)
+    public void SetSettingsXml(string value)
     {
-        title = value;
+        settingsXml = value;
     }
 
     bool sendToSelf;
@@ -139,13 +139,12 @@ internal sealed class EmailReportSettings
     // show the settings dialog and save the settings when it is confirmed
     public bool EditSettings()
     {
-        bool result = false;
         // The stored values are loaded before the dialog opens, so the form always starts from
         // what is on disk rather than from earlier in-memory edits.
         if (!LoadFromStore())
         {
             GetOwner().ShowErrorMessage(GetLastError(), false);
-            return result;
+            return false;
         }
         using (OptionsForm form = new OptionsForm())
         {
@@ -160,19 +159,19 @@ internal sealed class EmailReportSettings
                 }
                 else
                 {
-                    result = true;
+                    return true;
                 }
             }
         }
-        return result;
+        return false;
     }
 
     // load the settings
     public bool LoadFromStore()
     {
-        // Reads from the file named by the title; every option falls back to false, and the
+        // Reads from the settings XML text; every option falls back to false, and the
         // subject to an empty string, when its key is missing.
-        XmlSettings settings = new XmlSettings(GetTitle(), false);
+        XmlSettings settings = new XmlSettings(GetSettingsXml(), false);
         SetSendToSelf(settings.GetBool(StringTable.Get(-389149846), StringTable.Get(-389069917), false));
         SetIncludeDetails(settings.GetBool(StringTable.Get(-389149846), StringTable.Get(-389069889), false));
         SetIncludeTotals(settings.GetBool(StringTable.Get(-389149846), StringTable.Get(-389069872), false));
@@ -189,8 +188,8 @@ internal sealed class EmailReportSettings
     // save the settings
     public bool SaveToStore()
     {
-        // Writes into a settings object created without a name, then stores its output as the new
-        // title, so the next load reads back what was just saved.
+        // Writes into a settings object created without a text, then stores its output as the new
+        // settings XML text, so the next load reads back what was just saved.
         XmlSettings settings = new XmlSettings(string.Empty, false);
         settings.SetBool(StringTable.Get(-389149846), StringTable.Get(-389069917), GetSendToSelf(), false);
         settings.SetBool(StringTable.Get(-389149846), StringTable.Get(-389069889), GetIncludeDetails(), false);
@@ -201,7 +200,7 @@ internal sealed class EmailReportSettings
         settings.SetValue(StringTable.Get(-389149846), StringTable.Get(-389070024), GetSubject(), false);
         settings.SetBool(StringTable.Get(-389149846), StringTable.Get(-389069993), GetIncludeArchive(), false);
         settings.Save();
-        SetTitle(settings.Output());
+        SetSettingsXml(settings.Output());
         settings.Release();
         settings = null;
         return true;

@@ -173,7 +173,7 @@ internal sealed class SettingsForm : Form
         EmailReportSettings options = new EmailReportSettings(settings.GetDocument(), settings.GetSummary());
         if (options.EditSettings())
         {
-            settings.SetSummary(options.GetTitle());
+            settings.SetSummary(options.GetSettingsXml());
         }
     }
 
