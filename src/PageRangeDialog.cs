@@ -55,10 +55,10 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Constructor for PageRangeDialog
     /// </summary>
-    public PageRangeDialog(ImportController cpForm, DelayMode ukValue)
+    public PageRangeDialog(ImportController document, DelayMode mode)
     {
-        this.SetDocument(cpForm);
-        this.SetMode(ukValue);
+        this.SetDocument(document);
+        this.SetMode(mode);
     }
 
     #endregion
@@ -75,9 +75,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Document
     /// </summary>
-    public void SetDocument(ImportController cpForm)
+    public void SetDocument(ImportController value)
     {
-        this.document = cpForm;
+        this.document = value;
     }
     /// <summary>
     /// Property: Mode
@@ -89,9 +89,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Mode
     /// </summary>
-    public void SetMode(DelayMode ukValue)
+    public void SetMode(DelayMode value)
     {
-        this.mode = ukValue;
+        this.mode = value;
     }
     /// <summary>
     /// Property: Range format
@@ -103,9 +103,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Range format
     /// </summary>
-    public void SetRangeFormat(ApprovalMode dkValue)
+    public void SetRangeFormat(ApprovalMode value)
     {
-        this.rangeFormat = dkValue;
+        this.rangeFormat = value;
     }
 
     /// <summary>
@@ -379,9 +379,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Color mode
     /// </summary>
-    public void SetColorMode(MatchMode biValue)
+    public void SetColorMode(MatchMode value)
     {
-        this.colorMode = biValue;
+        this.colorMode = value;
     }
     /// <summary>
     /// Property: Summary
@@ -408,9 +408,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Output
     /// </summary>
-    public void SetOutput(FileMode2 bbValue)
+    public void SetOutput(FileMode2 value)
     {
-        this.output = bbValue;
+        this.output = value;
     }
     /// <summary>
     /// Property: Ranges string
@@ -451,9 +451,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Layout
     /// </summary>
-    public void SetLayout(PageLayout alValue)
+    public void SetLayout(PageLayout value)
     {
-        this.layout = alValue;
+        this.layout = value;
     }
     /// <summary>
     /// Property: Confirmed
