@@ -591,12 +591,12 @@ internal sealed class PageRangeDialog
     {
         // The format string gets one part per mode. Unpaid has its own part; every other mode
         // shares the second one. Settings saved under one mode are never read under the other.
-        string me = StringTable.Get(-389113603);
+        string format = StringTable.Get(-389113603);
 
         if (this.GetMode() == DelayMode.Unpaid)
-            return string.Format(me, StringTable.Get(-389134758));
+            return string.Format(format, StringTable.Get(-389134758));
         else
-            return string.Format(me, StringTable.Get(-389093689));
+            return string.Format(format, StringTable.Get(-389093689));
     }
 
     /// <summary>
