@@ -797,11 +797,11 @@ internal sealed class PageRangeDialog
         //=================
         //start
         //=================
-        this.SetStartDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, (IFormatProvider)CultureInfo.InvariantCulture)).ToString(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.SetStartDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
         // Dates are stored as invariant-culture strings so they parse the same on any machine
         // locale. A missing value falls back to DateTime.MinValue, which RebuildIndexes treats as
         // no date set.
-        this.SetEndDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, (IFormatProvider)CultureInfo.InvariantCulture)).ToString(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.SetEndDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
 
         //=================
         //skip blank
@@ -876,7 +876,7 @@ internal sealed class PageRangeDialog
         //=================
         //scale
         //=================
-        this.SetScale(System.Convert.ToDecimal(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, StringTable.Get(-389129735)).ToString(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.SetScale(System.Convert.ToDecimal(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, StringTable.Get(-389129735)).ToString(), CultureInfo.InvariantCulture));
 
         //=================
         //color mode
@@ -938,10 +938,10 @@ internal sealed class PageRangeDialog
         //=================
         //start
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetStartDate(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetStartDate(), CultureInfo.InvariantCulture));
         // Written with the invariant culture to match the parse in LoadSettings. With a different
         // culture the stored text could fail to load or load as another date.
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetEndDate(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetEndDate(), CultureInfo.InvariantCulture));
 
         //=================
         //skip blank
@@ -1016,7 +1016,7 @@ internal sealed class PageRangeDialog
         //=================
         //scale
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetScale(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetScale(), CultureInfo.InvariantCulture));
 
         //=================
         //color mode
