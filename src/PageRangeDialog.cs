@@ -1073,7 +1073,6 @@ internal sealed class PageRangeDialog
         //=================
         this.SetPageNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
@@ -1092,7 +1091,6 @@ internal sealed class PageRangeDialog
         //=================
         this.SetSectionNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
@@ -1109,7 +1107,6 @@ internal sealed class PageRangeDialog
         //=================
         this.SetPrinterNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
@@ -1125,7 +1122,6 @@ internal sealed class PageRangeDialog
         //=================
         this.SetLayoutNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
@@ -1230,7 +1226,6 @@ internal sealed class PageRangeDialog
                 return (bReturn);
             }
         }
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
