@@ -1080,10 +1080,10 @@ internal sealed class PageRangeDialog
         // Names are separated by ';'. Duplicates are stored only once, and the stored int is
         // always 0 because only key presence matters. An empty spec, or a trailing ';', adds the
         // empty string as a key.
-        foreach (string sRank in this.GetPageSpec().Split(separator))
+        foreach (string sPage in this.GetPageSpec().Split(separator))
         {
-            if (!this.GetPageNames().ContainsKey(sRank))
-                this.GetPageNames().Add(sRank, 0);
+            if (!this.GetPageNames().ContainsKey(sPage))
+                this.GetPageNames().Add(sPage, 0);
         }
 
         //=================
@@ -1096,10 +1096,10 @@ internal sealed class PageRangeDialog
 		};
 
         // The footer text feeds the section lookup used by IsSectionMatch.
-        foreach (string sDay in this.GetFooter().Split(separator))
+        foreach (string sSection in this.GetFooter().Split(separator))
         {
-            if (!this.GetSectionNames().ContainsKey(sDay))
-                this.GetSectionNames().Add(sDay, 0);
+            if (!this.GetSectionNames().ContainsKey(sSection))
+                this.GetSectionNames().Add(sSection, 0);
         }
 
         //=================
@@ -1112,10 +1112,10 @@ internal sealed class PageRangeDialog
 		};
 
         // The header text feeds the printer lookup used by IsPrinterMatch.
-        foreach (string sHoliday in this.GetHeader().Split(separator))
+        foreach (string sPrinter in this.GetHeader().Split(separator))
         {
-            if (!this.GetPrinterNames().ContainsKey(sHoliday))
-                this.GetPrinterNames().Add(sHoliday, 0);
+            if (!this.GetPrinterNames().ContainsKey(sPrinter))
+                this.GetPrinterNames().Add(sPrinter, 0);
         }
         //=================
         //layout names
@@ -1126,10 +1126,10 @@ internal sealed class PageRangeDialog
 			';'
 		};
         // The selection text feeds the layout lookup used by IsLayoutMatch.
-        foreach (string sHoliday in this.GetSelection().Split(separator))
+        foreach (string sLayout in this.GetSelection().Split(separator))
         {
-            if (!this.GetLayoutNames().ContainsKey(sHoliday))
-                this.GetLayoutNames().Add(sHoliday, 0);
+            if (!this.GetLayoutNames().ContainsKey(sLayout))
+                this.GetLayoutNames().Add(sLayout, 0);
         }
 
         //=================
@@ -1164,11 +1164,11 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate page name for existance
     /// </summary>
-    public bool IsPageMatch(string sRank)
+    public bool IsPageMatch(string sPage)
     {
         bool bReturn = false;
 
-        bReturn = this.GetPageNames().ContainsKey(sRank);
+        bReturn = this.GetPageNames().ContainsKey(sPage);
 
         // The reverse flag turns the page test into "not in the list".
         if (this.GetReverse())
@@ -1179,11 +1179,11 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate section name for existance
     /// </summary>
-    public bool IsSectionMatch(string sWeekDay)
+    public bool IsSectionMatch(string sSection)
     {
         bool bReturn = false;
 
-        bReturn = this.GetSectionNames().ContainsKey(sWeekDay);
+        bReturn = this.GetSectionNames().ContainsKey(sSection);
 
         // The all-pages flag inverts the section test.
         if (this.GetAllPages())
@@ -1194,11 +1194,11 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate printer name for existance
     /// </summary>
-    public bool IsPrinterMatch(string sHoliday)
+    public bool IsPrinterMatch(string sPrinter)
     {
         bool bReturn = false;
 
-        bReturn = this.GetPrinterNames().ContainsKey(sHoliday);
+        bReturn = this.GetPrinterNames().ContainsKey(sPrinter);
 
         // The landscape flag inverts the printer test.
         if (this.GetLandscape())
@@ -1209,7 +1209,7 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate layout names for existance
     /// </summary>
-    public bool IsLayoutMatch(string sHoliday)
+    public bool IsLayoutMatch(string sLayout)
     {
         char[] separator;
 
@@ -1217,7 +1217,7 @@ internal sealed class PageRangeDialog
 
         // When both the value and the configured selection are empty, this returns true at once
         // and the printable flag does not invert it.
-        if (string.IsNullOrEmpty(sHoliday))
+        if (string.IsNullOrEmpty(sLayout))
         {
             if (string.IsNullOrEmpty(this.GetSelection()))
             {
@@ -1232,7 +1232,7 @@ internal sealed class PageRangeDialog
 
         // The tested value may itself hold several ';'-separated names. One non-empty name found
         // in the lookup is enough for a match, and empty parts never match.
-        foreach (string sValue in sHoliday.Split(separator))
+        foreach (string sValue in sLayout.Split(separator))
         {
             if ((!string.IsNullOrEmpty(sValue) && this.GetLayoutNames().ContainsKey(sValue)))
             {
