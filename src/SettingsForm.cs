@@ -268,7 +268,7 @@ internal sealed class SettingsForm : Form
         this.pageSpecPicker.Location = new Point(40, 18);
         this.pageSpecPicker.Size = new Size(400, 23);
         this.pageSpecPicker.Tag = ItemKind.in_private;
-        this.pageSpecPicker.AddChangeHandler(new EventHandler(this.Picker_ButtonClick));
+        this.pageSpecPicker.AddButtonClickHandler(new EventHandler(this.Picker_ButtonClick));
         this.reverseCheckBox.AutoSize = true;
         this.reverseCheckBox.Location = new Point(454, 22);
         this.footerGroupBox.Controls.AddRange(new Control[] { this.collateCheckBox, this.footerPicker, this.allPagesCheckBox });
@@ -280,7 +280,7 @@ internal sealed class SettingsForm : Form
         this.footerPicker.Location = new Point(40, 18);
         this.footerPicker.Size = new Size(400, 23);
         this.footerPicker.Tag = ItemKind.in_department;
-        this.footerPicker.AddChangeHandler(new EventHandler(this.Picker_ButtonClick));
+        this.footerPicker.AddButtonClickHandler(new EventHandler(this.Picker_ButtonClick));
         this.allPagesCheckBox.AutoSize = true;
         this.allPagesCheckBox.Location = new Point(454, 22);
         this.headerGroupBox.Controls.AddRange(new Control[] { this.oddOnlyCheckBox, this.headerPicker, this.landscapeCheckBox });
@@ -292,7 +292,7 @@ internal sealed class SettingsForm : Form
         this.headerPicker.Location = new Point(40, 18);
         this.headerPicker.Size = new Size(400, 23);
         this.headerPicker.Tag = ItemKind.in_manager_branch;
-        this.headerPicker.AddChangeHandler(new EventHandler(this.Picker_ButtonClick));
+        this.headerPicker.AddButtonClickHandler(new EventHandler(this.Picker_ButtonClick));
         this.landscapeCheckBox.AutoSize = true;
         this.landscapeCheckBox.Location = new Point(454, 22);
         this.selectionGroupBox.Controls.AddRange(new Control[] { this.duplexCheckBox, this.selectionPicker, this.printableCheckBox });
@@ -303,7 +303,7 @@ internal sealed class SettingsForm : Form
         this.selectionPicker.Location = new Point(40, 18);
         this.selectionPicker.Size = new Size(400, 23);
         this.selectionPicker.Tag = ItemKind.in_office;
-        this.selectionPicker.AddChangeHandler(new EventHandler(this.Picker_ButtonClick));
+        this.selectionPicker.AddButtonClickHandler(new EventHandler(this.Picker_ButtonClick));
         this.printableCheckBox.AutoSize = true;
         this.printableCheckBox.Location = new Point(454, 22);
         // 

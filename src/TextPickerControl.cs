@@ -59,7 +59,7 @@ public sealed class TextPickerControl : System.Windows.Forms.UserControl
         // The no-op handler keeps buttonClick non-null, so BrowseButton_Click can invoke it
         // without a null check. Removing this handler and every other subscriber leaves the field
         // null and the next click throws.
-        this.AddChangeHandler(new EventHandler(HandleNoOp));
+        this.AddButtonClickHandler(new EventHandler(HandleNoOp));
     }
 
     /*
@@ -76,7 +76,7 @@ public sealed class TextPickerControl : System.Windows.Forms.UserControl
      * 
      * @param subscription Подписка.
      */
-    public void AddChangeHandler(EventHandler subscription)
+    public void AddButtonClickHandler(EventHandler subscription)
     {
         //
         // Подписка
@@ -101,13 +101,13 @@ public sealed class TextPickerControl : System.Windows.Forms.UserControl
      * 
      * @param unsubscription Подписка.
      */
-    public void RemoveChangeHandler(EventHandler unsubscription)
+    public void RemoveButtonClickHandler(EventHandler unsubscription)
     {
         //
         // Отмена подписки
         //
         EventHandler current, original;
-        // Same retry pattern as AddChangeHandler, so concurrent add and remove cannot lose each
+        // Same retry pattern as AddButtonClickHandler, so concurrent add and remove cannot lose each
         // other's change.
         current = this.buttonClick;
         do
@@ -322,7 +322,7 @@ public sealed class TextPickerControl : System.Windows.Forms.UserControl
                 //
                 // Есть. Отменяем подписку пустого обработчика
                 //
-                this.RemoveChangeHandler(new EventHandler(HandleNoOp));
+                this.RemoveButtonClickHandler(new EventHandler(HandleNoOp));
             }
             //
             // Проверяем наличие кнопки
