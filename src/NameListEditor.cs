@@ -30,29 +30,29 @@ internal sealed class NameListEditor
 
         bool result = false;
         string query = string.Empty;
-        string success = string.Empty;
+        string deniedMessage = string.Empty;
 
         switch (Mode)
         {
 
             case ItemKind.in_department:
                 query = StringTable.Get(-389135120);
-                success = StringTable.Get(-389100144);
+                deniedMessage = StringTable.Get(-389100144);
                 break;
             case ItemKind.in_manager_branch:
                 query = StringTable.Get(-389135134);
-                success = StringTable.Get(-389100097);
+                deniedMessage = StringTable.Get(-389100097);
                 break;
             case ItemKind.in_private:
                 query = StringTable.Get(-389135360);
-                success = StringTable.Get(-389100076);
+                deniedMessage = StringTable.Get(-389100076);
                 break;
             case ItemKind.in_office:
                 query = StringTable.Get(-389100047);
-                success = StringTable.Get(-389100288);
+                deniedMessage = StringTable.Get(-389100288);
                 break;
         }
-        if (!string.IsNullOrEmpty(query) && (int)Host.GetValidator().ExecuteScalar(query) == 0) { Host.FormatAndLog(success, false); return result; }
+        if (!string.IsNullOrEmpty(query) && (int)Host.GetValidator().ExecuteScalar(query) == 0) { Host.FormatAndLog(deniedMessage, false); return result; }
         if (!ParseNames()) { Host.ShowErrorMessage(ErrorMessage, false); return result; }
         using (ItemPickerForm picker = new ItemPickerForm())
         {
@@ -87,18 +87,16 @@ internal sealed class NameListEditor
     public bool JoinRowNames()
     {
 
-        DataRow dataRow = null;
         NamesText = string.Empty;
         foreach (DataRow row in ItemTable.Rows)
         {
 
-            dataRow = row;
             if (!string.IsNullOrEmpty(NamesText))
             {
 
                 NamesText = NamesText + StringTable.Get(-389121001);
             }
-            NamesText = NamesText + dataRow[StringTable.Get(-389100237)].ToString();
+            NamesText = NamesText + row[StringTable.Get(-389100237)].ToString();
         }
         return true;
     }
