@@ -16,7 +16,7 @@ internal sealed partial class ItemPickerForm : Form
     /// <summary>
     /// Объект передачи данных
     /// </summary>
-    public NameListEditor Context()
+    public NameListEditor GetEditor()
     {
         return editor;
     }
@@ -24,7 +24,7 @@ internal sealed partial class ItemPickerForm : Form
     /// <summary>
     /// Объект передачи данных
     /// </summary>
-    public void Context(NameListEditor value)
+    public void SetEditor(NameListEditor value)
     {
         editor = value;
     }
@@ -45,7 +45,7 @@ internal sealed partial class ItemPickerForm : Form
         string mnSubName = String.Empty;
         // Sets the caption and the group word used in the footer; an ItemKind outside these four
         // cases leaves the form caption unchanged and the group word empty.
-        switch (Context().Mode)
+        switch (GetEditor().Mode)
         {
             case ItemKind.in_private:
                 this.Text = StringTable.bih(-389100223);
@@ -86,7 +86,7 @@ internal sealed partial class ItemPickerForm : Form
         mbsMain = new BindingSource();
         // Binds directly to the editor's table, so deletes, clears and additions made here act on
         // the caller's data, and a later Cancel does not undo them.
-        mbsMain.DataSource = Context().ItemTable;
+        mbsMain.DataSource = GetEditor().ItemTable;
         mgdMain.dgwMain.DataSource = mbsMain;
         mbsMain.MoveFirst();
         UpdateButtons();
@@ -188,10 +188,10 @@ internal sealed partial class ItemPickerForm : Form
         // Assumes a current row exists; the button is disabled when the table is empty, which is
         // what makes this cast reachable only with a row.
         DataRow dr = ((DataRowView)mbsMain.Current).Row;
-        Context().ItemTable.Rows.Remove(dr);
+        GetEditor().ItemTable.Rows.Remove(dr);
         // AcceptChanges removes the row from the table for good, so nothing is left marked as
         // deleted.
-        Context().ItemTable.AcceptChanges();
+        GetEditor().ItemTable.AcceptChanges();
         UpdateButtons();
     }
 
@@ -200,8 +200,8 @@ internal sealed partial class ItemPickerForm : Form
     /// </summary>
     private void OnClearClick(object sender, EventArgs e)
     {
-        Context().ItemTable.Rows.Clear();
-        Context().ItemTable.AcceptChanges();
+        GetEditor().ItemTable.Rows.Clear();
+        GetEditor().ItemTable.AcceptChanges();
         UpdateButtons();
     }
 
@@ -221,8 +221,8 @@ internal sealed partial class ItemPickerForm : Form
         this.Cursor = Cursors.WaitCursor;
         // The BeginAccess call here is paired with the EndAccess call at the end, around the
         // dialog; an exception thrown in between skips both the EndAccess call and the cursor reset.
-        Context().Host.GetRunData().BeginAccess();
-        ReportRequest form = new ReportRequest(Context().Host, Context().Mode, true);
+        GetEditor().Host.GetRunData().BeginAccess();
+        ReportRequest form = new ReportRequest(GetEditor().Host, GetEditor().Mode, true);
         if (form.RunDialog())
         {
             String mnName = String.Empty;
@@ -235,18 +235,18 @@ internal sealed partial class ItemPickerForm : Form
                 // Skips names already in the table, so repeated picks add no duplicates;
                 // duplicates within one selection are also dropped, because each added row is seen
                 // by the next check.
-                if (Context().ItemTable.Select(String.Format(StringTable.bih(-389099594), mnName)).Length == 0)
+                if (GetEditor().ItemTable.Select(String.Format(StringTable.bih(-389099594), mnName)).Length == 0)
                 {
-                    dr = Context().ItemTable.NewRow();
+                    dr = GetEditor().ItemTable.NewRow();
                     // Each new row gets a fresh Guid key, matching the grid's PrimaryGUIDKeyName
                     // key column.
                     dr[StringTable.bih(-389129542)] = Guid.NewGuid();
                     dr[StringTable.bih(-389100237)] = mnName;
-                    Context().ItemTable.Rows.Add(dr);
+                    GetEditor().ItemTable.Rows.Add(dr);
                 }
             }
         }
-        Context().Host.GetRunData().EndAccess();
+        GetEditor().Host.GetRunData().EndAccess();
         this.Cursor = Cursors.Default;
     }
 

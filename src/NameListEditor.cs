@@ -56,7 +56,7 @@ internal sealed class NameListEditor
         if (!ParseNames()) { Host.ShowErrorMessage(ErrorMessage, false); return result; }
         using (ItemPickerForm picker = new ItemPickerForm())
         {
-            picker.Context(this);
+            picker.SetEditor(this);
             if (picker.ShowDialog() == DialogResult.OK)
             {
                 result = JoinRowNames();
