@@ -79,7 +79,7 @@ internal sealed class ConfigForm : Form
     }
 
     private void ConfigForm_Shown(object sender, EventArgs e) { try { titleTextBox.Select(); } catch { } }
-    private void ConfigForm_KeyDown(object sender, KeyEventArgs e) { if (e.KeyValue == 13) { okButton.PerformClick(); } if (e.KeyValue == 27) { cancelButton.PerformClick(); } }
+    private void ConfigForm_KeyDown(object sender, KeyEventArgs e) { if (e.KeyValue == (int)Keys.Enter) { okButton.PerformClick(); } if (e.KeyValue == (int)Keys.Escape) { cancelButton.PerformClick(); } }
 
     protected override void Dispose(bool disposing) { if (disposing && (components != null)) components.Dispose(); base.Dispose(disposing); }
 
