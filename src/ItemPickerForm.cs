@@ -222,16 +222,16 @@ internal sealed partial class ItemPickerForm : Form
         // The BeginAccess call here is paired with the EndAccess call at the end, around the
         // dialog; an exception thrown in between skips both the EndAccess call and the cursor reset.
         GetEditor().Host.GetRunData().BeginAccess();
-        ReportRequest form = new ReportRequest(GetEditor().Host, GetEditor().Mode, true);
-        if (form.RunDialog())
+        ReportRequest request = new ReportRequest(GetEditor().Host, GetEditor().Mode, true);
+        if (request.RunDialog())
         {
             String mnName = String.Empty;
             DataRow dr;
-            foreach (DataRow row in form.GetSelectedRows())
+            foreach (DataRow row in request.GetSelectedRows())
             {
                 // Reads each selected row through the column named by the dialog's header, so the
                 // same code serves all four groups.
-                mnName = row[form.GetHeader()].ToString();
+                mnName = row[request.GetHeader()].ToString();
                 // Skips names already in the table, so repeated picks add no duplicates;
                 // duplicates within one selection are also dropped, because each added row is seen
                 // by the next check.
