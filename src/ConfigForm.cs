@@ -46,8 +46,8 @@ internal sealed class ConfigForm : Form
     private bool SaveSettings()
     {
 
-        string value = string.Empty;
-        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out value)) { Settings.GetContext().ShowInfoMessage(value, false); return false; }
+        string message = string.Empty;
+        if (!Helpers.GridHelpers.ValidateEmail(titleTextBox.Text, out message)) { Settings.GetContext().ShowInfoMessage(message, false); return false; }
         Settings.SetTitle(titleTextBox.Text);
         Settings.SetDaysOverdue((int)daysSpinner.GetValue());
         return true;
