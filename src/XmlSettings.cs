@@ -141,17 +141,17 @@ internal sealed partial class XmlSettings
         sectionNode = root.SelectSingleNode(sectionName);
         if (sectionNode == null)
         {
-            XmlNode newChild = document.CreateNode(XmlNodeType.Element, sectionName, string.Empty);
-            root.AppendChild(newChild);
-            sectionNode = newChild;
+            XmlNode newSection = document.CreateNode(XmlNodeType.Element, sectionName, string.Empty);
+            root.AppendChild(newSection);
+            sectionNode = newSection;
         }
 
         entryNode = sectionNode.SelectSingleNode(entryName);
         if (entryNode == null)
         {
-            XmlNode xmlNode = document.CreateNode(XmlNodeType.Element, entryName, string.Empty);
-            sectionNode.AppendChild(xmlNode);
-            entryNode = xmlNode;
+            XmlNode newEntry = document.CreateNode(XmlNodeType.Element, entryName, string.Empty);
+            sectionNode.AppendChild(newEntry);
+            entryNode = newEntry;
         }
 
         entryNode.InnerText = value;
@@ -245,11 +245,11 @@ internal sealed partial class XmlSettings
     private void CreateDocument()
     {
         document = new XmlDocument();
-        XmlNode xmlNode = document.CreateNode(XmlNodeType.XmlDeclaration, string.Empty, string.Empty);
-        document.AppendChild(xmlNode);
-        XmlElement xmlNode2 = document.CreateElement(string.Empty, rootName, string.Empty);
-        document.AppendChild(xmlNode2);
-        root = xmlNode2;
+        XmlNode declaration = document.CreateNode(XmlNodeType.XmlDeclaration, string.Empty, string.Empty);
+        document.AppendChild(declaration);
+        XmlElement rootElement = document.CreateElement(string.Empty, rootName, string.Empty);
+        document.AppendChild(rootElement);
+        root = rootElement;
         isLoaded = true;
     }
 }
