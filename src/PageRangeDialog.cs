@@ -55,10 +55,10 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Constructor for PageRangeDialog
     /// </summary>
-    public PageRangeDialog(ImportController cpForm, DelayMode ukValue)
+    public PageRangeDialog(ImportController document, DelayMode mode)
     {
-        this.SetDocument(cpForm);
-        this.SetMode(ukValue);
+        this.SetDocument(document);
+        this.SetMode(mode);
     }
 
     #endregion
@@ -75,9 +75,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Document
     /// </summary>
-    public void SetDocument(ImportController cpForm)
+    public void SetDocument(ImportController value)
     {
-        this.document = cpForm;
+        this.document = value;
     }
     /// <summary>
     /// Property: Mode
@@ -89,9 +89,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Mode
     /// </summary>
-    public void SetMode(DelayMode ukValue)
+    public void SetMode(DelayMode value)
     {
-        this.mode = ukValue;
+        this.mode = value;
     }
     /// <summary>
     /// Property: Range format
@@ -103,9 +103,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Range format
     /// </summary>
-    public void SetRangeFormat(ApprovalMode dkValue)
+    public void SetRangeFormat(ApprovalMode value)
     {
-        this.rangeFormat = dkValue;
+        this.rangeFormat = value;
     }
 
     /// <summary>
@@ -379,9 +379,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Color mode
     /// </summary>
-    public void SetColorMode(MatchMode biValue)
+    public void SetColorMode(MatchMode value)
     {
-        this.colorMode = biValue;
+        this.colorMode = value;
     }
     /// <summary>
     /// Property: Summary
@@ -408,9 +408,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Output
     /// </summary>
-    public void SetOutput(FileMode2 bbValue)
+    public void SetOutput(FileMode2 value)
     {
-        this.output = bbValue;
+        this.output = value;
     }
     /// <summary>
     /// Property: Ranges string
@@ -451,9 +451,9 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Property: Layout
     /// </summary>
-    public void SetLayout(PageLayout alValue)
+    public void SetLayout(PageLayout value)
     {
-        this.layout = alValue;
+        this.layout = value;
     }
     /// <summary>
     /// Property: Confirmed
@@ -591,12 +591,12 @@ internal sealed class PageRangeDialog
     {
         // The format string gets one part per mode. Unpaid has its own part; every other mode
         // shares the second one. Settings saved under one mode are never read under the other.
-        string me = StringTable.Get(-389113603);
+        string format = StringTable.Get(-389113603);
 
         if (this.GetMode() == DelayMode.Unpaid)
-            return string.Format(me, StringTable.Get(-389134758));
+            return string.Format(format, StringTable.Get(-389134758));
         else
-            return string.Format(me, StringTable.Get(-389093689));
+            return string.Format(format, StringTable.Get(-389093689));
     }
 
     /// <summary>
@@ -756,13 +756,13 @@ internal sealed class PageRangeDialog
             return (bReturn);
         }
 
-        using (SettingsForm gpForm = new SettingsForm())
+        using (SettingsForm form = new SettingsForm())
         {
             // The form is given this instance and edits its fields directly. SaveSettings then
             // writes whatever the form left in them.
-            gpForm.Settings(this);
+            form.SetSettings(this);
 
-            if (gpForm.ShowDialog() == DialogResult.OK)
+            if (form.ShowDialog() == DialogResult.OK)
             {
                 if (!this.SaveSettings())
                 {
@@ -797,11 +797,11 @@ internal sealed class PageRangeDialog
         //=================
         //start
         //=================
-        this.SetStartDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, (IFormatProvider)CultureInfo.InvariantCulture)).ToString(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.SetStartDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
         // Dates are stored as invariant-culture strings so they parse the same on any machine
         // locale. A missing value falls back to DateTime.MinValue, which RebuildIndexes treats as
         // no date set.
-        this.SetEndDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, (IFormatProvider)CultureInfo.InvariantCulture)).ToString(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.SetEndDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
 
         //=================
         //skip blank
@@ -876,7 +876,7 @@ internal sealed class PageRangeDialog
         //=================
         //scale
         //=================
-        this.SetScale(System.Convert.ToDecimal(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, StringTable.Get(-389129735)).ToString(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.SetScale(System.Convert.ToDecimal(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, StringTable.Get(-389129735)).ToString(), CultureInfo.InvariantCulture));
 
         //=================
         //color mode
@@ -938,10 +938,10 @@ internal sealed class PageRangeDialog
         //=================
         //start
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetStartDate(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetStartDate(), CultureInfo.InvariantCulture));
         // Written with the invariant culture to match the parse in LoadSettings. With a different
         // culture the stored text could fail to load or load as another date.
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetEndDate(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetEndDate(), CultureInfo.InvariantCulture));
 
         //=================
         //skip blank
@@ -1016,7 +1016,7 @@ internal sealed class PageRangeDialog
         //=================
         //scale
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetScale(), (IFormatProvider)CultureInfo.InvariantCulture));
+        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetScale(), CultureInfo.InvariantCulture));
 
         //=================
         //color mode
@@ -1073,7 +1073,6 @@ internal sealed class PageRangeDialog
         //=================
         this.SetPageNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
@@ -1081,10 +1080,10 @@ internal sealed class PageRangeDialog
         // Names are separated by ';'. Duplicates are stored only once, and the stored int is
         // always 0 because only key presence matters. An empty spec, or a trailing ';', adds the
         // empty string as a key.
-        foreach (string sRank in this.GetPageSpec().Split(separator))
+        foreach (string sPage in this.GetPageSpec().Split(separator))
         {
-            if (!this.GetPageNames().ContainsKey(sRank))
-                this.GetPageNames().Add(sRank, 0);
+            if (!this.GetPageNames().ContainsKey(sPage))
+                this.GetPageNames().Add(sPage, 0);
         }
 
         //=================
@@ -1092,16 +1091,15 @@ internal sealed class PageRangeDialog
         //=================
         this.SetSectionNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
 
         // The footer text feeds the section lookup used by IsSectionMatch.
-        foreach (string sDay in this.GetFooter().Split(separator))
+        foreach (string sSection in this.GetFooter().Split(separator))
         {
-            if (!this.GetSectionNames().ContainsKey(sDay))
-                this.GetSectionNames().Add(sDay, 0);
+            if (!this.GetSectionNames().ContainsKey(sSection))
+                this.GetSectionNames().Add(sSection, 0);
         }
 
         //=================
@@ -1109,31 +1107,29 @@ internal sealed class PageRangeDialog
         //=================
         this.SetPrinterNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
 
         // The header text feeds the printer lookup used by IsPrinterMatch.
-        foreach (string sHoliday in this.GetHeader().Split(separator))
+        foreach (string sPrinter in this.GetHeader().Split(separator))
         {
-            if (!this.GetPrinterNames().ContainsKey(sHoliday))
-                this.GetPrinterNames().Add(sHoliday, 0);
+            if (!this.GetPrinterNames().ContainsKey(sPrinter))
+                this.GetPrinterNames().Add(sPrinter, 0);
         }
         //=================
         //layout names
         //=================
         this.SetLayoutNames(new Dictionary<string, int>());
 
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
         // The selection text feeds the layout lookup used by IsLayoutMatch.
-        foreach (string sHoliday in this.GetSelection().Split(separator))
+        foreach (string sLayout in this.GetSelection().Split(separator))
         {
-            if (!this.GetLayoutNames().ContainsKey(sHoliday))
-                this.GetLayoutNames().Add(sHoliday, 0);
+            if (!this.GetLayoutNames().ContainsKey(sLayout))
+                this.GetLayoutNames().Add(sLayout, 0);
         }
 
         //=================
@@ -1168,11 +1164,11 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate page name for existance
     /// </summary>
-    public bool IsPageMatch(string sRank)
+    public bool IsPageMatch(string sPage)
     {
         bool bReturn = false;
 
-        bReturn = this.GetPageNames().ContainsKey(sRank);
+        bReturn = this.GetPageNames().ContainsKey(sPage);
 
         // The reverse flag turns the page test into "not in the list".
         if (this.GetReverse())
@@ -1183,11 +1179,11 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate section name for existance
     /// </summary>
-    public bool IsSectionMatch(string sWeekDay)
+    public bool IsSectionMatch(string sSection)
     {
         bool bReturn = false;
 
-        bReturn = this.GetSectionNames().ContainsKey(sWeekDay);
+        bReturn = this.GetSectionNames().ContainsKey(sSection);
 
         // The all-pages flag inverts the section test.
         if (this.GetAllPages())
@@ -1198,11 +1194,11 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate printer name for existance
     /// </summary>
-    public bool IsPrinterMatch(string sHoliday)
+    public bool IsPrinterMatch(string sPrinter)
     {
         bool bReturn = false;
 
-        bReturn = this.GetPrinterNames().ContainsKey(sHoliday);
+        bReturn = this.GetPrinterNames().ContainsKey(sPrinter);
 
         // The landscape flag inverts the printer test.
         if (this.GetLandscape())
@@ -1213,7 +1209,7 @@ internal sealed class PageRangeDialog
     /// <summary>
     /// Validate layout names for existance
     /// </summary>
-    public bool IsLayoutMatch(string sHoliday)
+    public bool IsLayoutMatch(string sLayout)
     {
         char[] separator;
 
@@ -1221,7 +1217,7 @@ internal sealed class PageRangeDialog
 
         // When both the value and the configured selection are empty, this returns true at once
         // and the printable flag does not invert it.
-        if (string.IsNullOrEmpty(sHoliday))
+        if (string.IsNullOrEmpty(sLayout))
         {
             if (string.IsNullOrEmpty(this.GetSelection()))
             {
@@ -1230,14 +1226,13 @@ internal sealed class PageRangeDialog
                 return (bReturn);
             }
         }
-        separator = new char[1];
         separator = new char[] {
 			';'
 		};
 
         // The tested value may itself hold several ';'-separated names. One non-empty name found
         // in the lookup is enough for a match, and empty parts never match.
-        foreach (string sValue in sHoliday.Split(separator))
+        foreach (string sValue in sLayout.Split(separator))
         {
             if ((!string.IsNullOrEmpty(sValue) && this.GetLayoutNames().ContainsKey(sValue)))
             {
