@@ -15,7 +15,7 @@ public class ApprovalTests
 	// load once saved (a fresh store stops at the hidden scale default). AddItem stops at its hidden
 	// duplicate filter (ProductTable.cs:295), so no partner reaches the table; a time-limited
 	// licence without the extra flag refuses the form. The partner's ledger, run as the form runs
-	// it, stops at its hidden document conditions (ReceivablesLedger.cs:692): no document is
+	// it, stops at its hidden document conditions (ReceivablesLedger.cs:689): no document is
 	// computed, the rating stays 0.
 	[Fact]
 	public void SamplePartnerStopsAtTheHiddenFilterAndConditions()

@@ -30,8 +30,8 @@ public class AutomaticTests
 
 	// Install hands the helper the run's name, the mode and the text in the parameter file, and
 	// the helper records the run; backup copies it, remove takes it out, restore brings it back. The
-	// name is a hidden format (ReportMailer.cs:88), one for every report type and agenda, and the
-	// text with the unattended command line comes from resources without text (ReportMailer.cs:117),
+	// name is a hidden format (ReportMailer.cs:87), one for every report type and agenda, and the
+	// text with the unattended command line comes from resources without text (ReportMailer.cs:116),
 	// so the run is recorded with an empty command line.
 	[Fact]
 	public void InstallRecordsTheRunAndRemoveTakesItOut()

@@ -56,7 +56,7 @@ public class MailTests
 	}
 
 	// The unattended e-mail report stops before anything is sent: the debtor rows are sorted
-	// by a hidden sort order (ReportExporter.cs:173-174), which names no column of the table.
+	// by a hidden sort order (ReportExporter.cs:170-171), which names no column of the table.
 	[Fact]
 	public void EmailReportStopsAtTheHiddenSortOrder()
 	{

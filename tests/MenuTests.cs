@@ -11,7 +11,7 @@ using Xunit;
 public class MenuTests
 {
 	// Ignoring a debtor's addresses and deleting one from the ignored list both look the
-	// address up with a hidden filter (EmailSettingsStore.cs:189 and :237) and stop there, before
+	// address up with a hidden filter (EmailSettingsStore.cs:184 and :224) and stop there, before
 	// anything is added, removed or saved.
 	[Fact]
 	public void IgnoredAddressesStopAtTheHiddenFilter()
@@ -60,7 +60,7 @@ public class MenuTests
 		}
 	}
 
-	// A note and an exclusion stop the same way (EmailSettingsStore.cs:139 and :254).
+	// A note and an exclusion stop the same way (EmailSettingsStore.cs:136 and :238).
 	[Fact]
 	public void NoteAndExclusionStopAtTheHiddenFilter()
 	{

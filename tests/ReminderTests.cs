@@ -52,7 +52,7 @@ public class ReminderTests
 	}
 
 	// Reminders: unattended, PrintJob.Run shows no dialog and goes to the preparation of the
-	// rows, which stops at the hidden filter over the ledger's documents (PrintJob.cs:796), before
+	// rows, which stops at the hidden filter over the ledger's documents (PrintJob.cs:795), before
 	// the debtor's address is checked or any mail setting is read.
 	[Fact]
 	public void UnattendedRunStopsAtTheHiddenDocumentFilter()
@@ -69,7 +69,7 @@ public class ReminderTests
 	}
 
 	// After the sends: the note per document stops at the notes store's hidden filter
-	// (EmailSettingsStore.cs:126), the reminder date at the stand-in, which cannot evaluate the
+	// (EmailSettingsStore.cs:124), the reminder date at the stand-in, which cannot evaluate the
 	// hidden where list (RecordBatch.cs:166); the invoice keeps its dates.
 	[Theory]
 	[InlineData(true, false, -389137715)]
