@@ -38,7 +38,7 @@ internal class AppSettings
 	/// </summary>
 	public bool Load()
 	{
-		SettingsStore store = GetController().GetImporter();
+		SettingsStore store = GetController().GetSettingsStore();
 		try
 		{
 			SetMailServer(store.GetValue("Mail_Server", SettingKind.String, string.Empty).ToString());
@@ -68,7 +68,7 @@ internal class AppSettings
 	/// </summary>
 	public bool SaveMailSettings()
 	{
-		SettingsStore store = GetController().GetImporter();
+		SettingsStore store = GetController().GetSettingsStore();
 		try
 		{
 			store.SetValue("Mail_Server", SettingKind.String, GetMailServer());

@@ -27,7 +27,7 @@ sealed class ConnectionTester // Содержит параметры работ�
     }
     #endregion 
 
-    #region <<< First >>>
+    #region <<< Accessors >>>
     public ImportController GetConfig()         // глобальные настройки
     {
         return this.globalSettings;
@@ -62,7 +62,7 @@ sealed class ConnectionTester // Содержит параметры работ�
     }
     #endregion 
 
-    #region fff
+    #region Methods
 
     /// <summary>Отображает форму с настройками почты и сохраняет в них изменения. Возвращает TRUE если настройка почты успешна.
     /// </summary>
@@ -102,7 +102,7 @@ sealed class ConnectionTester // Содержит параметры работ�
 
     #endregion 
 
-    #region >>> Piple <<<
+    #region >>> Private methods <<<
 
     /// <summary>Отображает форму ввода параметров почты.
     /// </summary>

@@ -30,7 +30,7 @@ internal sealed partial class ImportController
 
 	private DataValidator validator;
 
-	private SettingsStore importer;
+	private SettingsStore settingsStore;
 
 	private ConfigStore configStore;
 
@@ -245,14 +245,14 @@ internal sealed partial class ImportController
 		validator = value;
 	}
 
-	public SettingsStore GetImporter()
+	public SettingsStore GetSettingsStore()
 	{
-		return importer;
+		return settingsStore;
 	}
 
-	public void SetImporter(SettingsStore value)
+	public void SetSettingsStore(SettingsStore value)
 	{
-		importer = value;
+		settingsStore = value;
 	}
 
 	public ConfigStore GetConfigStore()
@@ -740,7 +740,7 @@ internal sealed partial class ImportController
 			GetLogger().WriteLog(string.Format(StringTable.bih(-389063211), runData.GetCompanyName(), runData.GetAgendaKey()));
 		}
 
-		SetImporter(new SettingsStore(this, StringTable.bih(-389149846)));
+		SetSettingsStore(new SettingsStore(this, StringTable.bih(-389149846)));
 
 		return true;
 	}

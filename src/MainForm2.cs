@@ -255,9 +255,9 @@ internal sealed class MainForm2 : Form
 
     /// <summary>
     /// This takes over settings from an older installation once. It returns true straight away when
-    /// there is no older data file, or when the importer already holds the "done" flag. The flag is
-    /// only written at the end, so a failure at any step leaves it unset and the whole import runs
-    /// again on the next start.
+    /// there is no older data file, or when the settings store already holds the "done" flag. The
+    /// flag is only written at the end, so a failure at any step leaves it unset and the whole
+    /// import runs again on the next start.
     /// </summary>
     private bool ImportSettings(out string errorMessage)
     {
@@ -269,7 +269,7 @@ internal sealed class MainForm2 : Form
             return true;
         }
 
-        if ((bool)GetContext().GetImporter().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false))
+        if ((bool)GetContext().GetSettingsStore().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false))
         {
             return true;
         }
@@ -517,7 +517,7 @@ internal sealed class MainForm2 : Form
 
         // This runs only after every step above has succeeded, which is what keeps the import to a
         // single successful run.
-        GetContext().GetImporter().SetValue(StringTable.Get(-389095562), SettingKind.Boolean, true);
+        GetContext().GetSettingsStore().SetValue(StringTable.Get(-389095562), SettingKind.Boolean, true);
 
         return true;
     }

@@ -202,11 +202,11 @@ internal sealed class MainForm3 : Form
 		overdueGrid.dgwMain.DataSource = overdueSource;
 
 		// Настроить сортировку ячеек
-		Helpers.GridHelpers.SetColumnLayout(overdueGrid.dgwMain, GetContext().Context().GetImporter().GetValue(StringTable.bih(-389118933), SettingKind.String, string.Empty).ToString());
+		Helpers.GridHelpers.SetColumnLayout(overdueGrid.dgwMain, GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389118933), SettingKind.String, string.Empty).ToString());
 		// Sort direction is stored as an integer and cast back to ListSortDirection. The default 0
 		// is Ascending here, while the debtor and details grids default to 1, which is Descending.
 		// SaveState writes the same keys back.
-		overdueGrid.SortColumn(GetContext().Context().GetImporter().GetValue(StringTable.bih(-389118875), SettingKind.String, StringTable.bih(-389095386)).ToString(), (ListSortDirection)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389118052), SettingKind.Integer, 0));
+		overdueGrid.SortColumn(GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389118875), SettingKind.String, StringTable.bih(-389095386)).ToString(), (ListSortDirection)GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389118052), SettingKind.Integer, 0));
 		// Moving to the first row after sorting makes Current point at the top of the sorted view,
 		// which double-click and send rely on.
 		overdueSource.MoveFirst();
@@ -318,10 +318,10 @@ internal sealed class MainForm3 : Form
 		debtorsSource.DataSource = GetContext().Job().GetDataSet();
 		debtorsSource.DataMember = StringTable.bih(-389122948);
 		mainGrid.dgwMain.DataSource = debtorsSource;
-		Helpers.GridHelpers.SetColumnLayout(mainGrid.dgwMain, GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104900), SettingKind.String, string.Empty).ToString());
+		Helpers.GridHelpers.SetColumnLayout(mainGrid.dgwMain, GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389104900), SettingKind.String, string.Empty).ToString());
 		// With no saved column, the grid sorts by the first added column, descending by default,
 		// which is 1.
-		mainGrid.SortColumn(GetContext().Context().GetImporter().GetValue(StringTable.bih(-389105108), SettingKind.String, StringTable.bih(-389087579)).ToString(), (ListSortDirection)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389105063), SettingKind.Integer, 1));
+		mainGrid.SortColumn(GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389105108), SettingKind.String, StringTable.bih(-389087579)).ToString(), (ListSortDirection)GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389105063), SettingKind.Integer, 1));
 		debtorsSource.MoveFirst();
 		detailsGrid.InterlockingSignal = StringTable.bih(-389122598);
 		detailsGrid.SetGridSimpleColors();
@@ -376,8 +376,8 @@ internal sealed class MainForm3 : Form
 		detailsSource.DataSource = debtorsSource;
 		detailsSource.DataMember = StringTable.bih(-389104659);
 		detailsGrid.dgwMain.DataSource = detailsSource;
-		Helpers.GridHelpers.SetColumnLayout(detailsGrid.dgwMain, GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104632), SettingKind.String, string.Empty).ToString());
-		detailsGrid.SortColumn(GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104582), SettingKind.String, StringTable.bih(-389087567)).ToString(), (ListSortDirection)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389104527), SettingKind.Integer, 1));
+		Helpers.GridHelpers.SetColumnLayout(detailsGrid.dgwMain, GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389104632), SettingKind.String, string.Empty).ToString());
+		detailsGrid.SortColumn(GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389104582), SettingKind.String, StringTable.bih(-389087567)).ToString(), (ListSortDirection)GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389104527), SettingKind.Integer, 1));
 		detailsSource.MoveFirst();
 
 		// Заполнить адрес
@@ -389,7 +389,7 @@ internal sealed class MainForm3 : Form
 		// Изменить параметры
 		if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid)
 		{
-			SetSummaryVisible((bool)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389103711), SettingKind.Boolean, true));
+			SetSummaryVisible((bool)GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389103711), SettingKind.Boolean, true));
 		}
 		else
 		{
@@ -401,7 +401,7 @@ internal sealed class MainForm3 : Form
 		}
 		// SetDetailsVisible also switches the docking of mainPanel, so the stored value decides
 		// the layout.
-		SetDetailsVisible((bool)GetContext().Context().GetImporter().GetValue(StringTable.bih(-389103666), SettingKind.Boolean, true));
+		SetDetailsVisible((bool)GetContext().Context().GetSettingsStore().GetValue(StringTable.bih(-389103666), SettingKind.Boolean, true));
 
 		// Обновить таблицу контрагентов
 		UpdateButtons();
@@ -817,21 +817,21 @@ internal sealed class MainForm3 : Form
 			// The keys match the ones read in ShowOverdue and ShowDebtors, so the layout, sort
 			// column and direction come back in the next session. Only the grids of the active
 			// mode are stored.
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389118933), SettingKind.String, Helpers.GridHelpers.GetColumnLayout(overdueGrid.dgwMain));
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389118875), SettingKind.String, overdueGrid.SortedColumnName);
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389118052), SettingKind.Integer, (int)overdueGrid.SortStyle);
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389118933), SettingKind.String, Helpers.GridHelpers.GetColumnLayout(overdueGrid.dgwMain));
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389118875), SettingKind.String, overdueGrid.SortedColumnName);
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389118052), SettingKind.Integer, (int)overdueGrid.SortStyle);
 		}
 		else
 		{
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104900), SettingKind.String, Helpers.GridHelpers.GetColumnLayout(mainGrid.dgwMain));
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389105108), SettingKind.String, mainGrid.SortedColumnName);
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389105063), SettingKind.Integer, (int)mainGrid.SortStyle);
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104632), SettingKind.String, Helpers.GridHelpers.GetColumnLayout(detailsGrid.dgwMain));
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104582), SettingKind.String, detailsGrid.SortedColumnName);
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389104527), SettingKind.Integer, (int)detailsGrid.SortStyle);
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389104900), SettingKind.String, Helpers.GridHelpers.GetColumnLayout(mainGrid.dgwMain));
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389105108), SettingKind.String, mainGrid.SortedColumnName);
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389105063), SettingKind.Integer, (int)mainGrid.SortStyle);
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389104632), SettingKind.String, Helpers.GridHelpers.GetColumnLayout(detailsGrid.dgwMain));
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389104582), SettingKind.String, detailsGrid.SortedColumnName);
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389104527), SettingKind.Integer, (int)detailsGrid.SortStyle);
 			if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid)
-				GetContext().Context().GetImporter().SetValue(StringTable.bih(-389103711), SettingKind.Boolean, IsSummaryVisible());
-			GetContext().Context().GetImporter().SetValue(StringTable.bih(-389103666), SettingKind.Boolean, IsDetailsVisible());
+				GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389103711), SettingKind.Boolean, IsSummaryVisible());
+			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389103666), SettingKind.Boolean, IsDetailsVisible());
 		}
 	}
 	private void HideSummaryButton_Click(object v0, EventArgs v1)

@@ -787,131 +787,131 @@ internal sealed class PageRangeDialog
         //=================
         //range format
         //=================
-        this.SetRangeFormat((ApprovalMode)(int)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389113250), this.BuildStoreKey()), SettingKind.Integer, 0));
+        this.SetRangeFormat((ApprovalMode)(int)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389113250), this.BuildStoreKey()), SettingKind.Integer, 0));
 
         //=================
         //use dates
         //=================
-        this.SetUseDefaults((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389113232), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetUseDefaults((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389113232), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //start
         //=================
-        this.SetStartDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
+        this.SetStartDate(System.Convert.ToDateTime(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
         // Dates are stored as invariant-culture strings so they parse the same on any machine
         // locale. A missing value falls back to DateTime.MinValue, which RebuildIndexes treats as
         // no date set.
-        this.SetEndDate(System.Convert.ToDateTime(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
+        this.SetEndDate(System.Convert.ToDateTime(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(DateTime.MinValue, CultureInfo.InvariantCulture)).ToString(), CultureInfo.InvariantCulture));
 
         //=================
         //skip blank
         //=================
-        this.SetSkipBlank((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112382), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetSkipBlank((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112382), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //page specification
         //=================
-        this.SetPageSpec(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112360), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
+        this.SetPageSpec(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112360), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
 
         //=================
         //reverse
         //=================
-        this.SetReverse((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112341), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetReverse((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112341), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //collate
         //=================
-        this.SetCollate((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112564), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetCollate((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112564), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //footer
         //=================
-        this.SetFooter(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112549), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
+        this.SetFooter(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112549), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
 
         //=================
         //all pages
         //=================
-        this.SetAllPages((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112521), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetAllPages((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112521), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //odd only
         //=================
-        this.SetOddOnly((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112503), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetOddOnly((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112503), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //header
         //=================
-        this.SetHeader(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112474), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
+        this.SetHeader(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112474), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
 
         //=================
         //landscape
         //=================
-        this.SetLandscape((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112464), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetLandscape((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112464), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //duplex
         //=================
-        this.SetDuplex((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112696), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetDuplex((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112696), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //selection
         //=================
-        this.SetSelection(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112666), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
+        this.SetSelection(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112666), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
 
         //=================
         //printable
         //=================
-        this.SetPrintable((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112655), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetPrintable((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112655), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //preview
         //=================
-        this.SetPreview((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112630), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetPreview((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112630), this.BuildStoreKey()), SettingKind.Boolean, false));
 
         //=================
         //copies
         //=================
-        this.SetCopies((int)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112579), this.BuildStoreKey()), SettingKind.Integer, 0));
+        this.SetCopies((int)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112579), this.BuildStoreKey()), SettingKind.Integer, 0));
 
         //=================
         //scale
         //=================
-        this.SetScale(System.Convert.ToDecimal(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, StringTable.Get(-389129735)).ToString(), CultureInfo.InvariantCulture));
+        this.SetScale(System.Convert.ToDecimal(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, StringTable.Get(-389129735)).ToString(), CultureInfo.InvariantCulture));
 
         //=================
         //color mode
         //=================
-        this.SetColorMode((MatchMode)(int)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112770), this.BuildStoreKey()), SettingKind.Integer, 0));
+        this.SetColorMode((MatchMode)(int)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112770), this.BuildStoreKey()), SettingKind.Integer, 0));
 
         //=================
         //summary
         //=================
-        this.SetSummary(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112742), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
+        this.SetSummary(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112742), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
 
         //=================
         //output
         //=================
-        this.SetOutput((FileMode2)(int)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389111931), this.BuildStoreKey()), SettingKind.Integer, 0));
+        this.SetOutput((FileMode2)(int)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389111931), this.BuildStoreKey()), SettingKind.Integer, 0));
 
         //=================
         //ranges
         //=================
-        this.SetPrinter(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389111911), this.BuildStoreKey()), SettingKind.String, PageRangeDialog.DefaultStoreKey()).ToString());
+        this.SetPrinter(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389111911), this.BuildStoreKey()), SettingKind.String, PageRangeDialog.DefaultStoreKey()).ToString());
 
         //=================
         //device
         //=================
-        this.SetDevice(this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389111873), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
+        this.SetDevice(this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389111873), this.BuildStoreKey()), SettingKind.String, string.Empty).ToString());
 
         //=================
         //layout
         //=================
-        this.SetLayout((PageLayout)(int)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389111835), this.BuildStoreKey()), SettingKind.Integer, 0));
+        this.SetLayout((PageLayout)(int)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389111835), this.BuildStoreKey()), SettingKind.Integer, 0));
 
         //=================
         //confirmed
         //=================
-        this.SetConfirmed((bool)this.GetDocument().GetImporter().GetValue(string.Format(StringTable.Get(-389112043), this.BuildStoreKey()), SettingKind.Boolean, false));
+        this.SetConfirmed((bool)this.GetDocument().GetSettingsStore().GetValue(string.Format(StringTable.Get(-389112043), this.BuildStoreKey()), SettingKind.Boolean, false));
 
 
         // The shown code has no path that returns false, so ShowEditor's load-error branch is not
@@ -928,130 +928,130 @@ internal sealed class PageRangeDialog
         //=================
         //range format
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389113250), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetRangeFormat());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389113250), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetRangeFormat());
 
         //=================
         //use dates
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389113232), this.BuildStoreKey()), SettingKind.Boolean, this.GetUseDefaults());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389113232), this.BuildStoreKey()), SettingKind.Boolean, this.GetUseDefaults());
 
         //=================
         //start
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetStartDate(), CultureInfo.InvariantCulture));
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112428), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetStartDate(), CultureInfo.InvariantCulture));
         // Written with the invariant culture to match the parse in LoadSettings. With a different
         // culture the stored text could fail to load or load as another date.
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetEndDate(), CultureInfo.InvariantCulture));
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112401), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetEndDate(), CultureInfo.InvariantCulture));
 
         //=================
         //skip blank
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112382), this.BuildStoreKey()), SettingKind.Boolean, this.GetSkipBlank());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112382), this.BuildStoreKey()), SettingKind.Boolean, this.GetSkipBlank());
 
         //=================
         //page specification
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112360), this.BuildStoreKey()), SettingKind.String, this.GetPageSpec());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112360), this.BuildStoreKey()), SettingKind.String, this.GetPageSpec());
 
         //=================
         //reverse
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112341), this.BuildStoreKey()), SettingKind.Boolean, this.GetReverse());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112341), this.BuildStoreKey()), SettingKind.Boolean, this.GetReverse());
 
         //=================
         //collate
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112564), this.BuildStoreKey()), SettingKind.Boolean, this.GetCollate());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112564), this.BuildStoreKey()), SettingKind.Boolean, this.GetCollate());
 
         //=================
         //footer
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112549), this.BuildStoreKey()), SettingKind.String, this.GetFooter());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112549), this.BuildStoreKey()), SettingKind.String, this.GetFooter());
 
         //=================
         //all pages
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112521), this.BuildStoreKey()), SettingKind.Boolean, this.GetAllPages());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112521), this.BuildStoreKey()), SettingKind.Boolean, this.GetAllPages());
 
         //=================
         //odd only
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112503), this.BuildStoreKey()), SettingKind.Boolean, this.GetOddOnly());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112503), this.BuildStoreKey()), SettingKind.Boolean, this.GetOddOnly());
 
         //=================
         //header
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112474), this.BuildStoreKey()), SettingKind.String, this.GetHeader());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112474), this.BuildStoreKey()), SettingKind.String, this.GetHeader());
 
         //=================
         //landscape
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112464), this.BuildStoreKey()), SettingKind.Boolean, this.GetLandscape());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112464), this.BuildStoreKey()), SettingKind.Boolean, this.GetLandscape());
 
         //=================
         //duplex
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112696), this.BuildStoreKey()), SettingKind.Boolean, this.GetDuplex());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112696), this.BuildStoreKey()), SettingKind.Boolean, this.GetDuplex());
 
         //=================
         //selection
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112666), this.BuildStoreKey()), SettingKind.String, this.GetSelection());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112666), this.BuildStoreKey()), SettingKind.String, this.GetSelection());
 
         //=================
         //printable
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112655), this.BuildStoreKey()), SettingKind.Boolean, this.GetPrintable());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112655), this.BuildStoreKey()), SettingKind.Boolean, this.GetPrintable());
 
         //=================
         //preview
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112630), this.BuildStoreKey()), SettingKind.Boolean, this.GetPreview());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112630), this.BuildStoreKey()), SettingKind.Boolean, this.GetPreview());
 
         //=================
         //copies
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112579), this.BuildStoreKey()), SettingKind.Integer, this.GetCopies());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112579), this.BuildStoreKey()), SettingKind.Integer, this.GetCopies());
 
         //=================
         //scale
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetScale(), CultureInfo.InvariantCulture));
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112804), this.BuildStoreKey()), SettingKind.String, System.Convert.ToString(this.GetScale(), CultureInfo.InvariantCulture));
 
         //=================
         //color mode
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112770), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetColorMode());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112770), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetColorMode());
 
         //=================
         //summary
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112742), this.BuildStoreKey()), SettingKind.String, this.GetSummary());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112742), this.BuildStoreKey()), SettingKind.String, this.GetSummary());
 
         //=================
         //output
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389111931), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetOutput());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389111931), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetOutput());
 
         //=================
         //ranges
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389111911), this.BuildStoreKey()), SettingKind.String, this.GetPrinter());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389111911), this.BuildStoreKey()), SettingKind.String, this.GetPrinter());
 
         //=================
         //device
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389111873), this.BuildStoreKey()), SettingKind.String, this.GetDevice());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389111873), this.BuildStoreKey()), SettingKind.String, this.GetDevice());
 
         //=================
         //layout
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389111835), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetLayout());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389111835), this.BuildStoreKey()), SettingKind.Integer, (int)this.GetLayout());
 
         //=================
         //confirmed
         //=================
-        this.GetDocument().GetImporter().SetValue(string.Format(StringTable.Get(-389112043), this.BuildStoreKey()), SettingKind.Boolean, this.GetConfirmed());
+        this.GetDocument().GetSettingsStore().SetValue(string.Format(StringTable.Get(-389112043), this.BuildStoreKey()), SettingKind.Boolean, this.GetConfirmed());
 
 
         // The shown code always returns true.

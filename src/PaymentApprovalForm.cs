@@ -118,11 +118,11 @@ internal sealed class PaymentApprovalForm : Form
     this.grid.dgwMain.DataSource = (object) this.bindingSource;
     // Each filter defaults to true when no saved setting exists; Form_FormClosing writes these
     // same keys back.
-    this.invoiceList.SetPaidLateFilter((bool) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
-    this.invoiceList.SetPaidOnTimeFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetUnpaidLateFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetUnpaidOnTimeFilter((bool) this.GetContext().GetContext().GetImporter().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
-    this.invoiceList.SetSortColumn((InvoiceColumn) (int) this.GetContext().GetContext().GetImporter().GetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) InvoiceColumn.DnyPoSplatnosti));
+    this.invoiceList.SetPaidLateFilter((bool) this.GetContext().GetContext().GetSettingsStore().GetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) true));
+    this.invoiceList.SetPaidOnTimeFilter((bool) this.GetContext().GetContext().GetSettingsStore().GetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetUnpaidLateFilter((bool) this.GetContext().GetContext().GetSettingsStore().GetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetUnpaidOnTimeFilter((bool) this.GetContext().GetContext().GetSettingsStore().GetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) true));
+    this.invoiceList.SetSortColumn((InvoiceColumn) (int) this.GetContext().GetContext().GetSettingsStore().GetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) InvoiceColumn.DnyPoSplatnosti));
     this.ledgers = new List<ReceivablesLedger>();
     this.StartCalculation();
     this.UpdateMissingNumberPanel();
@@ -337,11 +337,11 @@ internal sealed class PaymentApprovalForm : Form
       this.GetContext().GetContext().SetRunning(true);
       e.Cancel = true;
     }
-    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetPaidLateFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetPaidOnTimeFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidLateFilter());
-    this.GetContext().GetContext().GetImporter().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidOnTimeFilter());
-    this.GetContext().GetContext().GetImporter().SetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) (int) this.invoiceList.GetSortColumn());
+    this.GetContext().GetContext().GetSettingsStore().SetValue("ResendMessages_SaveFailMessages", SettingKind.Boolean, (object) this.invoiceList.GetPaidLateFilter());
+    this.GetContext().GetContext().GetSettingsStore().SetValue(StringTable.bih(-389122722), SettingKind.Boolean, (object) this.invoiceList.GetPaidOnTimeFilter());
+    this.GetContext().GetContext().GetSettingsStore().SetValue(StringTable.bih(-389122943), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidLateFilter());
+    this.GetContext().GetContext().GetSettingsStore().SetValue(StringTable.bih(-389122890), SettingKind.Boolean, (object) this.invoiceList.GetUnpaidOnTimeFilter());
+    this.GetContext().GetContext().GetSettingsStore().SetValue("ResendMessages_AutoStepMode", SettingKind.Integer, (object) (int) this.invoiceList.GetSortColumn());
   }
 
   private void ApproveButton_Click(object sender, EventArgs e)

@@ -559,23 +559,23 @@ internal sealed class PrintJob
 	/// </summary>
 	public bool LoadSettings()
 	{
-		this.SetSourceText(this.GetContext().GetImporter().GetValue(StringTable.bih(-389102479), SettingKind.Text, StringTable.bih(-389101667)).ToString());
-		this.SetExtraLabel(this.GetContext().GetImporter().GetValue(StringTable.bih(-389101586), SettingKind.Text, string.Empty).ToString());
-		this.SetTargetText(this.GetContext().GetImporter().GetValue(StringTable.bih(-389101803), SettingKind.Text, this.BuildDefaultBody()).ToString());
-		this.SetIncludeSecondary((bool)this.GetContext().GetImporter().GetValue(StringTable.bih(-389101770), SettingKind.Boolean, true));
-		this.SetIncludeSummary((bool)this.GetContext().GetImporter().GetValue(StringTable.bih(-389101736), SettingKind.Boolean, true));
-		this.SetHasPendingRows((bool)this.GetContext().GetImporter().GetValue(StringTable.bih(-389101940), SettingKind.Boolean, false));
+		this.SetSourceText(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389102479), SettingKind.Text, StringTable.bih(-389101667)).ToString());
+		this.SetExtraLabel(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101586), SettingKind.Text, string.Empty).ToString());
+		this.SetTargetText(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101803), SettingKind.Text, this.BuildDefaultBody()).ToString());
+		this.SetIncludeSecondary((bool)this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101770), SettingKind.Boolean, true));
+		this.SetIncludeSummary((bool)this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101736), SettingKind.Boolean, true));
+		this.SetHasPendingRows((bool)this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101940), SettingKind.Boolean, false));
 		return true;
 	}
 
 	public bool SaveSettings()
 	{
-		this.GetContext().GetImporter().SetValue(StringTable.bih(-389102479), SettingKind.Text, this.GetSourceText());
-		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101586), SettingKind.Text, this.GetExtraLabel());
-		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101803), SettingKind.Text, this.GetTargetText());
-		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101770), SettingKind.Boolean, this.GetIncludeSecondary());
-		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101736), SettingKind.Boolean, this.GetIncludeSummary());
-		this.GetContext().GetImporter().SetValue(StringTable.bih(-389101940), SettingKind.Boolean, this.GetHasPendingRows());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389102479), SettingKind.Text, this.GetSourceText());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101586), SettingKind.Text, this.GetExtraLabel());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101803), SettingKind.Text, this.GetTargetText());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101770), SettingKind.Boolean, this.GetIncludeSecondary());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101736), SettingKind.Boolean, this.GetIncludeSummary());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101940), SettingKind.Boolean, this.GetHasPendingRows());
 		return true;
 	}
 

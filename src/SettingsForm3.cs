@@ -70,7 +70,7 @@ internal sealed partial class SettingsForm3 : Form
 		internetModeCheckBox.Checked = Profile.GetHasPendingRows();
 		// The advanced-mode setting defaults to false when it is absent. StoreInputs writes it
 		// back under the same key.
-		AdvancedMode = (bool)Profile.GetContext().GetImporter().GetValue(StringTable.Get(-389087696), SettingKind.Boolean, false);
+		AdvancedMode = (bool)Profile.GetContext().GetSettingsStore().GetValue(StringTable.Get(-389087696), SettingKind.Boolean, false);
 		if (!Profile.GetIsInteractive())
 		{
 			this.receiversButton.Text = Profile.GetDataSet().Tables[StringTable.Get(-389122948)].Rows.Count.ToString();
@@ -120,7 +120,7 @@ internal sealed partial class SettingsForm3 : Form
 			Profile.SetIncludeSecondary(ccMeCheckBox.Checked);
 			Profile.SetIncludeSummary(offlineModeCheckBox.Checked);
 			Profile.SetHasPendingRows(internetModeCheckBox.Checked);
-			Profile.GetContext().GetImporter().SetValue(StringTable.Get(-389087696), SettingKind.Boolean, AdvancedMode);
+			Profile.GetContext().GetSettingsStore().SetValue(StringTable.Get(-389087696), SettingKind.Boolean, AdvancedMode);
 			return true;
 		}
 	}

@@ -45,7 +45,7 @@ public class MailTests
 			Assert.Equal(DialogResult.OK, form.DialogResult);
 
 			// The next start reads the agenda's settings file anew.
-			session.Controller.SetImporter(new SettingsStore(session.Controller, StringTable.bih(-389149846)));
+			session.Controller.SetSettingsStore(new SettingsStore(session.Controller, StringTable.bih(-389149846)));
 			AppSettings loaded = new AppSettings(session.Controller);
 			Assert.True(loaded.Load());
 			Assert.Equal("127.0.0.1", loaded.GetMailServer());

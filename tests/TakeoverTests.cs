@@ -31,7 +31,7 @@ public class TakeoverTests
 
 	private static bool Done(TestSession session)
 	{
-		return (bool)session.Controller.GetImporter().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false);
+		return (bool)session.Controller.GetSettingsStore().GetValue(StringTable.Get(-389095562), SettingKind.Boolean, false);
 	}
 
 	private static void CopySampleOldFile()

@@ -69,7 +69,7 @@ internal sealed class TestSession : IDisposable
 		run.SetCurrencyName(new AgendaQuery(run.GetAgenda(), StringTable.bih(-389064167), run.GetYear().Year).ReadValue(StringTable.bih(-389064157), StringTable.bih(-389064144), string.Empty));
 		run.SetCompanyName(run.GetAgenda().GetAgendaInfo().Name);
 		run.SetCompanyId(run.GetAgenda().GetAgendaInfo().IC);
-		Controller.SetImporter(new SettingsStore(Controller, StringTable.bih(-389149846)));
+		Controller.SetSettingsStore(new SettingsStore(Controller, StringTable.bih(-389149846)));
 		Controller.SetValidator(new DataValidator(run.GetProgram()));
 		Controller.GetValidator().LoadRights();
 	}
