@@ -1,27 +1,27 @@
 using System.IO;
 
 /// <summary>
-/// Holds the settings file path, revision and title, read from and written to the XML file named by
-/// the session's FormatCompanyName.
+/// Holds the MonS3 user who runs the automatic run (login name, user id and user name), read from
+/// and written to the XML file named by the session's FormatCompanyName.
 /// </summary>
 internal sealed class ConfigStore
 {
     private ImportController session;
 
-    private string filePath;
+    private string loginName;
 
-    private int revision;
+    private int userId;
 
-    private string title;
+    private string userName;
 
     private string errorMessage;
 
     public ConfigStore(ImportController session)
     {
         Session(session);
-        Revision(0);
-        FilePath(string.Empty);
-        Title(string.Empty);
+        UserId(0);
+        LoginName(string.Empty);
+        UserName(string.Empty);
     }
 
     public ImportController Session()
@@ -34,34 +34,34 @@ internal sealed class ConfigStore
         session = value;
     }
 
-    public string FilePath()
+    public string LoginName()
     {
-        return filePath;
+        return loginName;
     }
 
-    public void FilePath(string value)
+    public void LoginName(string value)
     {
-        filePath = value;
+        loginName = value;
     }
 
-    public int Revision()
+    public int UserId()
     {
-        return revision;
+        return userId;
     }
 
-    public void Revision(int value)
+    public void UserId(int value)
     {
-        revision = value;
+        userId = value;
     }
 
-    public string Title()
+    public string UserName()
     {
-        return title;
+        return userName;
     }
 
-    public void Title(string value)
+    public void UserName(string value)
     {
-        title = value;
+        userName = value;
     }
 
     public string ErrorMessage()
@@ -93,11 +93,11 @@ internal sealed class ConfigStore
         // An empty string yields an unloaded document, so the getters below return their defaults
         // instead of throwing.
         XmlSettings ini = new XmlSettings(text, false);
-        FilePath(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), string.Empty));
-        // Convert.ToInt32 throws on non-numeric text, so a hand-edited revision like "abc" escapes
+        LoginName(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), string.Empty));
+        // Convert.ToInt32 throws on non-numeric text, so a hand-edited user id like "abc" escapes
         // as an exception rather than a false result.
-        Revision(ini.GetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), 0));
-        Title(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), string.Empty));
+        UserId(ini.GetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), 0));
+        UserName(ini.GetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), string.Empty));
         return true;
     }
 
@@ -109,9 +109,9 @@ internal sealed class ConfigStore
     {
         bool result = false;
         XmlSettings ini = new XmlSettings(string.Empty, false);
-        ini.SetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), FilePath(), autoSave: false);
-        ini.SetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), Revision(), autoSave: false);
-        ini.SetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), Title(), autoSave: false);
+        ini.SetValue(StringTable.Get(-389149846), StringTable.Get(-389137805), LoginName(), autoSave: false);
+        ini.SetInt(StringTable.Get(-389149846), StringTable.Get(-389137003), UserId(), autoSave: false);
+        ini.SetValue(StringTable.Get(-389149846), StringTable.Get(-389136982), UserName(), autoSave: false);
         // autoSave is off on each set so the XML text is built once here; Output stays empty until
         // Save runs.
         ini.Save();

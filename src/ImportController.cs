@@ -617,7 +617,7 @@ internal sealed partial class ImportController
 
 		if (IsInteractive())
 		{
-			runData.SetLoginName(GetConfigStore().FilePath());
+			runData.SetLoginName(GetConfigStore().LoginName());
 		}
 
 		try

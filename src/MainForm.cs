@@ -186,10 +186,10 @@ internal sealed class MainForm : Form
         // explicitly, at the end.
         mlNacitaniFormulare = true;
 
-        // When Revision() is 0 no configuration is set, so the template buttons stay hidden and the
+        // When UserId() is 0 no configuration is set, so the template buttons stay hidden and the
         // settings link is shown in their place.
         SetTemplatesVisible(
-            moMNP.Session().GetConfigStore().Revision() != 0);
+            moMNP.Session().GetConfigStore().UserId() != 0);
 
         // moMNPI must exist before ShowTemplateState and the combo handler run, because both call
         // GetDevice on it.
@@ -218,8 +218,8 @@ internal sealed class MainForm : Form
     /// </summary>
     private void ShowTemplateState()
     {
-        // When Revision() is 0 there is no stored name to show, so a fixed text is shown instead.
-        lblAktualniNastaveni.Text = moMNP.Session().GetConfigStore().Revision() != 0 ? moMNP.Session().GetConfigStore().Title() : StringTable.bih(-389124628);
+        // When UserId() is 0 there is no stored name to show, so a fixed text is shown instead.
+        lblAktualniNastaveni.Text = moMNP.Session().GetConfigStore().UserId() != 0 ? moMNP.Session().GetConfigStore().UserName() : StringTable.bih(-389124628);
 
         // Mode 1 shows the device name label, and mode 2 shows the print button in the same spot.
         // Exactly one of the two is visible at a time.
@@ -311,11 +311,11 @@ internal sealed class MainForm : Form
         // The order matters. BeginAccess runs before the values are read from GetRunData(), and
         // EndAccess runs last, after GetConfigStore() has been filled.
         moMNP.Session().GetRunData().BeginAccess();
-        // The user ID goes into Revision, so a non-zero Revision marks the settings as made; the
+        // The user ID goes into UserId, so a non-zero UserId marks the settings as made; the
         // login is the one the unattended run logs in with.
-        moMNP.Session().GetConfigStore().Revision(Convert.ToInt32(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID));
-        moMNP.Session().GetConfigStore().FilePath(moMNP.Session().GetRunData().GetLoginName());
-        moMNP.Session().GetConfigStore().Title(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
+        moMNP.Session().GetConfigStore().UserId(Convert.ToInt32(moMNP.Session().GetRunData().GetProgram().GetUserInfo().ID));
+        moMNP.Session().GetConfigStore().LoginName(moMNP.Session().GetRunData().GetLoginName());
+        moMNP.Session().GetConfigStore().UserName(moMNP.Session().GetRunData().GetProgram().GetUserInfo().Jmeno);
 
         // A failed SaveSettings only produces a warning. EndAccess and the refresh still run afterwards.
         if (!moMNP.Session().GetConfigStore().SaveSettings())
@@ -414,7 +414,7 @@ internal sealed class MainForm : Form
 
         // With no configuration set, defaults are applied first, so installing never runs against
         // an empty configuration.
-        if (moMNP.Session().GetConfigStore().Revision() == 0)
+        if (moMNP.Session().GetConfigStore().UserId() == 0)
         {
             ApplyDefaultSettings();
         }

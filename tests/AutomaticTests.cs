@@ -22,8 +22,8 @@ public class AutomaticTests
 
 			session.Controller.SetConfigStore(new ConfigStore(session.Controller));
 			Assert.True(session.Controller.GetConfigStore().LoadSettings());
-			Assert.Equal("novak", session.Controller.GetConfigStore().FilePath());
-			Assert.Equal(1, session.Controller.GetConfigStore().Revision());
+			Assert.Equal("novak", session.Controller.GetConfigStore().LoginName());
+			Assert.Equal(1, session.Controller.GetConfigStore().UserId());
 			Assert.Equal("Jan Novák", ShowDialog(session, form => { }));
 		}
 	}
