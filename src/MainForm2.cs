@@ -384,7 +384,7 @@ internal sealed class MainForm2 : Form
                 return false;
             }
 
-            printJob.SetSourceText(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099210), string.Empty));
+            printJob.SetMailSubject(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099210), string.Empty));
             printJob.SetExtraLabel(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099196), string.Empty));
             printJob.SetIncludeSecondary(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099179), StringTable.Get(-389129735)) != StringTable.Get(-389129735));
             printJob.SetIncludeSummary(iniFile.ReadValue(StringTable.Get(-389099102), StringTable.Get(-389099167), StringTable.Get(-389129735)) != StringTable.Get(-389129735));
@@ -415,7 +415,7 @@ internal sealed class MainForm2 : Form
                 }
             }
 
-            printJob.SetTargetText(s.ToString());
+            printJob.SetMailBody(s.ToString());
             if (!printJob.SaveSettings())
             {
                 errorMessage = printJob.GetErrorMessage();

@@ -36,11 +36,11 @@ internal sealed class PrintJob
 
 	private bool hasErrors;
 
-	private string sourceText;
+	private string mailSubject;
 
 	private string extraLabel;
 
-	private string targetText;
+	private string mailBody;
 
 	private bool includeSecondary;
 
@@ -193,14 +193,14 @@ internal sealed class PrintJob
 		this.hasErrors = @value;
 	}
 
-	public string GetSourceText()
+	public string GetMailSubject()
 	{
-		return this.sourceText;
+		return this.mailSubject;
 	}
 
-	public void SetSourceText(string @value)
+	public void SetMailSubject(string @value)
 	{
-		this.sourceText = @value;
+		this.mailSubject = @value;
 	}
 
 	public string GetExtraLabel()
@@ -213,14 +213,14 @@ internal sealed class PrintJob
 		this.extraLabel = @value;
 	}
 
-	public string GetTargetText()
+	public string GetMailBody()
 	{
-		return this.targetText;
+		return this.mailBody;
 	}
 
-	public void SetTargetText(string @value)
+	public void SetMailBody(string @value)
 	{
-		this.targetText = @value;
+		this.mailBody = @value;
 	}
 
 	public bool GetIncludeSecondary()
@@ -441,8 +441,8 @@ internal sealed class PrintJob
 			}
 			// The source text never gets the transformed body; only the target text does, through
 			// the includeBody argument.
-			writer.SetSubject(this.ReplacePlaceholders(this.GetSourceText(), body, document, false));
-			writer.SetBody(this.ReplacePlaceholders(this.GetTargetText(), body, document, true));
+			writer.SetSubject(this.ReplacePlaceholders(this.GetMailSubject(), body, document, false));
+			writer.SetBody(this.ReplacePlaceholders(this.GetMailBody(), body, document, true));
 			if (this.GetIncludeSecondary())
 			{
 				// The attachment path is set only when the secondary template ran, which
@@ -559,9 +559,9 @@ internal sealed class PrintJob
 	/// </summary>
 	public bool LoadSettings()
 	{
-		this.SetSourceText(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389102479), SettingKind.Text, StringTable.bih(-389101667)).ToString());
+		this.SetMailSubject(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389102479), SettingKind.Text, StringTable.bih(-389101667)).ToString());
 		this.SetExtraLabel(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101586), SettingKind.Text, string.Empty).ToString());
-		this.SetTargetText(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101803), SettingKind.Text, this.BuildDefaultBody()).ToString());
+		this.SetMailBody(this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101803), SettingKind.Text, this.BuildDefaultBody()).ToString());
 		this.SetIncludeSecondary((bool)this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101770), SettingKind.Boolean, true));
 		this.SetIncludeSummary((bool)this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101736), SettingKind.Boolean, true));
 		this.SetHasPendingRows((bool)this.GetContext().GetSettingsStore().GetValue(StringTable.bih(-389101940), SettingKind.Boolean, false));
@@ -570,9 +570,9 @@ internal sealed class PrintJob
 
 	public bool SaveSettings()
 	{
-		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389102479), SettingKind.Text, this.GetSourceText());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389102479), SettingKind.Text, this.GetMailSubject());
 		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101586), SettingKind.Text, this.GetExtraLabel());
-		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101803), SettingKind.Text, this.GetTargetText());
+		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101803), SettingKind.Text, this.GetMailBody());
 		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101770), SettingKind.Boolean, this.GetIncludeSecondary());
 		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101736), SettingKind.Boolean, this.GetIncludeSummary());
 		this.GetContext().GetSettingsStore().SetValue(StringTable.bih(-389101940), SettingKind.Boolean, this.GetHasPendingRows());

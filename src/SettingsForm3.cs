@@ -62,9 +62,9 @@ internal sealed partial class SettingsForm3 : Form
 		this.parametersToolStripButton.Visible = !Profile.GetIsInteractive();
 		this.aboutToolStripButton.Visible = !Profile.GetIsInteractive();
 		goToTestToolStripButton.Text = Profile.GetIsInteractive() ? StringTable.Get(-389138357) : StringTable.Get(-389087743);
-		subjectTextBox.Text = Profile.GetSourceText();
+		subjectTextBox.Text = Profile.GetMailSubject();
 		ccListTextBox.Text = Profile.GetExtraLabel();
-		bodyTextBox.Text = Profile.GetTargetText();
+		bodyTextBox.Text = Profile.GetMailBody();
 		ccMeCheckBox.Checked = Profile.GetIncludeSecondary();
 		offlineModeCheckBox.Checked = Profile.GetIncludeSummary();
 		internetModeCheckBox.Checked = Profile.GetHasPendingRows();
@@ -114,9 +114,9 @@ internal sealed partial class SettingsForm3 : Form
 		}
 		else
 		{
-			Profile.SetSourceText(subjectTextBox.Text);
+			Profile.SetMailSubject(subjectTextBox.Text);
 			Profile.SetExtraLabel(ccListTextBox.Text);
-			Profile.SetTargetText(bodyTextBox.Text);
+			Profile.SetMailBody(bodyTextBox.Text);
 			Profile.SetIncludeSecondary(ccMeCheckBox.Checked);
 			Profile.SetIncludeSummary(offlineModeCheckBox.Checked);
 			Profile.SetHasPendingRows(internetModeCheckBox.Checked);

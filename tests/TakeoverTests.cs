@@ -59,9 +59,9 @@ public class TakeoverTests
 			PrintJob reminders = new PrintJob(session.Controller, null, null);
 			Assert.True(reminders.LoadSettings());
 			Assert.Equal(new object[] { "Upomínka neuhrazených dokladů", "ucetni@ukazka.example", true, false, true },
-				new object[] { reminders.GetSourceText(), reminders.GetExtraLabel(), reminders.GetIncludeSecondary(), reminders.GetIncludeSummary(), reminders.GetHasPendingRows() });
+				new object[] { reminders.GetMailSubject(), reminders.GetExtraLabel(), reminders.GetIncludeSecondary(), reminders.GetIncludeSummary(), reminders.GetHasPendingRows() });
 			// The line keys are one hidden format too: both lines read the first one.
-			Assert.Equal("Dobrý den," + Environment.NewLine + "Dobrý den," + Environment.NewLine, reminders.GetTargetText());
+			Assert.Equal("Dobrý den," + Environment.NewLine + "Dobrý den," + Environment.NewLine, reminders.GetMailBody());
 			Assert.False(Done(session));
 		}
 	}
