@@ -413,13 +413,13 @@ internal sealed class MainForm3 : Form
 		return true;
 	}
 
-	private void MainGrid_ScrollDataChanged(object v0, EventArgs v1)
+	private void MainGrid_ScrollDataChanged(object sender, EventArgs e)
 	{
 		if (!isLoading)
 			UpdateButtons();
 	}
 
-	private void OverdueGrid_ScrollDataChanged(object v0, EventArgs v1)
+	private void OverdueGrid_ScrollDataChanged(object sender, EventArgs e)
 	{
 		if (!isLoading)
 			UpdateButtons();
@@ -439,16 +439,16 @@ internal sealed class MainForm3 : Form
 		printButton.Enabled = enabled;
 	}
 
-	protected void PaintMainGridIcons(object v0, DataGridViewCellPaintingEventArgs v1)
+	protected void PaintMainGridIcons(object sender, DataGridViewCellPaintingEventArgs e)
 	{
 		// Перерисовать первую колонку сетки
-		if (v1.RowIndex > -1 && v1.ColumnIndex < 0)
+		if (e.RowIndex > -1 && e.ColumnIndex < 0)
 		{
-			var drowItem = mainGrid.MainGrid.Rows[v1.RowIndex].DataBoundItem as DataRowView;
+			var drowItem = mainGrid.MainGrid.Rows[e.RowIndex].DataBoundItem as DataRowView;
 			if (drowItem is not null)
 			{
 				// Очистить графику ячейки
-				v1.PaintBackground(v1.ClipBounds, true);
+				e.PaintBackground(e.ClipBounds, true);
 
 				// Точка для рисования картинки
 				var n_index = 0;
@@ -456,53 +456,53 @@ internal sealed class MainForm3 : Form
 				// is drawn when the flag is off and image 1 when it is on.
 				if ((bool)drowItem[StringTable.bih(-389150241)])
 					n_index = 1;
-				var pntDot = v1.CellBounds.Location;
+				var pntDot = e.CellBounds.Location;
 				pntDot.X += 3;
 				pntDot.Y += 3;
 				// Image 0 is still drawn when a flag is off, so both icon slots are always filled
 				// and the header stays aligned.
-				iconImageList.Draw(v1.Graphics, pntDot, n_index);
+				iconImageList.Draw(e.Graphics, pntDot, n_index);
 
 				// Точка для рисования картинки 2
 				n_index = 0;
 				if ((bool)drowItem[StringTable.bih(-389088068)])
 					n_index = 3;
-				pntDot = v1.CellBounds.Location;
+				pntDot = e.CellBounds.Location;
 				pntDot.X += 21;
 				pntDot.Y += 3;
-				iconImageList.Draw(v1.Graphics, pntDot, n_index);
+				iconImageList.Draw(e.Graphics, pntDot, n_index);
 
 				// Завершить рисование
-				v1.Handled = true;
+				e.Handled = true;
 			}
 		}
 	}
 
-	private void MainGrid_CellFormatting(object v0, DataGridViewCellFormattingEventArgs v1)
+	private void MainGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 	{
 		// Окрасить суммы
-		if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid && v1.RowIndex >= 0 && v1.ColumnIndex >= 0)
+		if (GetContext().Job().GetSettings().GetMode() == DelayMode.Unpaid && e.RowIndex >= 0 && e.ColumnIndex >= 0)
 		{
-			var drowItem = mainGrid.MainGrid.Rows[v1.RowIndex].DataBoundItem as DataRowView;
+			var drowItem = mainGrid.MainGrid.Rows[e.RowIndex].DataBoundItem as DataRowView;
 			if (drowItem is not null)
 			{
-				var sName = mainGrid.dgwMain.Columns[v1.ColumnIndex].Name;
+				var sName = mainGrid.dgwMain.Columns[e.ColumnIndex].Name;
 				if (sName == StringTable.bih(-389087579))
-					v1.CellStyle.ForeColor = Color.Red;
+					e.CellStyle.ForeColor = Color.Red;
 			}
 		}
 	}
 
-	protected void PaintDetailsGridIcons(object v0, DataGridViewCellPaintingEventArgs v1)
+	protected void PaintDetailsGridIcons(object sender, DataGridViewCellPaintingEventArgs e)
 	{
 		// Перерисовать первую колонку сетки
-		if (v1.RowIndex > -1 && v1.ColumnIndex < 0)
+		if (e.RowIndex > -1 && e.ColumnIndex < 0)
 		{
-			var drowItem = detailsGrid.MainGrid.Rows[v1.RowIndex].DataBoundItem as DataRowView;
+			var drowItem = detailsGrid.MainGrid.Rows[e.RowIndex].DataBoundItem as DataRowView;
 			if (drowItem is not null)
 			{
 				// Очистить графику ячейки
-				v1.PaintBackground(v1.ClipBounds, true);
+				e.PaintBackground(e.ClipBounds, true);
 
 				// Точка для рисования картинки
 				var n_index = 0;
@@ -510,33 +510,33 @@ internal sealed class MainForm3 : Form
 				// decides the toggle menu text.
 				if ((bool)drowItem[StringTable.bih(-389137611)])
 					n_index = 1;
-				var pntDot = v1.CellBounds.Location;
+				var pntDot = e.CellBounds.Location;
 				pntDot.X += 3;
 				pntDot.Y += 3;
-				iconImageList.Draw(v1.Graphics, pntDot, n_index);
+				iconImageList.Draw(e.Graphics, pntDot, n_index);
 
 				// Точка для рисования картинки 2
 				n_index = 0;
 				if ((bool)drowItem[StringTable.bih(-389103053)])
 					n_index = 2;
-				pntDot = v1.CellBounds.Location;
+				pntDot = e.CellBounds.Location;
 				pntDot.X += 21;
 				pntDot.Y += 3;
-				iconImageList.Draw(v1.Graphics, pntDot, n_index);
+				iconImageList.Draw(e.Graphics, pntDot, n_index);
 
 				// Завершить рисование
-				v1.Handled = true;
+				e.Handled = true;
 			}
 		}
 	}
 
-	private void MainGrid_MouseClick(object v0, MouseEventArgs v1)
+	private void MainGrid_MouseClick(object sender, MouseEventArgs e)
 	{
-		if (v1.Button == MouseButtons.Right)
+		if (e.Button == MouseButtons.Right)
 		{
 			// Вывести меню
 			mainMenu.Enabled = debtorsSource.Current is not null;
-			mainMenu.Show(mainGrid, v1.Location.X, v1.Location.Y);
+			mainMenu.Show(mainGrid, e.Location.X, e.Location.Y);
 		}
 	}
 
@@ -561,9 +561,9 @@ internal sealed class MainForm3 : Form
 			sendButton.PerformClick();
 	}
 
-	private void DetailsGrid_MouseClick(object v0, MouseEventArgs v1)
+	private void DetailsGrid_MouseClick(object sender, MouseEventArgs e)
 	{
-		if (v1.Button == MouseButtons.Right)
+		if (e.Button == MouseButtons.Right)
 		{
 			// Сделать управляющие команды актуальными
 			detailsMenu.Enabled = detailsSource.Current is not null;
@@ -579,7 +579,7 @@ internal sealed class MainForm3 : Form
 			toggleMenuItem.Text = txt;
 
 			// Вывести меню
-			detailsMenu.Show(detailsGrid, v1.Location.X, v1.Location.Y);
+			detailsMenu.Show(detailsGrid, e.Location.X, e.Location.Y);
 		}
 	}
 
@@ -593,12 +593,12 @@ internal sealed class MainForm3 : Form
 			EditDetail(true);
 	}
 
-	private void DetailsGrid_CellFormatting(object v0, DataGridViewCellFormattingEventArgs v1)
+	private void DetailsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 	{
 		// Окрасим нужно строки в зеленый (положительное кол-во остатков или дата закрытия)
-		if (v1.RowIndex >= 0 && v1.ColumnIndex >= 0)
+		if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
 		{
-			var drowItem = detailsGrid.MainGrid.Rows[v1.RowIndex].DataBoundItem as DataRowView;
+			var drowItem = detailsGrid.MainGrid.Rows[e.RowIndex].DataBoundItem as DataRowView;
 			if (drowItem is not null)
 			{
 				// In deposits mode a row is green when the count in that column is above zero. The
@@ -608,18 +608,18 @@ internal sealed class MainForm3 : Form
 				{
 					// Проверить кол-во остатков
 					if ((int)drowItem[StringTable.bih(-389087567)] > 0)
-						v1.CellStyle.ForeColor = Color.Green;
+						e.CellStyle.ForeColor = Color.Green;
 				}
 				else
 				{
 					// Проверить дату закрытия
 					if (drowItem[StringTable.bih(-389094415)] == DBNull.Value)
-						v1.CellStyle.ForeColor = Color.Green;
+						e.CellStyle.ForeColor = Color.Green;
 				}
 			}
 		}
 	}
-	private void ReportButton_Click(object v0, EventArgs v1)
+	private void ReportButton_Click(object sender, EventArgs e)
 	{
 		// Сформировать отчет
 		BuildReport();
@@ -661,7 +661,7 @@ internal sealed class MainForm3 : Form
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
 	}
-	private void PrintButton_Click(object v0, EventArgs v1)
+	private void PrintButton_Click(object sender, EventArgs e)
 	{
 		// Распечатать документ
 		Print();
@@ -694,7 +694,7 @@ internal sealed class MainForm3 : Form
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
 	}
-	private void SendButton_Click(object v0, EventArgs v1)
+	private void SendButton_Click(object sender, EventArgs e)
 	{
 		// Отправить сообщения по выбранным строкам
 		Send();
@@ -779,7 +779,7 @@ internal sealed class MainForm3 : Form
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
 	}
-	private void Form_Shown(object v0, EventArgs v1)
+	private void Form_Shown(object sender, EventArgs e)
 	{
 		// Установить курсор
 		try
@@ -796,7 +796,7 @@ internal sealed class MainForm3 : Form
 		}
 	}
 
-	private void Form_FormClosed(object v0, FormClosedEventArgs v1)
+	private void Form_FormClosed(object sender, FormClosedEventArgs e)
 	{
 		// Очистить ссылки
 		SaveState();
@@ -834,7 +834,7 @@ internal sealed class MainForm3 : Form
 			GetContext().Context().GetSettingsStore().SetValue(StringTable.bih(-389103666), SettingKind.Boolean, IsDetailsVisible());
 		}
 	}
-	private void HideSummaryButton_Click(object v0, EventArgs v1)
+	private void HideSummaryButton_Click(object sender, EventArgs e)
 	{
 		// Скрыть верхнюю информацию
 		HideSummary();
@@ -844,7 +844,7 @@ internal sealed class MainForm3 : Form
 		// Скрыть верхнюю информацию
 		SetSummaryVisible(false);
 	}
-	private void ShowSummaryLink_LinkClicked(object v0, LinkLabelLinkClickedEventArgs v1)
+	private void ShowSummaryLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
 		// Показать верхнюю информацию
 		ShowSummary();
@@ -854,7 +854,7 @@ internal sealed class MainForm3 : Form
 		// Показать верхнюю информацию
 		SetSummaryVisible(true);
 	}
-	private void HideDetailsButton_Click(object v0, EventArgs v1)
+	private void HideDetailsButton_Click(object sender, EventArgs e)
 	{
 		// Скрыть нижнюю информацию
 		HideDetails();
@@ -864,7 +864,7 @@ internal sealed class MainForm3 : Form
 		// Скрыть нижнюю информацию
 		SetDetailsVisible(false);
 	}
-	private void ShowDetailsLink_LinkClicked(object v0, LinkLabelLinkClickedEventArgs v1)
+	private void ShowDetailsLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	{
 		// Показать нижнюю информацию
 		ShowDetails();
@@ -874,12 +874,12 @@ internal sealed class MainForm3 : Form
 		// Показать нижнюю информацию
 		SetDetailsVisible(true);
 	}
-	private void EditMenuItem_Click(object v0, EventArgs v1)
+	private void EditMenuItem_Click(object sender, EventArgs e)
 	{
 		// Редактировать сообщение
 		EditDetail(true);
 	}
-	private void ToggleMenuItem_Click(object v0, EventArgs v1)
+	private void ToggleMenuItem_Click(object sender, EventArgs e)
 	{
 		// Редактировать сообщение
 		EditDetail(false);
@@ -979,7 +979,7 @@ internal sealed class MainForm3 : Form
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
 	}
-	private void DeleteMenuItem_Click(object v0, EventArgs v1)
+	private void DeleteMenuItem_Click(object sender, EventArgs e)
 	{
 		// Удалить сообщение
 		DeleteNote();
@@ -1038,7 +1038,7 @@ internal sealed class MainForm3 : Form
 		Cursor = Cursors.Default;
 	}
 
-	private void CheckMenuItem_Click(object v0, EventArgs v1)
+	private void CheckMenuItem_Click(object sender, EventArgs e)
 	{
 		// Проверить сообщения
 		CheckFiles();
@@ -1079,7 +1079,7 @@ internal sealed class MainForm3 : Form
 			drow.AcceptChanges();
 		}
 	}
-	private void RenameMenuItem_Click(object v0, EventArgs v1)
+	private void RenameMenuItem_Click(object sender, EventArgs e)
 	{
 		// Добавить сообщение
 		EditNote();
@@ -1110,7 +1110,7 @@ internal sealed class MainForm3 : Form
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
 	}
-	private void OpenFileMenuItem_Click(object v0, EventArgs v1)
+	private void OpenFileMenuItem_Click(object sender, EventArgs e)
 	{
 		// Открыть присвоенный файл
 		OpenFile();
@@ -1148,7 +1148,7 @@ internal sealed class MainForm3 : Form
 		// Вернуть обычный курсор
 		Cursor = Cursors.Default;
 	}
-	private void SelectAllMenuItem_Click(object v0, EventArgs v1)
+	private void SelectAllMenuItem_Click(object sender, EventArgs e)
 	{
 		// Выделить все строки
 		SelectAll();
@@ -1157,7 +1157,7 @@ internal sealed class MainForm3 : Form
 	{
 		mainGrid.SelectAll();
 	}
-	private void UnselectAllMenuItem_Click(object v0, EventArgs v1)
+	private void UnselectAllMenuItem_Click(object sender, EventArgs e)
 	{
 		// Убрать выделение со всех строк
 		UnselectAll();
@@ -1172,7 +1172,7 @@ internal sealed class MainForm3 : Form
 		if (e.KeyValue == 13)
 			sendButton.PerformClick();
 	}
-	private void OpenCardMenuItem_Click(object v0, EventArgs v1)
+	private void OpenCardMenuItem_Click(object sender, EventArgs e)
 	{
 		// Открыть карточку
 		OpenCard();
