@@ -105,11 +105,11 @@ internal sealed class EmailEntryForm : Form
     {
         // Enter and Escape act as OK and Cancel; KeyPreview lets the form see these keys before
         // the focused control does.
-        if (e.KeyValue == 13)
+        if (e.KeyValue == (int)Keys.Enter)
         {
             okButton.PerformClick();
         }
-        if (e.KeyValue == 27)
+        if (e.KeyValue == (int)Keys.Escape)
         {
             cancelButton.PerformClick();
         }

@@ -131,12 +131,12 @@ internal sealed class InputDialog : System.Windows.Forms.Form
     /// </summary>
     private void InputDialog_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-        if (e.KeyValue == 13)
+        if (e.KeyValue == (int)System.Windows.Forms.Keys.Enter)
         {
             okButton.PerformClick();
         }
 
-        if (e.KeyValue == 27)
+        if (e.KeyValue == (int)System.Windows.Forms.Keys.Escape)
         {
             cancelButton.PerformClick();
         }

@@ -1169,7 +1169,7 @@ internal sealed class MainForm3 : Form
 	private void Form_KeyDown(object sender, KeyEventArgs e)
 	{
 		// Проверить нажатие Enter
-		if (e.KeyValue == 13)
+		if (e.KeyValue == (int)Keys.Enter)
 			sendButton.PerformClick();
 	}
 	private void OpenCardMenuItem_Click(object sender, EventArgs e)
