@@ -15,10 +15,10 @@ internal sealed class RecordBatch
     /// <summary>
     /// Конструктор
     /// </summary>
-    public RecordBatch(ImportController dp)
+    public RecordBatch(ImportController session)
     {
         // The session must be set before the table is built and before SaveRecords uses it.
-        Session(dp);
+        Session(session);
         CreateTable();
     }
 
